@@ -1,0 +1,276 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Net.Sockets;
+using System.Diagnostics;
+using Windows.Networking;
+using Windows.Networking.Connectivity;
+using Windows.Networking.Sockets;
+using Windows.Foundation;
+using Windows.Storage;
+using Windows.UI.Xaml.Media.Imaging;
+using Windows.Storage.Streams;
+using Windows.Graphics.Imaging;
+using System.IO;
+using System.Runtime.InteropServices.WindowsRuntime;
+
+namespace Quadetix.Net
+{
+    /// <summary>
+    /// Mobile Printer helps you to print 
+    /// * Receipts with 
+    /// * * Headers
+    /// * * Items
+    /// * * Total
+    /// * Barcodes
+    /// * Images
+    /// </summary>
+    public partial class MobilePrinter
+    {
+        /// <summary>
+        /// ESCPOSPrinter Class
+        /// </summary>
+        public partial class ESCPOSPrinter
+        {
+            /// <summary>
+            /// Returns null for a null file; otherwise returns the whole file content in one array.
+            /// </summary>
+            private async Task<byte[]> ReadFile(StorageFile file)
+            {
+                if (file == null)
+                    return null;
+
+                byte[] fileBytes = null;
+
+                using (IRandomAccessStreamWithContentType stream = await file.OpenReadAsync())
+                {
+                    // The array is sized to the full stream, so ReadBytes below fills it only
+                    // after LoadAsync has loaded that many bytes.
+                    fileBytes = new byte[stream.Size];
+
+                    using (DataReader reader = new DataReader(stream))
+                    {
+                        await reader.LoadAsync((uint)stream.Size);
+                        reader.ReadBytes(fileBytes);
+                    }
+                }
+                return fileBytes;
+            }
+
+
+            private async Task<BitmapImage> LoadImage(byte[] bytes)
+            {
+                BitmapImage image = new BitmapImage();
+
+                using (InMemoryRandomAccessStream stream = new InMemoryRandomAccessStream())
+                {
+                    await stream.WriteAsync(bytes.AsBuffer());
+
+                    // WriteAsync leaves the position at the end, and SetSourceAsync reads from the
+                    // current position, so it must be rewound first.
+                    stream.Seek(0);
+
+                    await image.SetSourceAsync(stream);
+                }
+
+                return image;
+            }
+
+            /// <summary>
+            /// Writes the pixel buffer into the Writeable bitmap for display.
+            /// </summary>
+            /// <param name="wb">Target bitmap.</param>
+            /// <param name="bgra">Bgra.</param>
+            public async Task PixelBufferToWriteableBitmap(WriteableBitmap wb, byte[] bgra)
+            {
+                using (var stream = wb.PixelBuffer.AsStream())
+                {
+                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                }
+            }
+
+            public async Task<WriteableBitmap> PixelBufferToWriteableBitmap(int width, int height, byte[] bgra)
+            {
+                WriteableBitmap wb = new WriteableBitmap(width, height);
+
+                await PixelBufferToWriteableBitmap(wb, bgra);
+
+                return wb;
+            }
+
+            /// <summary>
+            /// Rescales the bitmap to width by height through a PNG encode and decode, then returns
+            /// a new bitmap built from the result.
+            /// </summary>
+            public async Task<WriteableBitmap> CreateMonoColor(WriteableBitmap baseWriteBitmap, uint width, uint height)
+            {
+                var s_baseWriteBitmap = baseWriteBitmap.PixelBuffer.AsStream();
+                // SetPixelData with Rgba8 expects width * height * 4 bytes, so this buffer must
+                // match the requested size.
+                var baseBytes = new byte[(int)(uint)s_baseWriteBitmap.Length];
+                await s_baseWriteBitmap.ReadAsync(baseBytes, 0, baseBytes.Length);
+
+                var base_stream = new InMemoryRandomAccessStream();
+                var encoder = await BitmapEncoder.CreateAsync(BitmapEncoder.PngEncoderId, base_stream);
+
+                encoder.SetPixelData(BitmapPixelFormat.Rgba8,
+                    BitmapAlphaMode.Ignore, width, height, 96.0, 96.0, baseBytes);
+                await encoder.FlushAsync();
+
+                BitmapTransform _transform = new BitmapTransform
+                {
+                    ScaledWidth = width,
+                    ScaledHeight = height,
+                };
+
+                // The encoder leaves the stream at its end, so it is rewound before decoding.
+                base_stream.Seek(0);
+                var bitmapDecoder = await BitmapDecoder.CreateAsync(base_stream);
+
+
+                var pixelData = await bitmapDecoder.GetPixelDataAsync(
+                    BitmapPixelFormat.Rgba8,
+                    BitmapAlphaMode.Straight,
+                    _transform,
+                    ExifOrientationMode.IgnoreExifOrientation,
+                    ColorManagementMode.DoNotColorManage
+                    );
+                var destAry = pixelData.DetachPixelData();
+
+                var q_stream = new InMemoryRandomAccessStream();
+                var q_encoder = await BitmapEncoder.CreateAsync(BitmapEncoder.PngEncoderId, q_stream);
+
+                q_encoder.SetPixelData(BitmapPixelFormat.Rgba8, BitmapAlphaMode.Ignore, width, height, 96.0, 96.0, destAry);
+                await q_encoder.FlushAsync();
+                // Rewound for the same reason before the new bitmap reads it.
+                q_stream.Seek(0);
+
+                var wb2 = new WriteableBitmap((int)width, (int)height);
+                await wb2.SetSourceAsync(q_stream);
+
+                return wb2;
+            }
+
+            /// <summary>
+            /// Note:<para/>
+            /// This is command for Quadetix Printer
+            /// </summary>
+            /// <returns>The bitmap.</returns>
+            /// <param name="BitmapFileName">Bitmap file name.</param> 
+            /// <param name="widthSize">Width size = 1 or 2 or 3 or 4</param>
+            /// <param name="brightness">Brightness = 0~100</param>
+            /// <param name="Alignment">Alignment = 0(Left) or 1(center) or 2(Right) or 3(manner)</param>
+            public async Task<int> PrintBitmap(string BitmapFileName, long widthSize = 0, long brightness = 0, long Alignment = 0)
+            {
+                StorageFile file = null;
+                byte[] imageData;
+                BitmapImage bitmapImage;
+                IRandomAccessStream stream;
+                WriteableBitmap wb;
+
+                Stream s;
+                int personalization;
+                int colorMode;
+                byte[] bgra;
+                int orgWidth = 0;
+                int width = 256, height = 256;
+                long widthByte;
+
+                try
+                {
+                    file = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    imageData = await ReadFile(file);
+                    bitmapImage = await LoadImage(imageData);
+
+                    stream = await file.OpenReadAsync();
+
+                    wb = await PixelBufferToWriteableBitmap((int)bitmapImage.PixelWidth, (int)bitmapImage.PixelHeight, imageData);
+
+                    // Drops the file reference before the pixel work.
+                    file = null;
+                    GC.Collect();
+
+                    orgWidth = wb.PixelWidth;
+
+                    // Rounds the width up to whole bytes of 8 dots, e.g. 390 dots gives 48 full
+                    // bytes plus 1, so 49.
+                    widthByte = orgWidth / 8;
+                    if ((orgWidth % 8) != 0)
+                        widthByte++;
+
+                    // The target width is only ever 256 or 384. Over 48 bytes (more than 384 dots)
+                    // gives 384; 33 to 48 bytes gives 256; anything smaller keeps the starting
+                    // value of 256.
+                    if (widthByte > 48)
+                    {
+                        width = 384;
+                    }
+                    else if (widthByte > 32)
+                    {
+                        width = 256;
+                    }
+
+                    personalization = (int)brightness;
+                    colorMode = 0;  // 0:Monochromatic 1:4-key color
+
+                    bgra = wb.PixelBuffer.ToArray();
+
+                    if (width != orgWidth)
+                    {
+                        // The rescale receives the starting height of 256, before the height is
+                        // recomputed below.
+                        WriteableBitmap resultWriteBitmap = await CreateMonoColor(wb, (uint)width, (uint)height);
+
+                        // Scales the height by the same ratio as the width, in unsigned
+                        // arithmetic, e.g. 256 * 384 / 512 = 192.
+                        height = (int)(((uint)height * width) / (uint)wb.PixelWidth);
+                        orgWidth = width;
+                        wb = resultWriteBitmap;
+                    }
+
+                    // Recomputed from the new width, so this is 32 or 48 bytes once the image has
+                    // been rescaled.
+                    widthByte = orgWidth / 8;
+                    if ((orgWidth % 8) != 0)
+                        widthByte++;
+                    // Image height of 768 dots Max
+                    if ((height > 768))
+                    {
+                        // Caps the height at 768 dots.
+                        height = 768;
+                    }
+
+                    s = pstream;
+                    var _pixelBuffer = wb.PixelBuffer.ToArray();
+
+                    // The loop runs only once, with pass 0, so brightness always takes the
+                    // personalization value.
+                    for (int pass = 0; pass < 1; pass++)
+                    {
+                        if (0 == pass)
+                        {
+                            brightness = personalization; // GS ( L
+                        }
+                        else
+                        {
+                            brightness = 0;
+                        }
+
+                        // Writes the pixel bytes that were read before any rescaling.
+                        s.Write(bgra, 0, bgra.Length);
+
+                        var res = await PixelBufferToWriteableBitmap(orgWidth, height, _pixelBuffer);
+                    }
+                    Console.WriteLine("EMR_TermCOs");
+                    Console.WriteLine("PrintBitmap_End");
+                }
+                catch (Exception e)
+                {
+                    Debug.WriteLine(e.ToString());
+                }
+
+                return 0;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+	namespace Quadetix.Net;
+
+	public partial class MobilePrinter
+	{
+		
+		public partial class ZPLPrinter
+		{
+		}
+		
+	}
