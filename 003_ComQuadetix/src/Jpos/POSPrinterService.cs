@@ -1,5 +1,6 @@
 using System;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Quadetix.Jpos {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.quadetix.jpos']/class[@name='POSPrinterService']"
@@ -102,7 +103,7 @@ namespace Com.Quadetix.Jpos {
 		/// Being virtual lets a managed subclass override the getter. Java calls then reach the
 		/// override through GetGetCapRecBarCodeHandler.
 		/// </summary>
-		public virtual bool CapRecBarCode {
+		public virtual unsafe bool CapRecBarCode {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadetix.jpos']/class[@name='POSPrinterService']/method[@name='getCapRecBarCode' and count(parameter)=0]"
 			[Register ("getCapRecBarCode", "()Z", "GetGetCapRecBarCodeHandler")]
 			get {
@@ -136,7 +137,7 @@ namespace Com.Quadetix.Jpos {
 		/// This is read from Java on each access and not cached, so it reflects the current Java
 		/// state.
 		/// </summary>
-		public virtual int MapMode {
+		public virtual unsafe int MapMode {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadetix.jpos']/class[@name='POSPrinterService']/method[@name='getMapMode' and count(parameter)=0]"
 			[Register ("getMapMode", "()I", "GetGetMapModeHandler")]
 			get {
@@ -167,7 +168,7 @@ namespace Com.Quadetix.Jpos {
 		/// <summary>
 		/// This is fetched from Java on every read, like MapMode.
 		/// </summary>
-		public virtual int RecLineChars {
+		public virtual unsafe int RecLineChars {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadetix.jpos']/class[@name='POSPrinterService']/method[@name='getRecLineChars' and count(parameter)=0]"
 			[Register ("getRecLineChars", "()I", "GetGetRecLineCharsHandler")]
 			get {
@@ -198,7 +199,7 @@ namespace Com.Quadetix.Jpos {
 		/// <summary>
 		/// This is fetched from Java on every read, like MapMode.
 		/// </summary>
-		public virtual int RecLineWidth {
+		public virtual unsafe int RecLineWidth {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadetix.jpos']/class[@name='POSPrinterService']/method[@name='getRecLineWidth' and count(parameter)=0]"
 			[Register ("getRecLineWidth", "()I", "GetGetRecLineWidthHandler")]
 			get {
