@@ -21,7 +21,7 @@ namespace Android.Runtime
 
 		static string Show (object a) => a switch {
 			null => "null",
-			string s => "\"" + s + "\"",
+			string s => "\"" + s.Replace ("\n", "\\n") + "\"",
 			Array arr => "[" + string.Join (",", arr.Cast<object> ().Select (Show)) + "]",
 			_ => a.ToString (),
 		};
