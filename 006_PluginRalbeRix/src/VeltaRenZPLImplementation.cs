@@ -267,7 +267,7 @@ namespace Plugin.RalbeRix
 		public async Task<int> printerCheck()
 		{
 			await Task.Delay(1);
-			nuint rc = zpl.PrinterCheck();
+			nint rc = zpl.PrinterCheck();
 			return (int)rc;
 		}
 
@@ -309,7 +309,7 @@ namespace Plugin.RalbeRix
 		{
 			await Task.Delay(1);
 
-			nuint query = zpl.PrinterCheck();
+			nint query = zpl.PrinterCheck();
 			return (int)query;
 		}
 
@@ -561,7 +561,7 @@ namespace Plugin.RalbeRix
 			await Task.Delay(1);			
 			// Passing ref to element 0 hands over the start of each array. An empty array throws
 			// IndexOutOfRangeException.
-			nuint rtn = zpl.GetPrinterInfo(ref sendBuf[0], wLength, ref recvBuf[0]);
+			nint rtn = zpl.GetPrinterInfo(ref sendBuf[0], wLength, ref recvBuf[0]);
 
 			return (int)rtn;
 		}
