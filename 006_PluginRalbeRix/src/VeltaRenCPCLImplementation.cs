@@ -20,6 +20,7 @@ namespace Plugin.RalbeRix
         CPCLPrinter cpcl;
         PortDirect portDirect;
         bool bReceived = true;
+        NSObject observer;
         int currentStatus = 0;
         int thisInterface = 0;
         public ObservableCollection<connectableDeviceInfo> connectableDeviceInfoS;
@@ -331,7 +332,7 @@ namespace Plugin.RalbeRix
             // registers the observer. disconnect removes it under the same condition.
             if(thisInterface == 0)
             {                 
-                NSNotificationCenter.DefaultCenter.AddObserver(bluetoothConstants.EADSessionDataReceivedNotification,HandleDataReceivedNotification);            
+                observer = NSNotificationCenter.DefaultCenter.AddObserver(bluetoothConstants.EADSessionDataReceivedNotification,HandleDataReceivedNotification);            
                 EAAccessoryManager.SharedAccessoryManager.RegisterForLocalNotifications();
             }
             // Returns the OpenPort result unchanged as the connect status.
@@ -344,7 +345,7 @@ namespace Plugin.RalbeRix
             cpcl.ClosePort();
             if (thisInterface == 0)
             {
-                NSNotificationCenter.DefaultCenter.RemoveObserver(bluetoothConstants.EADSessionDataReceivedNotification);
+                NSNotificationCenter.DefaultCenter.RemoveObserver(observer);
                 EAAccessoryManager.SharedAccessoryManager.UnregisterForLocalNotifications();
             }
             return 0;
@@ -554,7 +555,7 @@ namespace Plugin.RalbeRix
         public async Task<int> inverseLine(int xs, int ys, int xx, int yx, int thickness)
         {
             await Task.Delay(1);
-            cpcl.PrintLine(xs, ys, xx, yx, thickness);
+            cpcl.InverseLine(xs, ys, xx, yx, thickness);
             return 0;
         }
         public async Task<int> setSpeed(int iSpeed)
@@ -633,7 +634,7 @@ namespace Plugin.RalbeRix
             else if (barcodeType.Equals(CMP_CPCL_BCS_QRCODE))
                 cpcl.PrintQRCODE(rotation, printX, printY, unitWidth, unitHeight, column, securityLevel, data);
             else if (barcodeType.Equals(CMP_CPCL_BCS_DATAMATRIX))
-                cpcl.PrintDATAMATRIX(rotation, printX, printY, unitWidth, column, data);
+                cpcl.PrintDATAMATRIX(rotation, printX, printY, securityLevel, unitWidth, data);
             else if (barcodeType.Equals(CMP_CPCL_BCS_MAXICODE))
                 return 0;
             return 0;

@@ -20,6 +20,7 @@ namespace Plugin.RalbeRix
         private ESCPOSPrinter escp;
         private PortDirect portDirect;
         private bool bReceived = true;
+        private NSObject observer;
         public readonly int CMP_STS_TIMEOUT = 0x100;
         public readonly int CMP_STS_PRINTEROFF = 0x080;
         public readonly int CMP_STS_MSR_READ = 0x040;
@@ -207,7 +208,7 @@ namespace Plugin.RalbeRix
             // printStatus with RecvChars.
             if (this.thisInterface == 0)
             {
-                NSNotificationCenter.DefaultCenter.AddObserver(bluetoothConstants.EADSessionDataReceivedNotification, HandleDataReceivedNotification);
+                observer = NSNotificationCenter.DefaultCenter.AddObserver(bluetoothConstants.EADSessionDataReceivedNotification, HandleDataReceivedNotification);
 
                 EAAccessoryManager.SharedAccessoryManager.RegisterForLocalNotifications();
             }
@@ -230,7 +231,7 @@ namespace Plugin.RalbeRix
             if (this.thisInterface == 0)
             {
                 //This is bluetooth
-                NSNotificationCenter.DefaultCenter.RemoveObserver(bluetoothConstants.EADSessionDataReceivedNotification);
+                NSNotificationCenter.DefaultCenter.RemoveObserver(observer);
                 EAAccessoryManager.SharedAccessoryManager.UnregisterForLocalNotifications();
             }
             return 0;

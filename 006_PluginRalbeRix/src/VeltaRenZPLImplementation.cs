@@ -18,6 +18,7 @@ namespace Plugin.RalbeRix
 	internal class VeltaRenZPLImplementation : IVeltaRenZPL
 	{
 		bool bReceived = true;
+		NSObject observer;
 		ZPLPrinter zpl;
 		PortDirect portDirect;
 		int currentStatus;
@@ -246,7 +247,7 @@ namespace Plugin.RalbeRix
 			// thisInterface test, so thisInterface must not change while connected.
 			if (thisInterface == 0)
 			{
-				NSNotificationCenter.DefaultCenter.AddObserver(bluetoothConstants.EADSessionDataReceivedNotification, HandleDataReceivedNotification);
+				observer = NSNotificationCenter.DefaultCenter.AddObserver(bluetoothConstants.EADSessionDataReceivedNotification, HandleDataReceivedNotification);
 				EAAccessoryManager.SharedAccessoryManager.RegisterForLocalNotifications();
 			}
 			return (int)rtn;
@@ -258,7 +259,7 @@ namespace Plugin.RalbeRix
 			zpl.ClosePort();
 			if (thisInterface == 0)
 			{
-				NSNotificationCenter.DefaultCenter.RemoveObserver((NSObject)bluetoothConstants.EADSessionDataReceivedNotification);
+				NSNotificationCenter.DefaultCenter.RemoveObserver(observer);
 				EAAccessoryManager.SharedAccessoryManager.UnregisterForLocalNotifications();
 			}
 			return (int)0;
@@ -420,14 +421,14 @@ namespace Plugin.RalbeRix
 		public async Task<int> printTextFormat(char deviceFont, char orientation, int height, int width, int x, int y, string data, string format, string increment)
 		{
 			await Task.Delay(1);
-			zpl.PrintTextFormat(deviceFont.ToString(), orientation.ToString(), (int)height, (int)width, (int)x, (int)y, data, format, increment);
+			zpl.PrintTextFormat(deviceFont.ToString(), orientation.ToString(), (int)width, (int)height, (int)x, (int)y, data, format, increment);
 			return (int)0;
 		}
 
 		public async Task<int> printText(char deviceFont, char orientation, int height, int width, int x, int y, string data)
 		{
 			await Task.Delay(1);
-			zpl.PrintText(deviceFont.ToString(), orientation.ToString(), (int)height, (int)width, (int)x, (int)y, data);
+			zpl.PrintText(deviceFont.ToString(), orientation.ToString(), (int)width, (int)height, (int)x, (int)y, data);
 			return (int)0;
 		}
 
@@ -461,7 +462,7 @@ namespace Plugin.RalbeRix
 		public async Task<int> printPDF417(int x, int y, char orientation, int security, int numOfColumn, int numOfRow, char truncate, string data)
 		{
 			await Task.Delay(1);
-			zpl.PrintPDF417((int)x, (int)y, orientation.ToString(), security, numOfColumn, numOfRow, truncate.ToString(), data);
+			zpl.PrintPDF417((int)x, (int)y, orientation.ToString(), numOfColumn, security, numOfRow, truncate.ToString(), data);
 			return (int)0;
 		}
 

@@ -39,7 +39,7 @@ namespace ObjCRuntime
 		}
 
 		static string Show (object a) => a switch {
-			string s => "\"" + s + "\"",
+			string s => "\"" + string.Concat (s.Select (c => c < ' ' ? $"\\x{(int) c:X2}" : c.ToString ())) + "\"",
 			byte [] b => Convert.ToHexString (b),
 			object [] o => "[" + string.Join (", ", o.Select (Show)) + "]",
 			_ => a?.ToString () ?? "nil",
