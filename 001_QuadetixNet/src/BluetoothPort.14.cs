@@ -83,7 +83,7 @@ namespace Quadetix.Net
         /// Runs synchronously despite async, because nothing is awaited; an index outside
         /// readbuffer throws IndexOutOfRangeException to the caller.
         /// </summary>
-        private async Task<byte> readBuff(int count)
+        internal async Task<byte> GetByte(int count)
         {
             byte ret;
             ret = readbuffer[count];

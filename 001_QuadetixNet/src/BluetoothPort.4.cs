@@ -14,7 +14,7 @@ namespace Quadetix.Net
 {
     public partial class BluetoothPort
     {
-        public async void Write(string data)
+        public async void Send(string data)
         {
 
             // Only one send runs at a time, across all ports. The release in the finally block

@@ -14,8 +14,10 @@ namespace Quadetix.Net
         /// </summary>
         /// <param name="data">送信データ</param>
         /// <returns>0：正常 、1：Windows API 例外エラー</returns>
-        public async Task<int> Send(byte[] data)
+        public async Task<int> Send(byte[] data, int length)
         {
+            // Only the first length bytes are sent
+            Array.Resize(ref data, length);
             // Only one send runs at a time: the semaphore serialises the shared idle timer, the
             // per-port first-send flags and the writer flush, and the finally block always
             // releases it, even when the return happens early or an exception is thrown.

@@ -15,7 +15,7 @@ namespace Quadetix.Net
         /// Get read bytes
         /// </summary>
         /// <param name="count">Count of bytes</param>
-        public async Task<byte> ReadAsync(int count)
+        public async Task<byte> ReadBytes(int count)
         {
             // Returned as is when count is zero or negative, because the loop body never runs.
             byte i = 0;

@@ -18,8 +18,7 @@ namespace Quadetix.Net
         /// returns the last byte received, or 0xFF if any exception is thrown. Exceptions are
         /// swallowed and never reach the caller.
         /// </summary>
-        [MethodImpl(MethodImplOptions.Synchronized)]
-        public async Task<byte> ReadData()
+        public async Task<byte> PrinterCheck()
         {
             byte[] CommandBuffer;
             // Upper bound for each LoadAsync call. Because the reader is set to Partial, a reply

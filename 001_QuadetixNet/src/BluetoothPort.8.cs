@@ -14,7 +14,7 @@ namespace Quadetix.Net
         /// has a bit of 0x60 set, 0x00 when neither test fires, and 0xFF when any step throws. The
         /// first test always wins, so 0x10 can hide a 0x20 condition on the same printer.
         /// </summary>
-        public async Task<byte> BTport_r()
+        public async Task<byte> PrinterPOSCheck()
         {
             byte data;
             // Every path, including the early returns inside the switch statements, leaves through

@@ -27,7 +27,7 @@ namespace Quadetix.Net
         /// looks the same as a failure. The semaphore is held for the whole exchange and released
         /// in the finally block on every exit path.
         /// </summary>
-        async Task<byte> WaitFifo()
+        internal async Task<byte> PrinterCPCLCheck()
         {
             // Acquired before the try, so the finally block only releases a slot this call
             // actually took.

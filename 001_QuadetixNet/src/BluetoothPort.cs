@@ -16,7 +16,7 @@ namespace Quadetix.Net
         /// Clears the earlier search and connection, then lists the paired serial printers and
         /// returns their count.
         /// </summary>
-        public async System.Threading.Tasks.Task<int> SearchDeviceAsync()
+        public async System.Threading.Tasks.Task<int> SearchBluetooth()
         {
             if (SearchedDeviceCnt > 0)
             {
@@ -139,7 +139,7 @@ namespace Quadetix.Net
         {
             try
             {
-                int result = await SearchBluetoothPrinter();
+                int result = await SearchBluetooth();
                 return result;
             }
             catch (Exception Ex)

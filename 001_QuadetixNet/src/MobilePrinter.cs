@@ -81,7 +81,7 @@ namespace Quadetix.Net
             public async Task<int> SearchBluetooth()
             {
                 btsearch = true;
-                await bluetoothport.BluetoothSearch();
+                await bluetoothport.SearchBluetooth();
                 return 0;
             }
 

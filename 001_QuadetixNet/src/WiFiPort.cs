@@ -294,6 +294,8 @@ namespace Quadetix.Net
         // Send 
         internal async Task<int> Send(byte[] data, int length)
         {
+            // Only the first length bytes are sent
+            Array.Resize(ref data, length);
             // Takes the same semaphore as the string overload. The finally block releases it even
             // on the early return when not connected.
             await wifiSemaphore.WaitAsync();
@@ -959,6 +961,83 @@ namespace Quadetix.Net
             // Returns a byte stored by ReadBytes. The count must be from 0 to 255, or an exception
             // is thrown. The method has no await, so it finishes synchronously.
             return readbuffer[count];
+        }
+
+        // Bytes that ReadString received and rcv has not handed out yet
+        internal byte[] rcvdata = new byte[0];
+
+        internal Task<int> Write(byte[] data, int length)
+        {
+            return Send(data, length);
+        }
+
+        internal Task<int> SendData(byte[] data, int length, int timeout, bool yield)
+        {
+            return Send(data, length);
+        }
+
+        // Reads one byte (ReadBytes(1)): the byte, or 0xFF when none came
+        internal Task<byte> Receive()
+        {
+            return ReadBytes(1);
+        }
+
+        // Reads what has arrived into buf (up to its length), waiting for at least one byte; read is the count
+        internal void Read(byte[] buf, ref int read)
+        {
+            read = Load(buf, 0, buf.Length, Timeout.Infinite);
+        }
+
+        // Waits up to timeout ms for data; what came is kept in rcvdata for rcv. True when something came.
+        internal bool ReadString(int timeout)
+        {
+            byte[] buf = new byte[512];
+            int n = Load(buf, 0, buf.Length, timeout);
+            if (n <= 0)
+                return false;
+            byte[] all = new byte[rcvdata.Length + n];
+            Array.Copy(rcvdata, all, rcvdata.Length);
+            Array.Copy(buf, 0, all, rcvdata.Length, n);
+            rcvdata = all;
+            return true;
+        }
+
+        // Hands out received bytes into buf from position pos (at most size - pos): first those
+        // ReadString kept, else what arrives within 100 ms. Returns the count, 0 when none.
+        internal int rcv(byte[] buf, int size, int pos)
+        {
+            int room = Math.Min(size, buf.Length) - pos;
+            if (room <= 0)
+                return 0;
+            if (rcvdata.Length > 0)
+            {
+                int n = Math.Min(room, rcvdata.Length);
+                Array.Copy(rcvdata, 0, buf, pos, n);
+                rcvdata = rcvdata.AsSpan(n).ToArray();
+                return n;
+            }
+            return Load(buf, pos, room, 100);
+        }
+
+        // Loads up to count bytes into buf at pos, waiting up to timeout ms; returns the count, 0 when none, -1 on an error.
+        private int Load(byte[] buf, int pos, int count, int timeout)
+        {
+            try
+            {
+                reader.InputStreamOptions = InputStreamOptions.Partial;
+                Task<uint> load = reader.LoadAsync((uint)count).AsTask();
+                if (!load.Wait(timeout))
+                    return 0;
+                int n = (int)Math.Min(load.Result, (uint)count);
+                byte[] data = new byte[n];
+                reader.ReadBytes(data);
+                Array.Copy(data, 0, buf, pos, n);
+                return n;
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
         }
     }
 }

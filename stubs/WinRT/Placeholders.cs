@@ -1,0 +1,30 @@
+// Stands in for the Windows Runtime namespaces that 001 and 004 only import (using) and take no
+// type from: each gets one internal placeholder so the using directive resolves.
+namespace Windows.ApplicationModel.Core { internal static class NamespacePlaceholder { } }
+namespace Windows.Data.Html { internal static class NamespacePlaceholder { } }
+namespace Windows.Data.Json { internal static class NamespacePlaceholder { } }
+namespace Windows.Data.Xml.Dom { internal static class NamespacePlaceholder { } }
+namespace Windows.Data.Xml { internal static class NamespacePlaceholder { } }
+namespace Windows.Devices.Bluetooth.Advertisement { internal static class NamespacePlaceholder { } }
+namespace Windows.Devices.Bluetooth.GenericAttributeProfile { internal static class NamespacePlaceholder { } }
+namespace Windows.Devices.PointOfService { internal static class NamespacePlaceholder { } }
+namespace Windows.Devices.Printers { internal static class NamespacePlaceholder { } }
+namespace Windows.Devices.Pwm { internal static class NamespacePlaceholder { } }
+namespace Windows.Devices.SerialCommunication { internal static class NamespacePlaceholder { } }
+namespace Windows.Foundation.Collections { internal static class NamespacePlaceholder { } }
+namespace Windows.Foundation.Diagnostics { internal static class NamespacePlaceholder { } }
+namespace Windows.Globalization { internal static class NamespacePlaceholder { } }
+namespace Windows.Graphics.Display { internal static class NamespacePlaceholder { } }
+namespace Windows.Media.Capture { internal static class NamespacePlaceholder { } }
+namespace Windows.Networking.Connectivity { internal static class NamespacePlaceholder { } }
+namespace Windows.Networking.Proximity { internal static class NamespacePlaceholder { } }
+namespace Windows.Storage.FileProperties { internal static class NamespacePlaceholder { } }
+namespace Windows.Storage.Pickers { internal static class NamespacePlaceholder { } }
+namespace Windows.System.Profile { internal static class NamespacePlaceholder { } }
+namespace Windows.System { internal static class NamespacePlaceholder { } }
+namespace Windows.UI.Core { internal static class NamespacePlaceholder { } }
+namespace Windows.UI.Popups { internal static class NamespacePlaceholder { } }
+namespace Windows.UI.Xaml.Controls.Primitives { internal static class NamespacePlaceholder { } }
+namespace Windows.UI.Xaml.Navigation { internal static class NamespacePlaceholder { } }
+namespace Windows.UI.Xaml { internal static class NamespacePlaceholder { } }
+namespace Windows.Web { internal static class NamespacePlaceholder { } }
