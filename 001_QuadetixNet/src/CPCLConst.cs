@@ -34,6 +34,8 @@ namespace Quadetix.Net
         public readonly long CMP_STS_CPCL_BATTERY_LOW= 0x08;           
         /// The command timeout fail response 
         public readonly long CMP_STS_CPCL_TIMEOUT    = 0x80;          
+        /// The printer gave no normal status (PrinterCheck)
+        public readonly long CPCL_NOT_RESPONDING     = 0x80;
 
 
         /// The left align of the horizontal position

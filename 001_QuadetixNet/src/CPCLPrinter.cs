@@ -297,7 +297,7 @@ namespace Quadetix.Net
                 }
 
                 btsearch = true;
-                value = bluetoothport.SearchBluetooth();
+                value = await bluetoothport.SearchBluetooth();
 
                 return value;
             }
@@ -650,71 +650,6 @@ namespace Quadetix.Net
 
 
             /// <summary>
-            /// Connect Printer 
-            /// </summary>
-            /// <param name="name">BT device name</param>
-            /// <returns></returns>
-            public async Task<int> ConnectPrinter(string name)
-            {
-                int value;                
-                
-                await cpclSemaphore.WaitAsync();
-                Connectinterface = 0;
-
-                bluetoothport.ConnectPrinter(name);
-                value = await TELRADOR_ID_Check();
-                cpclSemaphore.Release();
-                return value;
-
-            }
-            //ethernet connect 
-            /// <summary>
-            ///  Connect Printer
-            /// </summary>
-            /// <param name="name">IP Address</param>
-            /// <param name="port">Port number range 1-9999 (normally 9100) </param>
-            /// <returns></returns>
-            public async Task<int> ConnectPrinter(string name, int port)
-            {
-                int value;               
-
-                await cpclSemaphore.WaitAsync();
-                wifiport = new WiFiPort();
-                Connectinterface = 1;
-
-                wifiport.ConnectPrinter(name, port);
-                value = await TELRADOR_ID_Check();
-
-                cpclSemaphore.Release();
-                return value;
-            }
-
-            /// <summary>
-            ///  Disconnect Printer
-            /// </summary>
-            /// <returns></returns>
-            public async Task<int> DisconnectPrinter()
-            {
-                int value;
-
-                await cpclSemaphore.WaitAsync();
-               
-                switch (Connectinterface)
-                {
-                    case 0:
-                        await bluetoothport.DisconnectPrinter();
-                        break;
-                    case 1:
-                        await wifiport.DisconnectPrinter();
-                        break;
-                }
-
-                value = 0;
-
-                cpclSemaphore.Release();
-                return value;
-            }
-            /// <summary>
             /// For network connections the index is ignored and the single WiFiPort state is
             /// returned.
             /// </summary>
@@ -774,33 +709,6 @@ namespace Quadetix.Net
                 }
             }
 
-            /// <summary>
-            ///  Disconnect Printer
-            /// </summary>
-            /// <param name="index"></param>
-            /// <returns></returns>
-            public async Task<int> DisconnectPrinter(int index)
-            {
-                int value;
-             
-                await cpclSemaphore.WaitAsync();
-
-                switch (Connectinterface)
-                {
-                    case 0:
-                        await bluetoothport.DisconnectPrinter(index);
-                        break;
-
-                    case 1:
-                        await wifiport.DisconnectPrinter();
-                        break;
-                }
-
-                value = 0;
-
-                cpclSemaphore.Release();
-                return value;
-            }
 
 
             /// <summary>

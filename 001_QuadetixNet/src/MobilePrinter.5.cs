@@ -186,15 +186,6 @@ namespace Quadetix.Net
                 return cpclConst.CMP_SUCCESS;
             }
 
-            public async Task<long> ReadCancel()
-            {
-                sendstring = string.Empty;
-                sendstring = String.Format("{0}", "~MSRRDCANC");
-                Send(sendstring);
-
-                return cpclConst.CMP_SUCCESS;
-            }
-
             /// <summary>
             /// The whole file is loaded into memory at once, with the size narrowed to uint for
             /// LoadAsync.
@@ -211,37 +202,6 @@ namespace Quadetix.Net
                 }
             }
 
-            private static async Task<BitmapImage> ImageFromBytes(byte[] bytes)
-            {
-                var image = new BitmapImage();
-                // The stream is disposed after SetSourceAsync completes, so the image must be
-                // decoded by then.
-                using (var stream = new InMemoryRandomAccessStream())
-                {
-                    using (var writer = new DataWriter(stream))
-                    {
-                        writer.WriteBytes(bytes);
-                        await writer.StoreAsync();
-                        await image.SetSourceAsync(stream);
-                    }
-                }
-                return image;
-            }
-
-            private async Task PixelBufferToWriteableBitmap(WriteableBitmap wb, byte[] bgra)
-            {
-                using (var dataStreaim = wb.PixelBuffer.AsStream())
-                {
-                    await dataStreaim.WriteAsync(bgra, 0, bgra.Length);
-                }
-            }
-
-            private async Task<WriteableBitmap> PixelBufferToWriteableBitmap(byte[] bgra, int width, int height)
-            {
-                WriteableBitmap wb = new WriteableBitmap(width, height);
-                await PixelBufferToWriteableBitmap(wb, bgra);
-                return wb;
-            }
             private async Task<int> PrintBitmap(StorageFile MyBitmapFile, long x, long y)
             {
                 int return_val = -1;
@@ -340,36 +300,6 @@ namespace Quadetix.Net
                 return return_val;
             }
 
-            public async Task<int> PrintBitmap(string BitmapFileName, long printX, long printY, long StorageType)
-            {
-                int return_val = 0;
-                StorageFolder localFolder = ApplicationData.Current.LocalFolder;
-
-                // StorageType 2 reads from the app's local folder and 1 from removable devices.
-                // Any other value returns CMP_ERR_PARAM without touching a file.
-                switch (StorageType)
-                {
-                    case 2:
-                        MyBitmapFile = await localFolder.GetFileAsync(BitmapFileName);
-                        break;
-                    case 1:
-                        StorageFolder SDcardFolder = KnownFolders.RemovableDevices;
-                        MyBitmapFile = await SDcardFolder.GetFileAsync(BitmapFileName);
-                        break;
-                    default:
-                        return_val = cpclConst.CMP_ERR_PARAM;
-                        break;
-                }
-
-                if (return_val == cpclConst.CMP_ERR_PARAM)
-                {
-                    return return_val;
-                }
-
-                return_val = await PrintBitmap(MyBitmapFile, printX, printY);
-
-                return return_val;
-            }
             /// <summary>
             /// The string is passed to the printer unchanged, with no newline added.
             /// </summary>

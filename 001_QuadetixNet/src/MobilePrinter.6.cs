@@ -367,7 +367,7 @@ namespace Quadetix.Net
                 data = data.Replace("\n", "\r\n");
                 // Encoding always goes through wifiport's code page, even on the Bluetooth path,
                 // so wifiport must be non-null before a Bluetooth send.
-                var buffer = wifiport.CodePage.GetBytes(data);
+                var buffer = Encoding.GetEncoding(wifiport.CodePage).GetBytes(data);
 
                 await Task.Run(() =>
                 {
