@@ -804,7 +804,7 @@ namespace Quadetix.Net
             /// during the search is reported as 0, the same value an empty result may give, so
             /// callers cannot tell the two apart. The searchtime argument is not used.
             /// </summary>
-            public async Task<int> SearchPrinter(int searchtime)
+            public async Task<int> SearchBluetooth(int searchtime = 0)
             {
                 int iRtn = 0;
 

@@ -27,7 +27,7 @@ namespace Quadetix.Net
                 //返却データ取得
                 if (Connectinterface == (int)0x01)
                 {
-                    await wifiport.Send(data, (uint)data.Length);
+                    await wifiport.Send(data, data.Length);
                     // Expects a 4-byte reply to the query; the bytes are then read one at a time.
                     await wifiport.ReadBytes(4);
                     for (int i = 0; i < 4; i++)
@@ -37,7 +37,7 @@ namespace Quadetix.Net
                 }
                 else if (Connectinterface == (int)0x00)
                 {
-                    await bluetoothport.Send(data, (uint)data.Length);
+                    await bluetoothport.Send(data, data.Length);
                     await bluetoothport.ReadBytes(4);
                     for (int i = 0; i < 4; i++)
                     {

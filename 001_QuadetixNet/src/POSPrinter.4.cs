@@ -224,7 +224,7 @@ namespace Quadetix.Net
             /// jobs one at a time, but an exception from Send skips Release and blocks every later
             /// job.
             /// </summary>
-            public async void SendDataToPort(string data)
+            public async void Send(string data)
             {
                 await POSPrinter.posSemaphore.WaitAsync();
                 int @interface = ESCPOSPrinter.Connectinterface;
@@ -242,7 +242,7 @@ namespace Quadetix.Net
                 POSPrinter.posSemaphore.Release();
             }
 
-            public async void SendBytesToPort(byte[] data, int length)
+            public async void Send(byte[] data, int length)
             {
                 await POSPrinter.posSemaphore.WaitAsync();
                 int @interface = ESCPOSPrinter.Connectinterface;

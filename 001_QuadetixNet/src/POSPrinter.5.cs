@@ -17,9 +17,9 @@ namespace Quadetix.Net
         {
             /// <summary>
             /// Decodes an encoded image file (such as PNG or JPEG) held in bytes into a
-            /// BitmapImage; despite the name, raw pixel data cannot be decoded here.
+            /// BitmapImage; raw pixel data cannot be decoded here.
             /// </summary>
-            public async Task<BitmapImage> PixelBufferToBitmapImage(byte[] bytes)
+            public async Task<BitmapImage> ImageFromBytes(byte[] bytes)
             {
                 var bmp = new BitmapImage();
                 var ms = new InMemoryRandomAccessStream();
@@ -54,14 +54,14 @@ namespace Quadetix.Net
             /// Does not scale: bgra is copied as-is into a new width x height bitmap, so it must
             /// already be width*height*4 bytes.
             /// </summary>
-            public async Task<WriteableBitmap> ResizeWriteableBitmapAsync(int width, int height, byte[] bgra)
+            public async Task<WriteableBitmap> PixelBufferToWriteableBitmap(byte[] bgra, int width, int height)
             {
                 var wb = new WriteableBitmap(width, height);
                 await PixelBufferToWriteableBitmap(wb, bgra);
                 return wb;
             }
 
-            public async Task<WriteableBitmap> ResizeAImageAsync(WriteableBitmap baseWriteBitmap, uint width, uint height)
+            public async Task<WriteableBitmap> ResizeWritableBitmap(WriteableBitmap baseWriteBitmap, uint width, uint height)
             {
                 byte[] pixels;
                 var stream = baseWriteBitmap.PixelBuffer.AsStream();

@@ -22,7 +22,7 @@ namespace Quadetix.Net
             /// opened. Alignment 0, 1 and 2 pick left, centre and right, and widthSize 0 to 3 pick
             /// a fixed scale mode while larger values give a target width in dots.
             /// </summary>
-            private async Task<int> PrintBitmap(string BitmapFileName, long Alignment, long widthSize, long brightness, long StorageType)
+            private async Task<int> PrintBitmapFileOptions(string BitmapFileName, long Alignment, long widthSize, long brightness, long StorageType = 0)
             {
                 StorageFile file = null;
 

@@ -27,7 +27,7 @@ namespace Quadetix.Net
                 try
                 {
                     long ret = 0;
-                    switch (Connectinterface)
+                    switch ((long)Connectinterface)
                     {
                         case (long)Connection.interfaceType.TYPE_BLUETOOTH:
                             ret = await bluetoothport.PrintResults();
@@ -61,7 +61,7 @@ namespace Quadetix.Net
                 try
                 {
                     long ret = 0;
-                    switch (Connectinterface)
+                    switch ((long)Connectinterface)
                     {
                         case (long)Connection.interfaceType.TYPE_BLUETOOTH:
                             ret = await bluetoothport.PrintResults();
@@ -99,7 +99,7 @@ namespace Quadetix.Net
                     status_command[3] = 0x01;
                     status_command[4] = 0x31;
 
-                    switch (Connectinterface)
+                    switch ((long)Connectinterface)
                     {
                         case (long)Connection.interfaceType.TYPE_BLUETOOTH:
                             // The first command is sent in full, before the track-selection
@@ -119,7 +119,7 @@ namespace Quadetix.Net
                     // nSelectTrack reach the device.
                     status_command[2] = (byte)nSelectTrack;
 
-                    switch (Connectinterface)
+                    switch ((long)Connectinterface)
                     {
                         case (long)Connection.interfaceType.TYPE_BLUETOOTH:
                             await bluetoothport.Send(status_command, 3);
@@ -151,7 +151,7 @@ namespace Quadetix.Net
                 try
                 {
                     long ret = 0;
-                    switch (Connectinterface)
+                    switch ((long)Connectinterface)
                     {
                         case (long)Connection.interfaceType.TYPE_BLUETOOTH:
                             ret = await bluetoothport.ReadTrack(Track1, Track2, Track3);
@@ -176,7 +176,7 @@ namespace Quadetix.Net
                 try
                 {
                     long ret = 0;
-                    switch (Connectinterface)
+                    switch ((long)Connectinterface)
                     {
                         case (long)Connection.interfaceType.TYPE_BLUETOOTH:
                             ret = await bluetoothport.ReadTrack(Track1, Track2, Track3, Track4);
@@ -203,7 +203,7 @@ namespace Quadetix.Net
                 try
                 {
                     long ret = 0;
-                    switch (Connectinterface)
+                    switch ((long)Connectinterface)
                     {
                         case (long)Connection.interfaceType.TYPE_BLUETOOTH:
                             ret = await bluetoothport.ReadCancel();
@@ -221,7 +221,7 @@ namespace Quadetix.Net
                 }
             }
 
-            public async Task<byte[]> GetBytesFromFile(StorageFile file)
+            public async Task<byte[]> GetBytesAsync(StorageFile file)
             {
                 byte[] fileBytes = null;
                 // A null file yields null rather than an exception.

@@ -44,6 +44,10 @@ namespace Quadetix.Net
             /// </summary>
             private static int Connectinterface = 0;
             private bool bOpened;
+            // Bluetooth connect retries of ConnectPrinter(name, port), its address and last error
+            private int BTconnectretry = 3;
+            private ulong btMacAddress;
+            private int btconnecterrorcode;
 
             // Global objects
             private Windows.Storage.StorageFile MyBitmapFile;
