@@ -135,7 +135,7 @@ namespace Quadetix.Net
             {
                 try
                 {
-                    byte[] ESCPId1 = { 0x1B, 0x23, 0x23, 0x50, 0x43, 0x4C, 0x2C, 0x50, 0x52, 0x49, 0x4E, 0x54, 0x45, 0x52, 0x2C, 0x23, 0x23, 0, 0 }; //SWD-310L, SWD-450L, LK-P11, LK-P12, LK-P21, LK-P22
+                    byte[] ESCPId1 = { 0x1B, 0x23, 0x23, 0x50, 0x43, 0x4C, 0x2C, 0x50, 0x52, 0x49, 0x4E, 0x54, 0x45, 0x52, 0x2C, 0x23, 0x23, 0, 0, 0 }; //SWD-310L, SWD-450L, LK-P11, LK-P12, LK-P21, LK-P22
                     byte[] ESCPId2 = { 0x1B, 0x23, 0x23, 0x49, 0x44, 0x44, 0x51, 0x23, 0x23, 0 };//SWD-310L, SWD-450L, LK-11, LK-P12, LK-P21, LK-P22
                     byte[] ESCPId3 = { 0x1B, 0x50, 0x53, 0x23, 0x23, 0 };//SPP-L100, SPP-L300, SPP-L410, LK-P20, LK-P30
                     byte[] ESCPId4 = { 0x1B, 0x23, 0x23, 0x50, 0x43, 0x4C, 0x2C, 0x50, 0x52, 0x49, 0x4E, 0x54, 0x45, 0x52, 0x2C, 0x23, 0x23};//SWD-310L, SWD-350L, SWD-450L, LK-P11, LK-P12, LK-P21, LK-P22
@@ -153,10 +153,8 @@ namespace Quadetix.Net
                     ESCPId2[8] = ESCPId1[19];
                     ESCPId3[2] = ESCPId1[18];
                     ESCPId3[3] = ESCPId1[19];
-                    // ESCPId4 has 17 elements, so writing index 23 throws
-                    // IndexOutOfRangeException, which the catch turns into the fail code.
-                    ESCPId4[23] = ESCPId1[18];
-                    ESCPId4[24] = ESCPId1[19];
+                    ESCPId4[15] = ESCPId1[18];
+                    ESCPId4[16] = ESCPId1[19];
                     // m_Mode's last byte takes the second random byte; only the first three bytes
                     // are compared with the reply.
                     m_Mode[3] = ESCPId1[19];
@@ -336,11 +334,11 @@ namespace Quadetix.Net
 
             #region Connect Printer
             /// <summary>
-            /// Only the Bluetooth interface is handled; it marks a search as done so IsConnected
-            /// and SetPrinter consult the port, and returns the search result. Other interfaces
-            /// return 1 without connecting.
+            /// Searches the paired Bluetooth printers (called by the connects). Only the Bluetooth
+            /// interface is handled; it marks a search as done so IsConnected and SetPrinter consult
+            /// the port, and returns the search result. Other interfaces return 1 without searching.
             /// </summary>
-            public async Task<int> ConnectPrinter(string name)
+            public async Task<int> SearchBluetooth()
             {
                 try
                 {
@@ -357,54 +355,9 @@ namespace Quadetix.Net
                     return 0;
                 }
             }
-            /// <summary>
-            /// Only the Wi-Fi interface is handled; other interfaces return 1 without connecting. A
-            /// null port surfaces as 0.
-            /// </summary>
-            public async Task<int> ConnectPrinter(string name, int port)
-            {
-                try
-                {
-                    switch (Connectinterface)
-                    {
-                        case 1:
-                            wifiport = WiFiPort.getInstance(); return await wifiport.SearchAndConnect(name, port);
-                    }
-
-                    return true ? 1 : 0;
-                }
-                catch (NullReferenceException nre)
-                {
-                    return 0;
-                }
-                
-            }
 
             #endregion
             #region Disconnect Printer
-            /// <summary>
-            /// Returns 1 if the interface is neither Bluetooth nor Wi-Fi, and 0 when the port was
-            /// never created.
-            /// </summary>
-            public async Task<int> DisconnectPrinter()
-            {
-                try
-                {
-                    switch (Connectinterface)
-                    {
-                        case 0:
-                            return await bluetoothport.DisconnectBluetooth(); 
-                        case 1:
-                            return await wifiport.DisconnectWiFi(); 
-                    }
-
-                    return true ? 1 : 0;
-                }
-                catch (NullReferenceException nre)
-                {
-                    return 0;
-                }
-            }
 
             /// <summary>
             /// Before a Bluetooth search has run this returns 0 without touching the port. For
@@ -469,220 +422,14 @@ namespace Quadetix.Net
                 }
             }
 
-            /// <summary>
-            /// Per-device disconnect exists only for Bluetooth; other interfaces return 1.
-            /// </summary>
-            public async Task<int> DisconnectPrinter(int index)
-            {
-                try
-                {
-                    switch (Connectinterface)
-                    {
-                        case 0:
-                            return await bluetoothport.DisconnectBluetoothITEM(index);
-                    }
-
-                    return true ? 1 : 0;
-                }
-                catch (NullReferenceException nre)
-                {
-                    return 0;
-                }
-            }
 
 
             #endregion
 
             #region Connection Interface 
-            /// <summary>
-            /// Writes raw command text to the active transport. Each char is cast to one byte, so
-            /// any char above 0xFF is truncated to its low byte; callers needing other encodings
-            /// must send bytes. While a page is open (startXA), the semaphore is awaited before
-            /// writing and not released here, so successive sends inside one page queue on a
-            /// semaphore of count one.
-            /// </summary>
-            async void Send(string data)
-            {
-                char[] csdata = data.ToCharArray();
-                byte[] bdata = Array.ConvertAll(csdata, (c => (byte)c));
-
-                if (startXA)
-                {
-                    // Awaited only when a page is open. Outside a page no wait happens, but the
-                    // finally block still releases, which raises the semaphore count on every
-                    // send.
-                    await zplSemaphore.WaitAsync();
-                    Debug.WriteLine("# zplSemaphore.WaitAsync().");
-                }
-
-                try
-                {
-                    switch (Connectinterface)
-                    {
-                        case 0:
-                            await bluetoothport.Write(bdata, bdata.Length);
-
-                            break;
-
-                        case 1:
-                            await wifiport.Write(bdata, bdata.Length);
-
-                            break;
-                    }
-
-                }
-                catch (Exception e)
-                { /* do nothing*/ }
-                finally
-                {
-                    // Release is skipped while a page is open, so the holder of the semaphore
-                    // inside a page is whatever wait succeeded last; endPage clears startXA before
-                    // later sends can release.
-                    if (!startXA)
-                        zplSemaphore.Release();
-                }
-            }
-
-            /// <summary>
-            /// Byte-array form of Send with the same page-dependent locking rule as the string
-            /// form; length is passed through unchanged, so it must not exceed data.Length.
-            /// </summary>
-            async void Send(byte[] data, int length)
-            {
-                if (startXA)
-                {
-                    await zplSemaphore.WaitAsync();
-                    // A short pause after gaining the semaphore inside a page, spacing consecutive
-                    // binary writes by at least 20 ms.
-                    await Task.Delay(20).ConfigureAwait(false);
-                }
-
-                try
-                {
-                    switch (Connectinterface)
-                    {
-                        case 0:
-                            await bluetoothport.Write(data, length);
-
-                            break;
-
-                        case 1:
-                            await wifiport.Write(data, length);
-
-                            break;
-                    }
-
-                }
-                catch (Exception e)
-                { /* do nothing*/ }
-                finally
-                {
-                    if (!startXA)
-                        zplSemaphore.Release();
-                }
-            }
             #endregion
 
             #region PRT_th 
-            /// <summary>
-            /// Sends a status request and treats a first reply byte of 0x7F as connected, returning
-            /// and caching 1; anything else, or any exception, caches and returns 0 and triggers a
-            /// reconnect attempt. The semaphore is awaited here, so this must not be called while a
-            /// page is open.
-            /// </summary>
-            public async Task<long> PrinterCheck()
-            {
-                int read;
-
-                byte[] status = new byte[1];
-
-                string ZPL_STATUS_ON_REQUEST = "";
-                ZPL_STATUS_ON_REQUEST += "^XA";
-                ZPL_STATUS_ON_REQUEST += "~HQLH";
-                ZPL_STATUS_ON_REQUEST += "^XZ";
-
-                await zplSemaphore.WaitAsync();
-                try
-                {
-
-                    byte[] bdata;
-
-                    bdata = System.Text.Encoding.ASCII.GetBytes(ZPL_STATUS_ON_REQUEST);
-
-                    switch (Connectinterface)
-                    {
-                        case 0:
-                            await bluetoothport.Write(bdata, bdata.Length);
-
-                            // For Bluetooth the reply is read only when ConnectedDevice is 0;
-                            // otherwise status keeps its initial zero, which reads as
-                            // disconnected.
-                            switch (bluetoothport.ConnectedDevice)
-                            {
-                                case 0:
-                                    // Waits 50 ms before reading to give the printer time to
-                                    // answer.
-                                    await Task.Delay(50).ConfigureAwait(false);
-                                    // status holds one byte but the requested length is the
-                                    // command length, so the port's read decides how much is kept.
-                                    await bluetoothport.Read(status, (int)bdata.Length);
-                                    break;
-                                case 1:
-                                    break;
-                            }
-
-                            break;
-                        case 1:
-                            await wifiport.Write(bdata, bdata.Length);
-                            await Task.Delay(50).ConfigureAwait(false);
-                            await wifiport.Read(status, (int)bdata.Length);
-
-                            break;
-                    }
-
-                    string s1 = BitConverter.ToString(status);
-
-                    //복제 0x7F
-
-                    if (status[0] != 0x7F)
-                    {
-
-                        if (Connectinterface == 0)
-                        {
-                            SetPrinter(0);
-                        }
-                        if (Connectinterface == 1)
-                        {
-                            wifiport.iConnecting = 0;
-                            // The reconnect is started without awaiting, so this method returns 0
-                            // before the Wi-Fi reconnect finishes.
-                            wifiport.SearchAndConnect(wifiport.Ip, wifiport.Port);
-                        }
-                        return m_PrinterStatus = 0;
-                    }
-                    else
-                        return m_PrinterStatus = 1;
-
-                }
-                catch (Exception e)
-                {
-                    if (Connectinterface == 0)
-                    {
-                        SetPrinter(0);
-                    }
-                    if (Connectinterface == 1)
-                    {
-                        wifiport.iConnecting = 0;
-                        wifiport.SearchAndConnect(wifiport.Ip, wifiport.Port);
-                    }
-                    return m_PrinterStatus = 0;
-
-                }
-                finally
-                {
-                    zplSemaphore.Release();
-                }
-            }
 
             /// <summary>
             /// Returns the value cached by the last PrinterCheck, 0 before any check.
@@ -1047,8 +794,7 @@ namespace Quadetix.Net
             }
             
             /// <summary>
-            /// Decodes the file to BGRA pixels but sends nothing to the printer and always returns
-            /// 0; x and y are unused.
+            /// Decodes the file to BGRA pixels, then draws it at x, y (ZplDrawBitmapFile: ^FO, ^GF).
             /// </summary>
             async Task<int> PrintBitmap(StorageFile MyBitmapFile, long x, long y)
             {
@@ -1063,7 +809,7 @@ namespace Quadetix.Net
                     ExifOrientationMode.IgnoreExifOrientation,
                     ColorManagementMode.ColorManageToSRgb);
 
-                return 0;
+                return await ZplDrawBitmapFile(MyBitmapFile, x, y);
 
             }
 
@@ -1142,7 +888,7 @@ namespace Quadetix.Net
 
             #region Downloading Graphic 
             /// <summary>
-            /// Decodes the image but sends nothing and returns 0; saveName is unused.
+            /// Decodes the image, then stores it in the printer as E:saveName.GRF (~DG, PrintBitmap).
             /// </summary>
             async Task<int> downloadGraphic(StorageFile MyBitmapFile, string saveName)
             {
@@ -1159,7 +905,7 @@ namespace Quadetix.Net
                         ExifOrientationMode.IgnoreExifOrientation,
                         ColorManagementMode.ColorManageToSRgb);
 
-                    return 0;
+                    return await PrintBitmap(MyBitmapFile, saveName);
 
                 }
                 catch (FileNotFoundException e)

@@ -12,7 +12,7 @@ namespace Quadetix.Net
             /// fails, -3 when the Bluetooth search does not succeed, -1 on a null reference, or the
             /// Bluetooth connect error code.
             /// </summary>
-            private async Task<int> ConnectPrinter(string name)
+            public async Task<int> ConnectPrinter(string name)
             {
                 ulong cbDevice = 0;
                 int result = -1;  /* 에러가 발생할 경우 0 보다큰값 */

@@ -13,63 +13,7 @@ namespace Quadetix.Net
 
         public partial class ZPLPrinter
         {
-            /// <summary>
-            /// Reads the whole file into memory in one load; returns null when no file is given, so
-            /// callers must handle a null array.
-            /// </summary>
-            private static async Task<byte[]> GetBytesAsync(StorageFile file)
-            {
-                byte[] fileBytes = null;
-                if (file == null) return null;
-
-                using (IRandomAccessStreamWithContentType stream = await file.OpenReadAsync())
-                {
-                    fileBytes = new byte[stream.Size];
-                    using (DataReader reader = new DataReader(stream))
-                    {
-                        // The cast to uint narrows the stream size, so only files below 4 GiB are
-                        // read in full here.
-                        await reader.LoadAsync((uint)stream.Size);
-                        reader.ReadBytes(fileBytes);
-                    }
-                }
-
-                return fileBytes;
-            }
-
-            /// <summary>
-            /// Decoding through a BitmapImage is used only to learn the picture's pixel width and
-            /// height.
-            /// </summary>
-            private static async Task<BitmapImage> ImageFromBytes(byte[] bytes)
-            {
-                var image = new BitmapImage();
-                using (var stream = new InMemoryRandomAccessStream())
-                {
-                    await stream.WriteAsync(bytes.AsBuffer());
-                    stream.Seek(0);
-                    await image.SetSourceAsync(stream);
-                }
-
-                return image;
-            }
-
-            public async Task PixelBufferToWriteableBitmap(WriteableBitmap wb, byte[] bgra)
-            {
-                using (var stream = wb.PixelBuffer.AsStream())
-                {
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
-                }
-            }
-
             #region ZPL
-
-            public async Task<WriteableBitmap> PixelBufferToWriteableBitmap(byte[] bgra, int width, int height)
-            {
-                WriteableBitmap wb = new WriteableBitmap(width, height);
-                await this.PixelBufferToWriteableBitmap(wb, bgra);
-                return wb;
-            }
 
             public async Task<int> ZplDrawBitmapFile(StorageFile MyBitmapFile, long x, long y)
             {

@@ -211,5 +211,16 @@ namespace Quadetix.Net
         /// shares its value with STS_ZPL_NORMAL, CMP_SUCCESS and DM_QUALITY_0.
         /// </summary>
         public readonly long INSTALLED_LOCATION = 0x00;
+
+        /// The internal storage (the app's local folder), the only one a handheld device has
+        public readonly long StorageType_Internal = 0x00;
+        /// The identification check at connect failed (any value but 0 fails the connect)
+        public readonly int EPL_ID_CHECK_FAIL = -1;
+        /// The image file is not found, as FILE_IS_NOT_EXIST
+        public readonly int ERROR_FileNotFoundException = 0x02;
+        /// The image file could not be read, as IMAGE_PROCEESS_ERROR
+        public readonly int ERROR_IOException = 0x01;
+        /// Any other failure while handling the image, as CMP_FAIL
+        public readonly int ERROR_Exception = -1;
     }
 }

@@ -32,6 +32,7 @@ namespace Quadetix.Stubs.Printer
         private static readonly int[] Challenge = { 0x1C, 0x5E, 0x3F, -1, -1, -1, -1, -1, 0x00 };
         private static readonly int[] MsrCancelText = "~MSRRDCANC".Select(ch => (int)ch).ToArray();
         private static readonly int[] MsrArmText = "~MSRRD".Select(ch => (int)ch).ToArray();
+        private static readonly int[] LabelId = "\x1B##PCL,PRINTER,##".Select(ch => (int)ch).ToArray();
         private static readonly Encoding Latin1 = Encoding.Latin1;
 
         private readonly TcpListener listener;
@@ -171,6 +172,8 @@ namespace Quadetix.Stubs.Printer
             }
             else if (Is(b, i, p = LabelStatus, ref cut))
                 Reply(c, 0x00);                    // CPCL/ZPL status: normal
+            else if (Is(b, i, p = LabelId, ref cut))
+                Reply(c, 0x50, 0x43, 0x4C);        // ZPL ID check: "PCL", the mode the library compares
             else if (Is(b, i, p = PrintResult, ref cut))
                 Reply(c, 0x37, 0x22, b[i + 7], b[i + 8], b[i + 9], b[i + 10], 0x00);  // process ID response
             else if (Is(b, i, p = Challenge, ref cut))
