@@ -34,7 +34,7 @@ namespace Quadetix.Net
                     // Bluetooth device index, with 0 meaning every searched device.
                     if (port > 257)
                     {
-                        Connectinterface = InterfaceDefine.WIFI_INTERFACE;
+                        Connectinterface = Settings.CPL_PORT_WIFI;
                         wifiport = WiFiPort.getInstance();
                         await wifiport.ConnectWiFi(name, port);
 
@@ -88,7 +88,7 @@ namespace Quadetix.Net
                                     rtn = await bluetoothport.ConnectBluetooth((ulong)btOame + 1);
                                     // The interface is set before the checks because they and
                                     // DisconnectPrinter route through Connectinterface.
-                                    ESCPOSPrinter.Connectinterface = InterfaceDefine.BLUETOOTH_INTERFACE;
+                                    ESCPOSPrinter.Connectinterface = Settings.CPL_PORT_BT;
                                     if (rtn == 0)
                                     {
                                         await Task.Delay(TimeSpan.FromMilliseconds(600));
@@ -136,7 +136,7 @@ namespace Quadetix.Net
                                 }
                                 await Task.Delay(TimeSpan.FromMilliseconds(250));
                                 rtn = await bluetoothport.ConnectBluetooth((ulong)port);
-                                ESCPOSPrinter.Connectinterface = InterfaceDefine.BLUETOOTH_INTERFACE;
+                                ESCPOSPrinter.Connectinterface = Settings.CPL_PORT_BT;
                                 if (rtn == 0)
                                 {
                                     await Task.Delay(TimeSpan.FromMilliseconds(600));
@@ -188,12 +188,12 @@ namespace Quadetix.Net
                 await Task.Delay(TimeSpan.FromMilliseconds(1500));
                 switch (ESCPOSPrinter.Connectinterface)
                 {
-                    case InterfaceDefine.BLUETOOTH_INTERFACE:
+                    case Settings.CPL_PORT_BT:
 
                         return bluetoothport.DisconnectBluetooth();
 
 
-                    case InterfaceDefine.WIFI_INTERFACE:
+                    case Settings.CPL_PORT_WIFI:
                         return wifiport.DisconnectWiFi();
 
                 }
@@ -205,13 +205,13 @@ namespace Quadetix.Net
                 await Task.Delay(TimeSpan.FromMilliseconds(1500));
                 switch (ESCPOSPrinter.Connectinterface)
                 {
-                    case InterfaceDefine.BLUETOOTH_INTERFACE:
+                    case Settings.CPL_PORT_BT:
 
                         // The index selects which of several connected Bluetooth devices to drop;
                         // on WiFi it is ignored.
                         return bluetoothport.DisconnectBluetooth(index);
 
-                    case InterfaceDefine.WIFI_INTERFACE:
+                    case Settings.CPL_PORT_WIFI:
                         return wifiport.DisconnectWiFi();
 
                 }
@@ -232,14 +232,14 @@ namespace Quadetix.Net
                 switch (ESCPOSPrinter.Connectinterface)
                 {
 
-                    case InterfaceDefine.BLUETOOTH_INTERFACE:
+                    case Settings.CPL_PORT_BT:
 
                         // This send is not awaited, so the semaphore is released as soon as the
                         // call returns control, which may be before the data has gone out.
                         bluetoothport.Send(data);
                         break;
 
-                    case InterfaceDefine.WIFI_INTERFACE:
+                    case Settings.CPL_PORT_WIFI:
                         wifiport.Send(data);
                         break;
                 } mobileSemaphore.Release();
@@ -251,11 +251,11 @@ namespace Quadetix.Net
 
                 switch (ESCPOSPrinter.Connectinterface)
                 {
-                    case InterfaceDefine.BLUETOOTH_INTERFACE:
+                    case Settings.CPL_PORT_BT:
                         await bluetoothport.Send(data, length);
                         break;
 
-                    case InterfaceDefine.WIFI_INTERFACE:
+                    case Settings.CPL_PORT_WIFI:
                         await wifiport.Send(data, length);
                         break;
                     default:
@@ -270,7 +270,7 @@ namespace Quadetix.Net
                 long rtn = 0;
                 switch (Connectinterface)
                 {
-                    case InterfaceDefine.BLUETOOTH_INTERFACE:
+                    case Settings.CPL_PORT_BT:
 
                         // A zero byte from the printer leaves the result at 0, so a zero status
                         // cannot be told apart from no reply.
@@ -280,7 +280,7 @@ namespace Quadetix.Net
                             rtn = result;
 
                         break;
-                    case InterfaceDefine.WIFI_INTERFACE:
+                    case Settings.CPL_PORT_WIFI:
                         // The WiFi read result is discarded, so on WiFi this method always returns
                         // 0.
                         await wifiport.Receive();

@@ -80,9 +80,7 @@ namespace Quadetix.Net
 
             public async Task<int> SearchBluetooth()
             {
-                btsearch = true;
-                await bluetoothport.SearchBluetooth();
-                return 0;
+                return await SearchBT();
             }
 
             public bool IsSearchCompleted()
@@ -327,162 +325,6 @@ namespace Quadetix.Net
                     }
                 }
             }
-            /// <summary>
-            /// Up to 10 rounds run. Each one beeps, waits 500 ms and inspects the first two reply
-            /// bytes to identify the model. If none is found, the printer is disconnected and 0 is
-            /// returned.
-            /// </summary>
-            async private Task<int> TELRADOR_ID_Check()
-            {
-                int TELRADORModel = 0;
-                long status = 0;
-                byte[] d = new byte[2514];
-                int len;
-                int poscount;
-                int currentposition;
-                ASB();
-
-                int connectionType = Connectinterface;
-
-                switch (connectionType)
-                {
-                    case Settings.CPL_PORT_BT:
-                        bluetoothport.ReadString(1000);
-                        break;
-                    case Settings.CPL_PORT_WIFI:
-                        wifiport.ReadString(1000);
-                        break;
-                }
-
-                for (poscount = 0; poscount < 10; ++poscount)
-                {
-                    buzzer(1);
-                    await Task.Delay(500);
-                    while (true)
-                    {
-                        switch (connectionType)
-                        {
-                            case Settings.CPL_PORT_BT:
-                                if (bluetoothport.ReadString(2000))
-                                {
-                                    status = 1;
-                                    d = bluetoothport.rcvdata;
-                                }
-                                else
-                                    status = 0;
-                                break;
-                            case Settings.CPL_PORT_WIFI:
-                                if (wifiport.ReadString(2000))
-                                {
-                                    status = 1;
-                                    d = wifiport.rcvdata;
-                                }
-                                else
-                                    status = 0;
-                                break;
-                        }
-                        if (status > 5)
-                            break;
-                        status = 0;
-                        currentposition = 0;
-                        switch (connectionType)
-                        {
-                            case Settings.CPL_PORT_BT:
-                                len = bluetoothport.rcv(d, 2455, currentposition, poscount);
-                                break;
-                            case Settings.CPL_PORT_WIFI:
-                                len = wifiport.rcv(d, 2455, currentposition, poscount);
-                                break;
-                            default:
-                                len = bluetoothport.rcv(d, 2455, currentposition, poscount);
-                                break;
-                        }
-                        if (len <= 0)
-                        {
-                            break;
-                        }
-                        currentposition = currentposition + len;
-                        // STX followed by a known code gives models 1, 2, 3, 5 or 6. The bytes
-                        // 0x42 0x4D give model 7, and 0x1F 0x01 gives model 4.
-                        if (d[0] == 02)
-                        {
-                            switch (d[1])
-                            {
-                                case 0x10:
-                                case 0x12:
-                                case 0x15:
-                                case 0x17:
-                                case 0x51:
-                                case 0x55:
-                                case 0x56:
-                                case 0x58:
-                                case 0x5A:
-                                    status = 2;
-                                    TELRADORModel = 1;
-                                    break;
-                                case 0x11:
-                                case 0x13:
-                                case 0x16:
-                                case 0x52:
-                                case 0x57:
-                                    status = 2;
-                                    TELRADORModel = 2;
-                                    break;
-                                case 0x45:
-                                    status = 2;
-                                    TELRADORModel = 3;
-                                    break;
-                                case 0x73:
-                                    status = 2;
-                                    TELRADORModel = 5;
-                                    break;
-                                case 0xA1:
-                                    status = 2;
-                                    TELRADORModel = 6;
-                                    break;
-                                default:
-                                    break;
-                            }
-                        }
-                        else if (d[0] == 0x42 && d[1] == 0x4D)
-                        {
-                            status = 2;
-                            TELRADORModel = 7;
-                        }
-                        else if (d[0] == 0x1F && d[1] == 0x01)
-                        {
-                            status = 2;
-                            TELRADORModel = 4;
-                        }
-                        if (status == 2)
-                        {
-                            break;
-                        }
-                    }
-                    if (status == 2)
-                    {
-                        break;
-                    }
-                    // Before the next round, a second beep sounds and e3 is sent.
-                    buzzer(2);
-                    switch (connectionType)
-                    {
-                        case Settings.CPL_PORT_BT:
-                            bluetoothport.Send(e3, 3);
-                            break;
-                        case Settings.CPL_PORT_WIFI:
-                            wifiport.Send(e3, 3);
-                            break;
-                    }
-                }
-                if (status == 2)
-                {
-                    return TELRADORModel;
-                }
-                DisconnectPrinter();
-
-                return 0;
-            }
             async private Task<int> ASB()
             {
                 byte ASBFrameData = 0;
@@ -600,8 +442,9 @@ namespace Quadetix.Net
 
                 portname = name;
                 // A colon after the first character means a network address. "TCPIP:host:9100" and
-                // "host:9100" both give the host "host" and port 9100.
-                if (portname.IndexOf(":") > 0)
+                // "host:9100" both give the host "host" and port 9100. A Bluetooth address
+                // ("00:11:22:33:44:55", six parts) is matched against the search below.
+                if (portname.IndexOf(":") > 0 && portname.Split(':').Length <= 3)
                 {
                     Connectinterface = Settings.CPL_PORT_WIFI;
 
@@ -619,8 +462,8 @@ namespace Quadetix.Net
                     int.TryParse(tmp[1], out i);
 
 
-                    wifiport = new WiFiPort();
-                    if (wifiport.ConnectIPAddress(port, i) != 0)
+                    wifiport = WiFiPort.getInstance();
+                    if (await wifiport.ConnectWiFi(port, i) == 0)
                     {
                         wifiport.CodePage = MyCodePage;
                         // Assigning the stored value back through the setter re-derives the line
@@ -629,7 +472,7 @@ namespace Quadetix.Net
                     }
                     else
                     {
-                        wifiport.Disconnect();
+                        wifiport.DisconnectWiFi();
                         ret = 2;
                     }
                 }
@@ -643,19 +486,19 @@ namespace Quadetix.Net
                     {
                         // Matching is by MAC address. SetPrinter takes a 1-based index, hence i +
                         // 1.
-                        for (i = 0; i < bluetoothport.BluetoothDeviceList.Count; i++)
+                        for (i = 0; i < bluetoothport.BluetoothDeviceList.Length; i++)
                         {
                             if (bluetoothport.BluetoothDeviceList[i].BluetoothMacAddress == portname)
                             {
                                 bluetoothport.SetPrinter(i + 1);
-                                if (bluetoothport.Connect())
+                                if (await bluetoothport.ConnectBluetooth((ulong)(i + 1)) == 0)
                                 {
                                     bluetoothport.CodePage = MyCodePage;
                                     RecLineChars = pv.m_RecLineChars;
                                 }
                                 else
                                 {
-                                    bluetoothport.Disconnect();
+                                    bluetoothport.DisconnectBluetooth();
                                     ret = 3;
                                 }
                             }
@@ -665,50 +508,6 @@ namespace Quadetix.Net
 
                 mobileSemaphore.Release();
                 return ret;
-            }
-            public async Task<int> ConnectPrinter(string name, int port)
-            {
-                int ret = 0;
-
-                mobileSemaphore.WaitAsync();
-
-                Connectinterface = Settings.CPL_PORT_WIFI;
-
-                wifiport = new WiFiPort();
-                if (wifiport.ConnectIPAddress(name, port) != 0)
-                {
-                    wifiport.CodePage = MyCodePage;
-                    RecLineChars = pv.m_RecLineChars;
-                }
-                else
-                {
-                    wifiport.Disconnect();
-                    ret = 2;
-                }
-
-                mobileSemaphore.Release();
-                return ret;
-            }
-
-            async public Task<int> DisconnectPrinter()
-            {
-                mobileSemaphore.WaitAsync();
-
-                switch (Connectinterface)
-                {
-                    case Settings.CPL_PORT_BT:
-                        bluetoothport.Disconnect();
-                        break;
-                    case Settings.CPL_PORT_WIFI:
-                        wifiport.Disconnect();
-                        break;
-                    default:
-                        break;
-                }
-
-                mobileSemaphore.Release();
-
-                return 0;
             }
             public int IsConnected(int index)
             {
@@ -766,84 +565,6 @@ namespace Quadetix.Net
                 }
                 return ret;
             }
-
-            public async Task<int> DisconnectPrinter(int index)
-            {
-                // Every exception is swallowed and 0 is always returned.
-                try
-                {
-                    mobileSemaphore.WaitAsync();
-
-                    switch (Connectinterface)
-                    {
-                        case Settings.CPL_PORT_BT:
-                            bluetoothport.Disconnect(index);
-                            break;
-                        case Settings.CPL_PORT_WIFI:
-                            wifiport.Disconnect();
-                            break;
-                        default:
-                            break;
-                    }
-
-                    mobileSemaphore.Release();
-
-                }
-                catch (Exception)
-                {
-                }
-                return 0;
-            }
-
-            async void Send(string data)
-            {
-                // Text is encoded with MyCodePage, not with the port's CodePage property.
-                var tmpstring = Encoding.GetEncoding(MyCodePage).GetBytes(data);
-
-                mobileSemaphore.WaitAsync();
-
-                switch (Connectinterface)
-                {
-                    case Settings.CPL_PORT_BT:
-                        bluetoothport.Send(tmpstring, tmpstring.Length);
-                        break;
-                    case Settings.CPL_PORT_WIFI:
-                        wifiport.Send(tmpstring, tmpstring.Length);
-                        break;
-                    default:
-                        break;
-                }
-
-                mobileSemaphore.Release();
-            }
-            async void Send(byte[] data, int length)
-            {
-                mobileSemaphore.WaitAsync();
-
-                switch (Connectinterface)
-                {
-                    case Settings.CPL_PORT_BT:
-                        bluetoothport.Send(data, length);
-                        break;
-                    case Settings.CPL_PORT_WIFI:
-                        wifiport.Send(data, length);
-                        break;
-                    default:
-
-                        break;
-                }
-
-                mobileSemaphore.Release();
-            }
-
-            async public Task<long> PrinterCheck()
-            {
-                long ret;
-                ret = await BlackMarkSensor();
-
-                return ret;
-            }
-
 
             public long status()
             {
@@ -1862,87 +1583,6 @@ namespace Quadetix.Net
                 mobileSemaphore.Release();
                 return ret;
             }
-            /// <summary>
-            /// This only selects track 0 and reports the result. The caller's arrays are not
-            /// filled.
-            /// </summary>
-            async public Task<long> ReadTrack(byte[] Track1, byte[] Track2, byte[] Track3)
-            {
-                long ret;
-                ret = await SelectTrack(0);
-
-                return ret;
-            }
-
-            async public Task<long> ReadTrack(byte[] Track1, byte[] Track2, byte[] Track3, byte[] Track4)
-            {
-                long ret;
-                ret = await SelectTrack(0);
-                if (ret == Settings.CS_SLIP_READ_SUCCESS)
-                {
-                    // The copy count is limited to each track's maximum. Each track's source
-                    // offset is the sum of the maximums of the tracks before it.
-                    if (Track1.Length > Settings.MAX_TRACKDATA_CHAR_1)
-                    {
-                        Array.Copy(trackda, 0, Track1, 0, Settings.MAX_TRACKDATA_CHAR_1);
-                    }
-                    else
-                    {
-                        Array.Copy(trackda, 0, Track1, 0, Track1.Length);
-                    }
-                    if (Track2.Length > Settings.MAX_TRACKDATA_CHAR_2)
-                    {
-                        Array.Copy(trackda, Settings.MAX_TRACKDATA_CHAR_1, Track2, 0, Settings.MAX_TRACKDATA_CHAR_2);
-                    }
-                    else
-                    {
-                        Array.Copy(trackda, Settings.MAX_TRACKDATA_CHAR_1, Track2, 0, Track2.Length);
-                    }
-                    if (Track3.Length > Settings.MAX_TRACKDATA_CHAR_3)
-                    {
-                        Array.Copy(trackda, Settings.MAX_TRACKDATA_CHAR_1 + Settings.MAX_TRACKDATA_CHAR_2, Track3, 0, Settings.MAX_TRACKDATA_CHAR_3);
-                    }
-                    else
-                    {
-                        Array.Copy(trackda, Settings.MAX_TRACKDATA_CHAR_1 + Settings.MAX_TRACKDATA_CHAR_2, Track3, 0, Track3.Length);
-                    }
-                    // Track1 to Track3 must not be null. Only Track4 is checked.
-                    if (Track4 != null)
-                    {
-                        if (Track4.Length > Settings.MAX_TRACKDATA_CHAR_4)
-                        {
-                            Array.Copy(trackda, Settings.MAX_TRACKDATA_CHAR_1 + Settings.MAX_TRACKDATA_CHAR_2 + Settings.MAX_TRACKDATA_CHAR_3, Track4, 0, Settings.MAX_TRACKDATA_CHAR_4);
-                        }
-                        else
-                        {
-                            Array.Copy(trackda, Settings.MAX_TRACKDATA_CHAR_1 + Settings.MAX_TRACKDATA_CHAR_2 + Settings.MAX_TRACKDATA_CHAR_3, Track4, 0, Track4.Length);
-                        }
-                    }
-                    else
-                    {
-                        // These assignments change only the local parameters. The caller's arrays
-                        // are not replaced.
-                        Track4 = new byte[0];
-                    }
-                }
-                else
-                {
-                    Track1 = new byte[0];
-                    Track2 = new byte[0];
-                    Track3 = new byte[0];
-                    Track4 = new byte[0];
-                }
-                return ret;
-            }
-
-
-            public async Task<long> ReadCancel()
-            {
-                // ESC r 2 is sent to stop a pending read.
-                Send("\u001B\u0072\u0002");
-                return 0;
-            }
-
             static async Task<byte[]> GetBytesAsync(StorageFile file)
             {
                 byte[] fileBytes = null;
@@ -1971,14 +1611,6 @@ namespace Quadetix.Net
                 return image;
             }
 
-            async Task PixelBufferToWriteableBitmap(WriteableBitmap wb, byte[] bgra)
-            {
-                var baseStream = wb.PixelBuffer.AsStream();
-                // bgra must hold width * height * 4 bytes to fill the bitmap exactly.
-                await baseStream.WriteAsync(bgra, 0, bgra.Length);
-                // Invalidate makes the bitmap redraw after its pixel buffer was written.
-                wb.Invalidate();
-            }
             async Task<WriteableBitmap> PixelBufferToWriteableBitmap(byte[] bgra, int width, int height)
             {
                 var wb = new WriteableBitmap(width, height);
@@ -2475,223 +2107,6 @@ namespace Quadetix.Net
                 return ret;
             }
 
-            async Task<int> PrintBitmapOptions(string BitmapFileName, long Alignment, long PrintMode, long StorageType)
-            {
-                long cmd;
-                long ret = 0;
-                Image image;
-                byte[] spMessage = new byte[40];
-                byte[] printbuf = new byte[72 * 1389 * 1 / 8 + 2];
-                int printpos;
-                int width, height, rawLength;
-                int currentIndex;
-                int printingIndex;
-                int iCnt;
-                int iCnt1;
-                ulong ulPixelWidth;
-                ulong ulPixelHeight;
-                var method = WriteableBitmapExtensions.GetPixelsMethod ?? MagicWriteableBitmapPixelsExtension.Pixels;
-
-                this.MyBitmapFile = await ApplicationData.Current.LocalFolder.GetFileAsync(BitmapFileName);
-                WriteableBitmap saveBitmap;
-                WriteableBitmap MyBitmap;
-                saveBitmap = (WriteableBitmap)await WriteableBitmapExtensions.FromContent(this.MyBitmapFile);
-                MyBitmap = saveBitmap;
-
-
-
-
-
-                switch (Alignment)
-                {
-                    case -1:
-                    case 0:
-                        cmd = 0;
-                        break;
-                    case 1:
-                        cmd = 1;
-                        break;
-                    case 2:
-                        cmd = 2;
-                        break;
-                    case 10:
-                    case 11:
-                    case 12:
-                        // Alignment 10 to 12 prints an image already stored in the printer, with
-                        // PrintMode passed as its magnification.
-                        return DownloadBitmapPrint(Alignment, PrintMode);
-                    default:
-                        return -200;
-                }
-
-                image = new Image();
-
-
-
-                ulPixelWidth = (ulong)MyBitmap.PixelWidth;
-                ulPixelHeight = (ulong)MyBitmap.PixelHeight;
-                width = (int)ulPixelWidth;
-                height = (int)ulPixelHeight;
-
-                var bytes = method.Invoke(MyBitmap);
-                var b = new byte[bytes.Length];
-                for (iCnt1 = 0; iCnt1 < MyBitmap.PixelWidth; iCnt1++)
-                {
-                    for (iCnt = 0; iCnt < MyBitmap.PixelHeight; iCnt++)
-                    {
-                        for (int z = 0; z < 4; z++)
-                        {
-                            b[iCnt * 4 * width + iCnt1 * 4 + z] = (byte)(bytes[iCnt * width + iCnt1] >> (z * 8));
-                        }
-                    }
-                }
-
-                for (iCnt1 = 0; iCnt1 < MyBitmap.PixelWidth; iCnt1++)
-                {
-                    for (iCnt = 0; iCnt < MyBitmap.PixelHeight; iCnt++)
-                    {
-                        // Alpha is reduced through ColorThreshold, and only a value of 0xFF
-                        // becomes a printed dot.
-                        b[iCnt * 4 * width + iCnt1 * 4 + 3] = (byte)ColorThreshold(b[iCnt * 4 * width + iCnt1 * 4 + 3]);
-                    }
-                }
-
-                rawLength = 320 * 1389;
-                // The width is padded up to a multiple of 8 so each row fills whole bytes. A width
-                // of 250 becomes 256.
-                if (width % 8 > 0)
-                {
-                    rawLength += (width % 8) * height;
-                    width = width + 8 - (width % 8);
-                }
-
-                printbuf[0] = 0x4D;
-                printbuf[1] = 0x23;
-                printingIndex = 0;
-
-                // Rows are emitted from the bottom row up.
-                for (iCnt = height - 1; iCnt >= 0; iCnt--)
-                {
-                    printpos = 0;
-                    for (iCnt1 = 0; iCnt1 < width; iCnt1++)
-                    {
-                        if (iCnt1 >= (int)ulPixelWidth)
-                        {
-                            printpos += 4;
-                        }
-                        else
-                        {
-                            if (b[((iCnt * (int)(ulPixelWidth) + iCnt1) * 4) + 3] == 0xFF)
-                            {
-                                printbuf[2 + printingIndex] |= (byte)(1 << ((7 - (iCnt1 % 8))));
-                            }
-                            printpos += 4;
-                        }
-                        if (iCnt1 % 8 == 7)
-                        {
-                            ++printingIndex;
-                        }
-                    }
-                }
-                // The data is wrapped by e24 before and e25 after. Alignment 1 adds e34 and
-                // alignment 2 adds e33.
-                Send(e24, e24.Length);
-                switch (Alignment)
-                {
-                    case -1:
-                    case 0:
-                        break;
-                    case 1:
-                        Send(e34, e34.Length);
-                        break;
-                    case 2:
-                        Send(e33, e33.Length);
-                        break;
-                }
-                Send(printbuf, printingIndex);
-                Send(e25, e25.Length);
-
-                int printbufpos = 0;
-
-                await ResizeWritableBitmap(saveBitmap, (uint)ulPixelWidth, (uint)ulPixelHeight);
-                printbufpos = printbufpos + 2;
-                var R = await GetBytesAsync(MyBitmapFile);
-                printingIndex = 0;
-                method = WriteableBitmapExtensions.GetPixelsMethod ?? MagicWriteableBitmapPixelsExtension.Pixels;
-                width = MyBitmap.PixelWidth;
-                height = MyBitmap.PixelHeight;
-                bytes = method.Invoke(MyBitmap);
-                b = new byte[bytes.Length];
-                for (iCnt1 = 0; iCnt1 < MyBitmap.PixelWidth; iCnt1++)
-                {
-                    for (iCnt = 0; iCnt < MyBitmap.PixelHeight; iCnt++)
-                    {
-                        for (int z = 0; z < 4; z++) //bmp pixel
-                        {
-                            b[iCnt * 4 * width + iCnt1 * 4 + z] = (byte)(bytes[iCnt * width + iCnt1] >> (z * 8));
-                        }
-                    }
-                }
-
-                for (iCnt1 = 0; iCnt1 < width; iCnt1++)
-                {
-                    for (iCnt = 0; iCnt < height; iCnt++)
-                    {
-                        // Colour channels are inverted and alpha is forced to 255 before packing.
-                        b[iCnt * 4 * width + iCnt1 * 4] = (byte)((255 - b[iCnt * 4 * width + iCnt1 * 4]) & 0xFF);
-                        b[iCnt * 4 * width + iCnt1 * 4 + 1] = (byte)((255 - b[iCnt * 4 * width + iCnt1 * 4 + 1]) & 0xFF);
-                        b[iCnt * 4 * width + iCnt1 * 4 + 2] = (byte)((255 - b[iCnt * 4 * width + iCnt1 * 4 + 2]) & 0xFF);
-                        b[iCnt * 4 * width + iCnt1 * 4 + 3] = 255;
-                    }
-                }
-
-                spMessage[0] = 0x1d;
-                spMessage[1] = (byte)'v';
-                spMessage[2] = 0x30;
-                // PrintMode -1 becomes mode 0. Other values keep only their low two bits.
-                spMessage[3] = (byte)(PrintMode == -1 ? 0 : PrintMode & 0x03);
-                // The width in bytes rounds up. 384 dots give 48 bytes.
-                spMessage[4] = (byte)((width + 7) / 8);
-                spMessage[5] = 0;
-                spMessage[6] = (byte)(height % 256);
-                spMessage[7] = (byte)(height / 256);
-
-                currentIndex = -1;
-                printpos = 8;
-                printingIndex = 0;
-                for (iCnt = height - 1; iCnt >= 0; iCnt--)
-                {
-                    ++currentIndex;
-                    printpos = 8 + currentIndex;
-                    for (iCnt1 = 0; iCnt1 < width; iCnt1++)
-                    {
-                        if ((iCnt1 < width) && (b[(iCnt * (int)(ulPixelWidth) + iCnt1) * 4 + 3] == 0xFF))
-                        {
-                            printbuf[printpos] |= (byte)(1 << ((7 - (iCnt1 % 8))));
-                        }
-                        currentIndex += (width + 7) / 8;
-                    }
-
-
-                }
-
-                printbuf[2] = 0x30;
-
-
-                rawLength = currentIndex + 8;
-
-                Send(printbuf, rawLength);
-                return 0;
-            }
-
-            async public Task<int> PrintBitmap(string BitmapFileName, long Alignment)
-            {
-                long ret;
-                ret = await PrintBitmapOptions(BitmapFileName, Alignment, Settings.PM_SINGLE_MODE, Settings.PS_TYPE_1);
-
-                // The result of PrintBitmapOptions is discarded, so 0 is always returned.
-                return 0;
-            }
             async public Task<int> PrintBitmap(string BitmapFileName, long Alignment, long PrintMode)
             {
                 long ret;

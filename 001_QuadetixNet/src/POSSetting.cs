@@ -44,4 +44,7 @@ public class POSSetting
 	/// </summary>
 	public bool m_SaveFlag;
 	public string m_SaveData;
+	/// <summary>Card-reader reply parsing state of MobilePrinter.ESCPOSPrinter.SelectTrack: how far 21 01 02 is matched, and whether an ESC came.</summary>
+	public int MFStatus;
+	public int escData;
 }
