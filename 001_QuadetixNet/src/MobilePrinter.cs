@@ -1705,7 +1705,7 @@ namespace Quadetix.Net
                 {
                     width = MyBitmap.PixelWidth;
                     var bytes = method.Invoke(MyBitmap);
-                    var b = new byte[bytes.Length];
+                    var b = new byte[bytes.Length * 4];
                     for (widthCnt1 = 0; widthCnt1 < MyBitmap.PixelWidth; widthCnt1++)
                     {
                         for (widthCnt = 0; widthCnt < MyBitmap.PixelHeight; widthCnt++)
@@ -1865,7 +1865,7 @@ namespace Quadetix.Net
                 {
                     width = MyBitmap.PixelWidth;
                     var bytes = method.Invoke(MyBitmap);
-                    var b = new byte[bytes.Length];
+                    var b = new byte[bytes.Length * 4];
                     for (widthCnt1 = 0; widthCnt1 < MyBitmap.PixelWidth; widthCnt1++)
                     {
                         for (widthCnt = 0; widthCnt < MyBitmap.PixelHeight; widthCnt++)
@@ -2061,7 +2061,7 @@ namespace Quadetix.Net
                 {
                     width = MyBitmap.PixelWidth;
                     var bytes = method.Invoke(MyBitmap);
-                    var b = new byte[bytes.Length];
+                    var b = new byte[bytes.Length * 4];
                     for (widthCnt1 = 0; widthCnt1 < MyBitmap.PixelWidth; widthCnt1++)
                     {
                         for (widthCnt = 0; widthCnt < MyBitmap.PixelHeight; widthCnt++)
