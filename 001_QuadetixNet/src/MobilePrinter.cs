@@ -629,11 +629,12 @@ namespace Quadetix.Net
                 int ovflcount;
 
 
-                mobileSemaphore.WaitAsync();
+                await mobileSemaphore.WaitAsync();
 
                 // In page mode no track read starts and CS_PROCESSING is returned.
                 if (CurrentPageMode == true)
                 {
+                    mobileSemaphore.Release();
                     return Settings.CS_PROCESSING;
                 }
 
@@ -708,6 +709,7 @@ namespace Quadetix.Net
                             }
                             break;
                         default:
+                            mobileSemaphore.Release();
                             return Settings.CS_SL_PARAMERR;
                     }
                     // ESC M n (0x1B 0x4D n) asks the reader for the tracks chosen by nSelectTrack.
@@ -741,6 +743,7 @@ namespace Quadetix.Net
                     }
                     catch (Exception)
                     {
+                        mobileSemaphore.Release();
                         return Settings.CS_SL_PARAMERR;
                     }
                     currentposition = 0;
