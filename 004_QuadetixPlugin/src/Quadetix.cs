@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading.Tasks;
 using Quadetix.Net;
-using Quadetix.Net.MobilePrinter;
+using static Quadetix.Net.MobilePrinter;
 
 namespace QuadetixPlugin
 {
