@@ -21,6 +21,7 @@ namespace Quadetix.Stubs.Printer
             public NetworkStream Stream;
             public byte[] Pending = new byte[0];   // tail that may be a request cut short
             public bool Armed;                     // an MSR read waits for a card
+            public bool Selected;                  // ESC M n chose tracks: a card comes 1.5 s later
         }
 
         // Requests the library reads an answer to; -1 = any byte.
@@ -29,6 +30,7 @@ namespace Quadetix.Stubs.Printer
         private static readonly int[] LabelStatus = { 0x1B, 0x66 };
         private static readonly int[] PrintResult = { 0x1D, 0x28, 0x48, 0x06, 0x00, 0x30, 0x30, -1, -1, -1, -1 };
         private static readonly int[] MsrArm = { 0x1C, 0x4D, -1 };
+        private static readonly int[] MsrSelect = { 0x1B, 0x4D, -1, 0x00 };
         private static readonly int[] Challenge = { 0x1C, 0x5E, 0x3F, -1, -1, -1, -1, -1, 0x00 };
         private static readonly int[] MsrCancelText = "~MSRRDCANC".Select(ch => (int)ch).ToArray();
         private static readonly int[] MsrArmText = "~MSRRD".Select(ch => (int)ch).ToArray();
@@ -163,6 +165,7 @@ namespace Quadetix.Stubs.Printer
             else if (Is(b, i, p = DleEot, ref cut))
             {
                 byte n = b[i + 2];
+                c.Selected = c.Selected && n != 0x05 && n != 0x07;
                 if ((n == 0x05 && c.Armed) || n == 0x07)
                     c.Armed = false;               // ENQ cancels an armed read, 7 ends it; no answer
                 else if (n == 0x05)
@@ -180,6 +183,8 @@ namespace Quadetix.Stubs.Printer
                 Reply(c, b[i + 3], b[i + 4], b[i + 5], b[i + 6], b[i + 7], 0x00);   // no key: the challenge unchanged, never the answer
             else if (Is(b, i, p = MsrArm, ref cut))
                 Arm(c);
+            else if (Is(b, i, p = MsrSelect, ref cut))
+                ArmLater(c);
             else if (Is(b, i, p = MsrCancelText, ref cut))
                 c.Armed = false;
             else if (Is(b, i, p = MsrArmText, ref cut))
@@ -211,13 +216,26 @@ namespace Quadetix.Stubs.Printer
                 Swipe(c);
         }
 
+        // ESC M n 00 selects the tracks, after which the library reads for its own answer for a
+        // second: the card is swiped 1.5 s later, unless a status request or an end came first.
+        private void ArmLater(Connection c)
+        {
+            c.Selected = true;
+            System.Threading.Tasks.Task.Delay(1500).ContinueWith(_ =>
+            {
+                lock (connections)
+                    if (c.Selected && cardTracks != null)
+                        Swipe(c);
+            });
+        }
+
         // The card's tracks as the library parses them: 02 1C t1 1C t2 1C t3 [1C t4] 03.
         private void Swipe(Connection c)
         {
             var reply = new List<byte> { 0x02, 0x1C };
             reply.AddRange(Latin1.GetBytes(string.Join("\x1C", cardTracks)));
             reply.Add(0x03);
-            c.Armed = false;
+            c.Armed = c.Selected = false;
             Reply(c, reply.ToArray());
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using Quadetix.Net;
@@ -110,12 +109,9 @@ namespace QuadetixPlugin.Tests
             string[] tracks = { "%B4111^DOE/J^2512?", ";4111=2512?", ";0123=4567?" };
             var printer = await Job(async p =>
             {
-                await Plugin.SetMSRMode(0x31);
-                Sent(p, "\x1B\x4D\x31");
-                // SetMSRMode's ESC M n does not arm the stand-in; PrintTest's FS M n does (reached from behind).
                 p.CardTracks = tracks;
-                var ePOS = (MobilePrinter.ESCPOSPrinter)typeof(Plugin).GetField("ePOS", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                await ePOS.PrintTest(0x37);
+                await Plugin.SetMSRMode(0x31);
+                Sent(p, "\x1B\x4D\x31\x00");
                 var read = Assert.IsType<Dictionary<string, string>>(await Plugin.ReadMSR());
                 Assert.Equal(tracks, read.Values.Select(t => t.TrimEnd('\0')));
 
