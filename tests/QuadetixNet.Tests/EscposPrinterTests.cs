@@ -5,10 +5,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Quadetix.Net;
 using Quadetix.Stubs.Printer;
-using Windows.Networking;
-using Windows.Networking.Sockets;
 using Windows.Storage;
-using Windows.Storage.Streams;
 
 namespace QuadetixNet.Tests
 {
@@ -65,12 +62,7 @@ namespace QuadetixNet.Tests
             var p = new MobilePrinter.ESCPOSPrinter();
             await p.SearchBluetooth();
             Assert.Equal(3, await p.ConnectPrinter("00:11:22:33:44:55"));  // Bluetooth chosen, check refused
-            BluetoothPort bt = BluetoothPort.getInstance();
-            var socket = new StreamSocket();  // slot 1 linked the way BluetoothConnect links it
-            await socket.ConnectAsync(new HostName("127.0.0.1"), printer.Port.ToString());
-            bt.writerNum1 = new DataWriter(socket.OutputStream);
-            bt.readerNum1 = new DataReader(socket.InputStream);
-            bt.isConnected[0] = bt.iConnecting = 2;
+            BluetoothPort bt = await PortTests.LinkSlot1(printer);
             bt.SetPrinter(1);
             p.PrintString("over BT");
             Sent(printer, "\0\0over BT");

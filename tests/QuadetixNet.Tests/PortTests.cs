@@ -66,18 +66,23 @@ namespace QuadetixNet.Tests
             Assert.Equal(3, await bt.ConnectBluetooth(0x001122334455));
         }
 
-        [Fact]
-        public async Task BluetoothPort_sends_and_reads_status_on_a_connected_slot()
+        // Behind the vendor check: Bluetooth slot 1 linked to the printer the way BluetoothConnect links it.
+        internal static async Task<BluetoothPort> LinkSlot1(StandInPrinter printer)
         {
-            using var printer = new StandInPrinter();
             BluetoothPort bt = BluetoothPort.getInstance();
-            // Behind the vendor check: slot 1 connected the way BluetoothConnect connects it.
             var socket = new StreamSocket();
             await socket.ConnectAsync(new HostName("127.0.0.1"), printer.Port.ToString());
             bt.writerNum1 = new DataWriter(socket.OutputStream);
             bt.readerNum1 = new DataReader(socket.InputStream);
-            bt.isConnected[0] = 2;
-            bt.iConnecting = 2;
+            bt.isConnected[0] = bt.iConnecting = 2;
+            return bt;
+        }
+
+        [Fact]
+        public async Task BluetoothPort_sends_and_reads_status_on_a_connected_slot()
+        {
+            using var printer = new StandInPrinter();
+            BluetoothPort bt = await LinkSlot1(printer);
             Assert.Equal(2, bt.SetPrinter(1));
             bt.Send("AB");
             Assert.True(printer.WaitFor(r => r.Length >= 4, 3000));

@@ -5,9 +5,6 @@ using System.Text;
 using System.Threading.Tasks;
 using Quadetix.Net;
 using Quadetix.Stubs.Printer;
-using Windows.Networking;
-using Windows.Networking.Sockets;
-using Windows.Storage.Streams;
 
 namespace QuadetixNet.Tests
 {
@@ -184,14 +181,7 @@ namespace QuadetixNet.Tests
             Environment.SetEnvironmentVariable("QUADETIX_BT_PRINTERS", "Pos|00:11:22:33:44:55|127.0.0.1:" + printer.Port);
             var pos = new POSPrinter.ESCPOSPrinter();
             Assert.Equal(3, await pos.OpenPort("", 1));   // selects Bluetooth, then the vendor check refuses
-            // Behind the check: slot 1 connected the way BluetoothConnect connects it.
-            BluetoothPort bt = BluetoothPort.getInstance();
-            var socket = new StreamSocket();
-            await socket.ConnectAsync(new HostName("127.0.0.1"), printer.Port.ToString());
-            bt.writerNum1 = new DataWriter(socket.OutputStream);
-            bt.readerNum1 = new DataReader(socket.InputStream);
-            bt.isConnected[0] = 2;
-            bt.iConnecting = 2;
+            BluetoothPort bt = await PortTests.LinkSlot1(printer);   // behind the check
             bt.SetPrinter(1);
             Assert.Equal(0, pos.PrintString("BT"));
             Assert.Equal(0, pos.CutPaper());
