@@ -21,18 +21,18 @@ namespace Quadetix.Net
                 // on the port. The lock is released without a finally, so a throw from Send leaves
                 // it held.
                 await cpclSemaphore.WaitAsync();
-                if (CPCLPrinter.Connectinterface == (int)Interface.BT)
+                if (CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                     bluetoothport.Send(data);
-                else if (CPCLPrinter.Connectinterface == (int)Interface.Wifi)
+                else if (CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                     wifiport.Send(data);
                 cpclSemaphore.Release();
             }
             public async void PrintData(byte[] data,int length)
             {
                 await cpclSemaphore.WaitAsync();
-                if (CPCLPrinter.Connectinterface == (int)Interface.BT)
+                if (CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                     await bluetoothport.Send(data, length);
-                else if (CPCLPrinter.Connectinterface == (int)Interface.Wifi)
+                else if (CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                     await wifiport.Send(data, length);
                 cpclSemaphore.Release();
             }
@@ -49,9 +49,9 @@ namespace Quadetix.Net
 
                 try
                 {
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.BT)
+                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         m_PrinterStatus = (await bluetoothport.PrinterCPCLCheck()) & 0x0F;
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.Wifi)
+                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         m_PrinterStatus = (await wifiport.PrinterCPCLCheck()) & 0x0F;
                 }
                 catch (Exception ex)
@@ -83,17 +83,17 @@ namespace Quadetix.Net
                     m_PrintBuf[2] = 0x4D;
                     m_PrintBuf[3] = 0x01;
                     m_PrintBuf[4] = 49;//'1'
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.BT)
+                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         await bluetoothport.Send(m_PrintBuf, 5);
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.Wifi)
+                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         await wifiport.Send(m_PrintBuf, 5);
                     m_PrintBuf[0] = 0x1C;
                     m_PrintBuf[1] = 0x4D;
                     // Only the low byte of nSelectTrack is sent; 257 goes out as 1.
                     m_PrintBuf[2] = (byte)nSelectTrack;
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.BT)
+                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         await bluetoothport.Send(m_PrintBuf, 3);
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.Wifi)
+                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         await wifiport.Send(m_PrintBuf, 3);
                     // Gives the printer 200 ms after the second command before the method reports
                     // success.
@@ -117,9 +117,9 @@ namespace Quadetix.Net
                 try
                 {
                     long nReadLen = 0;
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.BT)
+                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         nReadLen = await bluetoothport.ReadTrack(Track1, Track2, Track3);
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.Wifi)
+                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         nReadLen = await wifiport.ReadTrack(Track1, Track2, Track3);
                     return nReadLen;
 
@@ -135,9 +135,9 @@ namespace Quadetix.Net
                 try
                 {
                     long nReadLen = 0;
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.BT)
+                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         nReadLen = await bluetoothport.ReadTrack(Track1, Track2, Track3, Track4);
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.Wifi)
+                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         nReadLen = await wifiport.ReadTrack(Track1, Track2, Track3, Track4);
                     return nReadLen;
                 }
@@ -157,9 +157,9 @@ namespace Quadetix.Net
                 try
                 {
                     long nReadLen = 0;
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.BT)
+                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         nReadLen = await bluetoothport.ReadCancel();
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == (int)Interface.Wifi)
+                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         nReadLen = await wifiport.ReadCancel();
                     return nReadLen;
                 }

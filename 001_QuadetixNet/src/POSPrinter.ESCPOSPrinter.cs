@@ -27,12 +27,12 @@ namespace Quadetix.Net
                 try
                 {
                     long ret = 0;
-                    switch ((long)Connectinterface)
+                    switch (Connectinterface)
                     {
-                        case (long)Connection.interfaceType.TYPE_BLUETOOTH:
+                        case Settings.CPL_PORT_BT:
                             ret = await bluetoothport.PrintResults();
                             break;
-                        case (long)Connection.interfaceType.TYPE_WIFI:
+                        case Settings.CPL_PORT_WIFI:
                             ret = await wifiport.PrintResults();
                             break;
                     }
@@ -61,12 +61,12 @@ namespace Quadetix.Net
                 try
                 {
                     long ret = 0;
-                    switch ((long)Connectinterface)
+                    switch (Connectinterface)
                     {
-                        case (long)Connection.interfaceType.TYPE_BLUETOOTH:
+                        case Settings.CPL_PORT_BT:
                             ret = await bluetoothport.PrintResults();
                             break;
-                        case (long)Connection.interfaceType.TYPE_WIFI:
+                        case Settings.CPL_PORT_WIFI:
                             ret = await wifiport.PrintResults();
                             break;
                     }
@@ -99,14 +99,14 @@ namespace Quadetix.Net
                     status_command[3] = 0x01;
                     status_command[4] = 0x31;
 
-                    switch ((long)Connectinterface)
+                    switch (Connectinterface)
                     {
-                        case (long)Connection.interfaceType.TYPE_BLUETOOTH:
+                        case Settings.CPL_PORT_BT:
                             // The first command is sent in full, before the track-selection
                             // command, so the device gets both in this order.
                             await bluetoothport.Send(status_command, 5);
                             break;
-                        case (long)Connection.interfaceType.TYPE_WIFI:
+                        case Settings.CPL_PORT_WIFI:
                             await wifiport.Send(status_command, 5);
                             break;
                     }
@@ -119,12 +119,12 @@ namespace Quadetix.Net
                     // nSelectTrack reach the device.
                     status_command[2] = (byte)nSelectTrack;
 
-                    switch ((long)Connectinterface)
+                    switch (Connectinterface)
                     {
-                        case (long)Connection.interfaceType.TYPE_BLUETOOTH:
+                        case Settings.CPL_PORT_BT:
                             await bluetoothport.Send(status_command, 3);
                             break;
-                        case (long)Connection.interfaceType.TYPE_WIFI:
+                        case Settings.CPL_PORT_WIFI:
                             await wifiport.Send(status_command, 3);
                             break;
                     }
@@ -151,12 +151,12 @@ namespace Quadetix.Net
                 try
                 {
                     long ret = 0;
-                    switch ((long)Connectinterface)
+                    switch (Connectinterface)
                     {
-                        case (long)Connection.interfaceType.TYPE_BLUETOOTH:
+                        case Settings.CPL_PORT_BT:
                             ret = await bluetoothport.ReadTrack(Track1, Track2, Track3);
                             break;
-                        case (long)Connection.interfaceType.TYPE_WIFI:
+                        case Settings.CPL_PORT_WIFI:
                             ret = await wifiport.ReadTrack(Track1, Track2, Track3);
                             break;
                     }
@@ -176,12 +176,12 @@ namespace Quadetix.Net
                 try
                 {
                     long ret = 0;
-                    switch ((long)Connectinterface)
+                    switch (Connectinterface)
                     {
-                        case (long)Connection.interfaceType.TYPE_BLUETOOTH:
+                        case Settings.CPL_PORT_BT:
                             ret = await bluetoothport.ReadTrack(Track1, Track2, Track3, Track4);
                             break;
-                        case (long)Connection.interfaceType.TYPE_WIFI:
+                        case Settings.CPL_PORT_WIFI:
                             ret = await wifiport.ReadTrack(Track1, Track2, Track3, Track4);
                             break;
                     }
@@ -203,12 +203,12 @@ namespace Quadetix.Net
                 try
                 {
                     long ret = 0;
-                    switch ((long)Connectinterface)
+                    switch (Connectinterface)
                     {
-                        case (long)Connection.interfaceType.TYPE_BLUETOOTH:
+                        case Settings.CPL_PORT_BT:
                             ret = await bluetoothport.ReadCancel();
                             break;
-                        case (long)Connection.interfaceType.TYPE_WIFI:
+                        case Settings.CPL_PORT_WIFI:
                             ret = await wifiport.ReadCancel();
                             break;
                     }

@@ -140,7 +140,7 @@ namespace Quadetix.Net
                 {
                     switch (Connectinterface)
                     {
-                        case (int)QUADETIX_CONNECTION.BLUETOOTH_CONNECT:
+                        case Settings.CPL_PORT_BT:
                             // Bluetooth reports a connection only after a search has run;
                             // otherwise it reports 0.
                             if (btsearch)
@@ -148,7 +148,7 @@ namespace Quadetix.Net
                                 return bluetoothport.IsConnected();
                             }
                             else return 0;
-                        case (int)QUADETIX_CONNECTION.WIFI_CONNECT:
+                        case Settings.CPL_PORT_WIFI:
                             // The Wi-Fi port has no per-device state here, so its connecting flag
                             // is returned as is.
                             return wifiport.iConnecting;
@@ -168,10 +168,10 @@ namespace Quadetix.Net
                 posSemaphore.WaitAsync();
                 switch (Connectinterface)
                 {
-                    case (int)QUADETIX_CONNECTION.BLUETOOTH_CONNECT:
+                    case Settings.CPL_PORT_BT:
                         bluetoothport.setCharacterSet(iCharSet);
                         break;
-                    case (int)QUADETIX_CONNECTION.WIFI_CONNECT:
+                    case Settings.CPL_PORT_WIFI:
                         this.wifiport.setCharacterSet(iCharSet);
                         break;
                 }
@@ -196,9 +196,9 @@ namespace Quadetix.Net
                     {
                         switch (Connectinterface)
                         {
-                            case (int)QUADETIX_CONNECTION.BLUETOOTH_CONNECT:
+                            case Settings.CPL_PORT_BT:
                                 return bluetoothport.CodePage;
-                            case (int)QUADETIX_CONNECTION.WIFI_CONNECT:
+                            case Settings.CPL_PORT_WIFI:
                                 return this.wifiport.CodePage;
                             default:
                                 // With no interface chosen this returns Latin-1 even if the
@@ -219,10 +219,10 @@ namespace Quadetix.Net
                     {
                         switch (Connectinterface)
                         {
-                            case (int)QUADETIX_CONNECTION.BLUETOOTH_CONNECT:
+                            case Settings.CPL_PORT_BT:
                                 bluetoothport.CodePage = value;
                                 break;
-                            case (int)QUADETIX_CONNECTION.WIFI_CONNECT:
+                            case Settings.CPL_PORT_WIFI:
                                 this.wifiport.CodePage = value;
                                 break;
                         }
@@ -357,10 +357,10 @@ namespace Quadetix.Net
 
                             switch (Connectinterface)
                             {
-                                case (int)QUADETIX_CONNECTION.BLUETOOTH_CONNECT:
+                                case Settings.CPL_PORT_BT:
                                     bluetoothport.Send(sendBytes, sendBytes.Length);
                                     break;
-                                case (int)QUADETIX_CONNECTION.WIFI_CONNECT:
+                                case Settings.CPL_PORT_WIFI:
                                     this.wifiport.Send(sendBytes, sendBytes.Length);
                                     break;
                             }
@@ -437,13 +437,13 @@ namespace Quadetix.Net
                 {
                     switch (Connectinterface)
                     {
-                        case (int)QUADETIX_CONNECTION.BLUETOOTH_CONNECT:
+                        case Settings.CPL_PORT_BT:
                             if (btsearch)
                             {
                                 return bluetoothport.IsConnected(index);
                             }
                             else return 0;
-                        case (int)QUADETIX_CONNECTION.WIFI_CONNECT:
+                        case Settings.CPL_PORT_WIFI:
                             // The index is ignored for Wi-Fi; the single connecting flag is
                             // returned.
                             return wifiport.iConnecting;
@@ -463,13 +463,13 @@ namespace Quadetix.Net
                 {
                     switch (Connectinterface)
                     {
-                        case (int)QUADETIX_CONNECTION.BLUETOOTH_CONNECT:
+                        case Settings.CPL_PORT_BT:
                             if (btsearch)
                             {
                                 return bluetoothport.SetPrinter(index);
                             }
                             else return 0;
-                        case (int)QUADETIX_CONNECTION.WIFI_CONNECT:
+                        case Settings.CPL_PORT_WIFI:
                             // For Wi-Fi no printer is selected; the current connecting flag is
                             // returned instead.
                             return wifiport.iConnecting;
