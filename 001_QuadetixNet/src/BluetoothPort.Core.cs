@@ -306,40 +306,19 @@ namespace Quadetix.Net
         /// <summary>Reads what has arrived into buf (up to its length), waiting for at least one byte; read is the count.</summary>
         public void Read(byte[] buf, ref int read)
         {
-            read = Load(buf, 0, buf.Length, System.Threading.Timeout.Infinite);
+            read = PortReceive.Load(SelectedReader(), buf, 0, buf.Length, System.Threading.Timeout.Infinite);
         }
 
         /// <summary>Waits up to timeout ms for data; what came is kept in rcvdata for rcv. True when something came.</summary>
         public bool ReadString(int timeout)
         {
-            byte[] buf = new byte[512];
-            int n = Load(buf, 0, buf.Length, timeout);
-            if (n <= 0)
-                return false;
-            byte[] all = new byte[rcvdata.Length + n];
-            Array.Copy(rcvdata, all, rcvdata.Length);
-            Array.Copy(buf, 0, all, rcvdata.Length, n);
-            rcvdata = all;
-            return true;
+            return PortReceive.ReadString(SelectedReader(), ref rcvdata, timeout);
         }
 
-        /// <summary>
-        /// Hands out received bytes into buf from position pos (at most size - pos): first those
-        /// ReadString kept, else what arrives within 100 ms. Returns the count, 0 when none.
-        /// </summary>
+        /// <summary>Hands out what ReadString kept, else what arrives within 100 ms (PortReceive.rcv).</summary>
         public int rcv(byte[] buf, int size, int pos)
         {
-            int room = Math.Min(size, buf.Length) - pos;
-            if (room <= 0)
-                return 0;
-            if (rcvdata.Length > 0)
-            {
-                int n = Math.Min(room, rcvdata.Length);
-                Array.Copy(rcvdata, 0, buf, pos, n);
-                rcvdata = rcvdata.AsSpan(n).ToArray();
-                return n;
-            }
-            return Load(buf, pos, room, 100);
+            return PortReceive.rcv(SelectedReader(), ref rcvdata, buf, size, pos);
         }
 
         private DataReader SelectedReader()
@@ -357,28 +336,6 @@ namespace Quadetix.Net
                 case 9: return readerNum9;
                 case 10: return readerNum10;
                 default: return null;
-            }
-        }
-
-        // Loads up to count bytes into buf at pos, waiting up to timeout ms; returns the count, 0 when none, -1 on an error.
-        private int Load(byte[] buf, int pos, int count, int timeout)
-        {
-            try
-            {
-                DataReader r = SelectedReader();
-                r.InputStreamOptions = InputStreamOptions.Partial;
-                Task<uint> load = r.LoadAsync((uint)count).AsTask();
-                if (!load.Wait(timeout))
-                    return 0;
-                int n = (int)Math.Min(load.Result, (uint)count);
-                byte[] data = new byte[n];
-                r.ReadBytes(data);
-                Array.Copy(data, 0, buf, pos, n);
-                return n;
-            }
-            catch (Exception)
-            {
-                return -1;
             }
         }
     }

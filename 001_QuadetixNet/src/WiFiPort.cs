@@ -985,59 +985,19 @@ namespace Quadetix.Net
         // Reads what has arrived into buf (up to its length), waiting for at least one byte; read is the count
         internal void Read(byte[] buf, ref int read)
         {
-            read = Load(buf, 0, buf.Length, Timeout.Infinite);
+            read = PortReceive.Load(reader, buf, 0, buf.Length, Timeout.Infinite);
         }
 
         // Waits up to timeout ms for data; what came is kept in rcvdata for rcv. True when something came.
         internal bool ReadString(int timeout)
         {
-            byte[] buf = new byte[512];
-            int n = Load(buf, 0, buf.Length, timeout);
-            if (n <= 0)
-                return false;
-            byte[] all = new byte[rcvdata.Length + n];
-            Array.Copy(rcvdata, all, rcvdata.Length);
-            Array.Copy(buf, 0, all, rcvdata.Length, n);
-            rcvdata = all;
-            return true;
+            return PortReceive.ReadString(reader, ref rcvdata, timeout);
         }
 
-        // Hands out received bytes into buf from position pos (at most size - pos): first those
-        // ReadString kept, else what arrives within 100 ms. Returns the count, 0 when none.
+        // Hands out what ReadString kept, else what arrives within 100 ms (PortReceive.rcv).
         internal int rcv(byte[] buf, int size, int pos)
         {
-            int room = Math.Min(size, buf.Length) - pos;
-            if (room <= 0)
-                return 0;
-            if (rcvdata.Length > 0)
-            {
-                int n = Math.Min(room, rcvdata.Length);
-                Array.Copy(rcvdata, 0, buf, pos, n);
-                rcvdata = rcvdata.AsSpan(n).ToArray();
-                return n;
-            }
-            return Load(buf, pos, room, 100);
-        }
-
-        // Loads up to count bytes into buf at pos, waiting up to timeout ms; returns the count, 0 when none, -1 on an error.
-        private int Load(byte[] buf, int pos, int count, int timeout)
-        {
-            try
-            {
-                reader.InputStreamOptions = InputStreamOptions.Partial;
-                Task<uint> load = reader.LoadAsync((uint)count).AsTask();
-                if (!load.Wait(timeout))
-                    return 0;
-                int n = (int)Math.Min(load.Result, (uint)count);
-                byte[] data = new byte[n];
-                reader.ReadBytes(data);
-                Array.Copy(data, 0, buf, pos, n);
-                return n;
-            }
-            catch (Exception)
-            {
-                return -1;
-            }
+            return PortReceive.rcv(reader, ref rcvdata, buf, size, pos);
         }
     }
 }
