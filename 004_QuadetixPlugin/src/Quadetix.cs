@@ -195,10 +195,9 @@ namespace QuadetixPlugin
 
         private static async Task<object> ReadCancel()
         {
-            long retCode = await QuadetixPlugin.Quadetix.ePOS.ReadCancel();
-            // MSRStatus is set after the printer cancel returns, so a read that completes first
-            // may still deliver its tracks.
+            // MSRStatus is set before the printer cancel, whose status reply ends the pending read.
             QuadetixPlugin.Quadetix.MSRStatus = -1;
+            long retCode = await QuadetixPlugin.Quadetix.ePOS.ReadCancel();
             return retCode;
         }
 

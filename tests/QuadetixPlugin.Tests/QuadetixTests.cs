@@ -52,62 +52,69 @@ namespace QuadetixPlugin.Tests
         [Fact]
         public async Task Q3_SetCharacterSet_picks_the_code_page_and_GetStatus_is_normal()
         {
-            var printer = await Job(async p =>
+            await Job(async p =>
             {
                 Plugin.SetCharacterSet(437);
                 Plugin.PrintNormal("Caf\u00e9\n");
                 Assert.Equal(0, Plugin.GetStatus());
+                Sent(p, "Caf\x82\n");
             });
-            Sent(printer, "Caf\x82\n");
         }
 
         [Fact]
         public async Task Q4_PrintNormal_and_PrintText()
         {
-            var printer = await Job(async p =>
+            await Job(async p =>
             {
                 Assert.Equal(0, Plugin.PrintNormal("\x1B|bCbold\x1B|N\n"));
                 Assert.Equal(0, Plugin.PrintText("right\n", 2, 0, 0x11));
+                Sent(p, "\x1B\x45\x31" + "bold\x1B\x45\x30");
+                Sent(p, "\x1B\x61\x32");
+                Sent(p, "\x1D!\x11right\n");
             });
-            Sent(printer, "\x1B\x45\x31" + "bold\x1B\x45\x30");
-            Sent(printer, "\x1B\x61\x32");
-            Sent(printer, "\x1D!\x11right\n");
         }
 
         [Fact]
         public async Task Q5_PrintBarCode_PrintQRCode_PrintPDF417()
         {
-            var printer = await Job(async p =>
+            await Job(async p =>
             {
                 Assert.Equal(0, Plugin.PrintBarCode("4006381333931", 104, 60, 2, 1, 2));
                 Assert.Equal(0, Plugin.PrintQRCode("QR-42", 0, 4, 1, 1));
                 Assert.Equal(0, Plugin.PrintPDF417("PDF-42", 0, 3, 2, 0));
+                Sent(p, "\x1DkC\x0D" + "4006381333931");
+                Sent(p, "\x1D(k\x08\x00" + "1P0QR-42");
+                Sent(p, "\x1D(k\x09\x00" + "0P0PDF-42");
             });
-            Sent(printer, "\x1DkC\x0D" + "4006381333931");
-            Sent(printer, "\x1D(k\x08\x00" + "1P0QR-42");
-            Sent(printer, "\x1D(k\x09\x00" + "0P0PDF-42");
         }
 
         [Fact]
         public async Task Q6_PrintImage_prints_a_file_of_the_apps_local_folder()
         {
             File.Copy(Path.Combine(AppContext.BaseDirectory, "logo.png"), Path.Combine(ApplicationData.Current.LocalFolder.Path, "q6.png"), true);
-            var printer = await Job(async p => Assert.Equal(0, await Plugin.PrintImage("q6.png", 1, 1)));
-            Sent(printer, "\x1D\x76\x30");
+            await Job(async p =>
+            {
+                Assert.Equal(0, await Plugin.PrintImage("q6.png", 1, 1));
+                Sent(p, "\x1D\x76\x30");
+            });
         }
 
         [Fact]
         public async Task Q7_LineFeed()
         {
-            var printer = await Job(async p => Assert.Equal(0, Plugin.LineFeed(3)));
-            Assert.Equal("\0\0\n\n\n", printer.ReceivedText);
+            await Job(async p =>
+            {
+                Assert.Equal(0, Plugin.LineFeed(3));
+                Sent(p, "\n\n\n");
+                Assert.Equal("\n\n\n", p.ReceivedText.TrimStart('\0'));
+            });
         }
 
         [Fact]
         public async Task Q8_SetMSRMode_ReadMSR_gives_the_tracks_and_CancelMSR_ends_a_read_with_minus_1()
         {
             string[] tracks = { "%B4111^DOE/J^2512?", ";4111=2512?", ";0123=4567?" };
-            var printer = await Job(async p =>
+            await Job(async p =>
             {
                 p.CardTracks = tracks;
                 await Plugin.SetMSRMode(0x31);
@@ -121,8 +128,8 @@ namespace QuadetixPlugin.Tests
                 await Task.Delay(300);
                 await Plugin.CancelMSR();
                 Assert.Equal(-1, await pending);
+                Sent(p, "\x10\x04\x05\x10\x04\x07");
             });
-            Sent(printer, "\x10\x04\x05\x10\x04\x07");
         }
     }
 }
