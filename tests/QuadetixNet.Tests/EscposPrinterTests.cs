@@ -160,7 +160,7 @@ namespace QuadetixNet.Tests
                 Assert.Equal(0, p.status());
                 Assert.Equal(0, await p.PrinterCheck());
                 Assert.Equal(0, p.status());
-                Assert.True(Has(printer.Received, "\x1D(H\x06\x00\x30\x30\x46\x46\x46\x46\x10\x04\x05\x10\x04\x05"));
+                Sent(printer, "\x1D(H\x06\x00\x30\x30\x46\x46\x46\x46\x10\x04\x05\x10\x04\x05");
             }
         }
 
