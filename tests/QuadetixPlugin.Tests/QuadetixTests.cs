@@ -106,7 +106,7 @@ namespace QuadetixPlugin.Tests
             {
                 Assert.Equal(0, Plugin.LineFeed(3));
                 Sent(p, "\n\n\n");
-                Assert.Equal("\n\n\n", p.ReceivedText.TrimStart('\0'));
+                Assert.Equal("\0\0\n\n\n", p.ReceivedText);
             });
         }
 
