@@ -1624,10 +1624,13 @@ namespace Quadetix.Net
             {
                 try
                 {
-                    var baseStream = baseWriteBitmap.PixelBuffer.AsStream();
-                    var baseBytes = new byte[baseStream.Length];
-                    await baseStream.ReadAsync(baseBytes, 0, baseBytes.Length);
-                    var decoder = await BitmapDecoder.CreateAsync(BitmapDecoder.BmpDecoderId, baseStream.AsRandomAccessStream());
+                    // The pixel buffer holds raw pixels: it is encoded as a BMP for the decoder.
+                    var baseStream = new InMemoryRandomAccessStream();
+                    var encoder = await BitmapEncoder.CreateAsync(BitmapEncoder.BmpEncoderId, baseStream);
+                    encoder.SetPixelData(BitmapPixelFormat.Bgra8, BitmapAlphaMode.Premultiplied, (uint)baseWriteBitmap.PixelWidth, (uint)baseWriteBitmap.PixelHeight, 96, 96, baseWriteBitmap.PixelBuffer.ToArray());
+                    await encoder.FlushAsync();
+                    baseStream.Seek(0);
+                    var decoder = await BitmapDecoder.CreateAsync(BitmapDecoder.BmpDecoderId, baseStream);
                     var transform = new BitmapTransform()
                     {
                         ScaledHeight = height,
@@ -1688,16 +1691,12 @@ namespace Quadetix.Net
                 int widthCnt;
                 int widthCnt1;
                 int widthCnt2;
-                if (MyBitmap.PixelWidth >= MyBitmap.PixelHeight)
-                {
-                    widths = 384;
-                    heights = (int)((int)(widths) / MyBitmap.PixelWidth * MyBitmap.PixelHeight);
-                }
-                else
-                {
-                    widths = (int)(384 / MyBitmap.PixelHeight * MyBitmap.PixelHeight);
-                    heights = widths;
-                }
+                // The picture is scaled to 384 / widthSize dots across, keeping its aspect; from
+                // here on one pixel is one dot, so both stages below work dot by dot.
+                widths = (int)(384 / widthSize);
+                heights = (int)((long)widths * MyBitmap.PixelHeight / MyBitmap.PixelWidth);
+                MyBitmap = await ResizeWritableBitmap(MyBitmap, (uint)widths, (uint)heights);
+                widthSize = 1;
 
                 start = 8 * ((int)(widths / widthSize));
                 bitWidth = (int)(start / 8);
@@ -1751,19 +1750,19 @@ namespace Quadetix.Net
                             {
                                 for (iCnt2 = 0; iCnt2 < widthSize; iCnt2++)
                                 {
-                                    pixels2[(int)(((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights))] = 255;
-                                    pixels2[(int)(((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 1)] = 255;
-                                    pixels2[(int)(((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 2)] = 255;
-                                    pixels2[(int)(((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 3)] = 255;
+                                    pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths))] = 255;
+                                    pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 1)] = 255;
+                                    pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 2)] = 255;
+                                    pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 3)] = 255;
                                     if (widthCnt1 < width && widthCnt < height)
                                     {
-                                        if (pixels[((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 3] != 0)
+                                        if (pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 3] == 255)
                                         {
-                                            // A visible pixel counts as dark unless all three
-                                            // colour channels exceed iCoefficient8 * 8.
-                                            if (!((pixels[((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights)] > iCoefficient8 * 8
-                                            && pixels[((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 1] > iCoefficient8 * 8
-                                            && pixels[((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 2] > iCoefficient8 * 8)))
+                                            // An opaque pixel is a dot when (255 - B) + (255 - G)
+                                            // + (255 - R) reaches brightness, as in the raster below.
+                                            if ((255 - pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths)])
+                                            + (255 - pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 1])
+                                            + (255 - pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 2]) >= brightness)
                                             {
                                                 blStartMonochroFlag = true;
                                                 iCnt++;
@@ -1772,12 +1771,11 @@ namespace Quadetix.Net
                                     }
                                 }
                             }
-                            // The output grey level falls as more dark pixels are counted. With
-                            // iCoefficient8 15 and iCnt 2, the level is 255 - 15 * 6 = 165.
-                            pixels2[(int)(((widthCnt) * 4) + (((widthCnt1) * 4) * heights))] = (byte)((255 - iCoefficient8 * (8 - iCnt)));
-                            pixels2[(int)(((widthCnt) * 4) + (((widthCnt1) * 4) * heights) + 1)] = (byte)((255 - iCoefficient8 * (8 - iCnt)));
-                            pixels2[(int)(((widthCnt) * 4) + (((widthCnt1) * 4) * heights) + 2)] = (byte)((255 - iCoefficient8 * (8 - iCnt)));
-                            pixels2[(int)((widthCnt * 4) + (((widthCnt1) * 4) * heights) + 3)] = 255;
+                            // A dot turns black, any other pixel white.
+                            pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths))] = (byte)(iCnt > 0 ? 0 : 255);
+                            pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths) + 1)] = (byte)(iCnt > 0 ? 0 : 255);
+                            pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths) + 2)] = (byte)(iCnt > 0 ? 0 : 255);
+                            pixels2[(int)((widthCnt1 * 4) + (((widthCnt) * 4) * widths) + 3)] = 255;
 
                         }
                         else
@@ -1831,7 +1829,7 @@ namespace Quadetix.Net
                     return -205;
                 }
 
-                saveBitmap = await PixelBufferToWriteableBitmap(pixels2, (int)heights, (int)widths);
+                saveBitmap = await PixelBufferToWriteableBitmap(pixels2, (int)widths, (int)heights);
                 MyBitmap = saveBitmap;
                 this.MyBitmapFile = await MyBitmap.SaveToFile(BitmapFileName, CreationCollisionOption.ReplaceExisting);
 
@@ -1857,9 +1855,8 @@ namespace Quadetix.Net
 
                 image = new Image();
 
-                start = 352 / widthSize;
-                // The row is 352 / widthSize dots, eight per byte. widthSize 1 gives 44 bytes per
-                // row.
+                start = widths + 7;
+                // The row is the picture's dots, eight per byte. 384 dots give 48 bytes per row.
                 col = (int)((start) / 8);
                 row = (int)(MyBitmap.PixelHeight / widthSize);
 
@@ -1890,9 +1887,9 @@ namespace Quadetix.Net
                 }
 
                 start = 8;
-                // The GS v 0 mode byte is log2 of the scale factor, clamped to 0..2. widthSize 4
-                // gives 2.
-                dMagLog = Math.Log(widthSize, 2);
+                // The GS v 0 mode byte is log2 of the scale factor (384 / widths), clamped to 0..2.
+                // widthSize 4 gives 2.
+                dMagLog = Math.Log(384 / widths, 2);
                 if (dMagLog > 2)
                     dMagLog = 2;
                 else if (dMagLog < 0)
@@ -1918,26 +1915,26 @@ namespace Quadetix.Net
                     blStartMonochroFlag = false;
                     for (iCnt2 = 0; iCnt2 < widthSize; iCnt2++)
                     {
-                        for (iCnt1 = (int)(col * 8 * widthSize) - 1; iCnt1 >= 0; iCnt1--)
+                        for (iCnt1 = widths - 1; iCnt1 >= 0; iCnt1--)
                         {
                             blExecMagStatus = false;
 
                             if (widthSize == 1)
                             {
-                                if ((pixels[(((int)(iCnt1 / 8) + col * iCnt)) * 4 + (iCnt % 8 * (col * 8 * 4)) + 3] == 255)
-                                    && (((255 - pixels[(((int)(iCnt1 / 8) + col * iCnt)) * 4 + (iCnt % 8 * (col * 8 * 4))]) +
-                                    (255 - pixels[(((int)(iCnt1 / 8) + col * iCnt)) * 4 + (iCnt % 8 * (col * 8 * 4)) + 1]) +
-                                    (255 - pixels[(((int)(iCnt1 / 8) + col * iCnt)) * 4 + (iCnt % 8 * (col * 8 * 4)) + 2]) >= brightness)))
+                                if ((pixels[(iCnt1 + widths * iCnt) * 4 + 3] == 255)
+                                    && (((255 - pixels[(iCnt1 + widths * iCnt) * 4]) +
+                                    (255 - pixels[(iCnt1 + widths * iCnt) * 4 + 1]) +
+                                    (255 - pixels[(iCnt1 + widths * iCnt) * 4 + 2]) >= brightness)))
                                 {
 
                                     //One dot 1bit add
 
-                                    pixels2[(((int)(iCnt1 / 8) + col * iCnt)) * 4 + (iCnt % 8 * (col * 8 * 4)) + 3] = 255;
+                                    pixels2[(iCnt1 + widths * iCnt) * 4 + 3] = 255;
 
 
                                     // Bits are packed most significant first, so the leftmost dot
                                     // of each group of 8 is bit 7.
-                                    sendstring[sendpoint] |= (byte)(1 << ((7 - (iCnt1 % 8))));
+                                    sendstring[sendpoint + iCnt1 / 8] |= (byte)(1 << ((7 - (iCnt1 % 8))));
                                     blStartMonochroFlag = true;
 
                                 }
@@ -2052,6 +2049,7 @@ namespace Quadetix.Net
 
                 }
 
+                Send("\u001Ba" + cmd); //alignment
                 Send(sendstring, sendpoint); //send bitmap data
 
                 WriteableBitmap MyBit;

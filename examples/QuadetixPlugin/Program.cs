@@ -8,7 +8,7 @@ using Windows.Storage;
 // The 004 example: plays the UWP app that hosts the Windows Runtime component QuadetixPlugin.Quadetix
 // (jobs Q1-Q8). Start the stand-in printer first (README), then
 //   dotnet run --project examples/QuadetixPlugin -- <ip:port> [text] [barcode] [image file]
-// Paired Bluetooth printers come from QUADETIX_BT_PRINTERS. The image (default: logo.png, 384x48) is
+// Paired Bluetooth printers come from QUADETIX_BT_PRINTERS. The image (default: logo.png, 384x64) is
 // put in the app's local folder, where PrintImage looks for it.
 static class Program
 {

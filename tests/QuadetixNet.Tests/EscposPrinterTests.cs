@@ -121,16 +121,38 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E7_prints_an_image_file_as_GS_v_0_raster()
+        public async Task E7_prints_an_image_file_as_GS_v_0_raster_of_its_dots()
         {
-            Png(Path.Combine(ApplicationData.Current.LocalFolder.Path, "e7.png"), 384, 64, (x, y) => x < 192);
+            // 200x100, dark top-left 50x50: at widthSize 2, 192x96 dots (24 bytes a row, mode 1), dark top-left 48x48.
+            Png(Path.Combine(ApplicationData.Current.LocalFolder.Path, "e7.png"), 200, 100, (x, y) => x < 50 && y < 50);
             var (printer, p) = await Connected();
             using (printer)
             {
-                Assert.Equal(0, await p.PrintBitmapFile("e7.png", 1, 1));
-                Sent(printer, "\x1Dv0\x00\x2C\x00");
+                Assert.Equal(0, await p.PrintBitmapFile("e7.png", 1, 2));
+                string head = "\x1B\x61\x31\x1Dv0\x01\x18\x00\x60\x00";
+                Assert.True(printer.WaitFor(r => Has(r, head) && r.Length >= Latin1.GetString(r).IndexOf(head, StringComparison.Ordinal) + head.Length + 24 * 96, 3000));
+                byte[] all = printer.Received;
+                int at = Latin1.GetString(all).IndexOf(head, StringComparison.Ordinal) + head.Length;
+                for (int i = 0; i < 24 * 96; i++)
+                    if (i / 24 < 46 && i % 24 < 6) Assert.Equal(0xFF, all[at + i]);
+                    else if (i / 24 > 49 || i % 24 > 6) Assert.Equal(0, all[at + i]);
                 Assert.Equal(0, p.PrintNVBitmap(1));
                 Sent(printer, "\x1Cp\x01H");
+            }
+        }
+
+        // PrintBitmapFile: a dot where (255-R)+(255-G)+(255-B) reaches brightness; no dot gives -205, an unknown alignment -200.
+        [Fact]
+        public async Task PrintBitmapFile_brightness_rule_and_error_codes()
+        {
+            Png(Path.Combine(ApplicationData.Current.LocalFolder.Path, "black.png"), 16, 8, (x, y) => true);
+            var (printer, p) = await Connected();
+            using (printer)
+            {
+                Assert.Equal(-205, await p.PrintBitmapFile("black.png", 0, 1, 766));
+                Assert.Equal(-200, await p.PrintBitmapFile("black.png", 3, 1, 765));
+                Assert.Equal(0, await p.PrintBitmapFile("black.png", 0, 1, 765));
+                Sent(printer, "\x1B\x61\x30\x1Dv0\x00\x30\x00\xC0\x00" + new string('\xFF', 48 * 192));
             }
         }
 

@@ -89,13 +89,19 @@ namespace QuadetixPlugin.Tests
         }
 
         [Fact]
-        public async Task Q6_PrintImage_prints_a_file_of_the_apps_local_folder()
+        public async Task Q6_PrintImage_prints_the_dots_of_a_file_of_the_apps_local_folder()
         {
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "logo.png"), Path.Combine(ApplicationData.Current.LocalFolder.Path, "q6.png"), true);
+            string logo = Path.Combine(AppContext.BaseDirectory, "logo.png");
+            File.Copy(logo, Path.Combine(ApplicationData.Current.LocalFolder.Path, "q6.png"), true);
+            // 384x64 grey: a dot where 3 x (255 - grey) reaches 255; 48 bytes a row, the leftmost dot in bit 7.
+            var grey = StbImageSharp.ImageResult.FromMemory(File.ReadAllBytes(logo), StbImageSharp.ColorComponents.Grey).Data;
+            var dots = new byte[48 * 64];
+            for (int i = 0; i < grey.Length; i++)
+                if (3 * (255 - grey[i]) >= 255) dots[i / 8] |= (byte)(0x80 >> (i % 8));
             await Job(async p =>
             {
                 Assert.Equal(0, await Plugin.PrintImage("q6.png", 1, 1));
-                Sent(p, "\x1D\x76\x30");
+                Sent(p, "\x1B\x61\x31\x1D\x76\x30\x00\x30\x00\x40\x00" + Encoding.Latin1.GetString(dots));
             });
         }
 
