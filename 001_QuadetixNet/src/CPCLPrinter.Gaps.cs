@@ -1,4 +1,4 @@
-// Names the CPCL printer files use and no file of the project defines (notes/001.md, "Missing own names"):
+// Names the CPCL printer files use and no file of the project defines:
 // SendData's PRINT_TIMEOUT / IS_YIELD (MobilePrinter.6.cs). Only what those callers use.
 
 namespace Quadetix.Net

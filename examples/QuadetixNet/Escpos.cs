@@ -28,6 +28,12 @@ static partial class Program
         Show("E1 IsSearchCompleted", p.IsSearchCompleted());
         for (int i = 1; i <= found; i++)
             Console.WriteLine($"E1   {i}: {p.GetBluetoothName(i)} {p.GetMacAddress(i)}");
+        // E1 beside it: 005's BluetoothPairedInfo lists the same paired printers
+        var paired = new Xamarin.Quadetix.UwpSDK.BluetoothPairedInfo();
+        int pairedFound = Run("E1 BluetoothPairedInfo.SearchBluetooth", () => paired.SearchBluetooth());
+        Show("E1 BluetoothPairedInfo.IsSearchCompleted", paired.IsSearchCompleted());
+        for (int i = 1; i <= pairedFound; i++)
+            Console.WriteLine($"E1   {i}: {paired.GetBluetoothName(i)} {paired.GetMacAddress(i)}");
         if (found > 0)
         {
             Run($"E3 ConnectPrinter(\"{p.GetMacAddress(1)}\")", () => p.ConnectPrinter(p.GetMacAddress(1)));

@@ -1,4 +1,4 @@
-// Stands in for the Windows Runtime namespaces that 001 and 004 only import (using) and take no
+// Stands in for the Windows Runtime namespaces that 001, 004 and 005 only import (using) and take no
 // type from: each gets one internal placeholder so the using directive resolves.
 namespace Windows.ApplicationModel.Core { internal static class NamespacePlaceholder { } }
 namespace Windows.Data.Html { internal static class NamespacePlaceholder { } }
@@ -21,6 +21,7 @@ namespace Windows.Networking.Proximity { internal static class NamespacePlacehol
 namespace Windows.Storage.FileProperties { internal static class NamespacePlaceholder { } }
 namespace Windows.Storage.Pickers { internal static class NamespacePlaceholder { } }
 namespace Windows.System.Profile { internal static class NamespacePlaceholder { } }
+namespace Windows.System.Threading { internal static class NamespacePlaceholder { } }
 namespace Windows.System { internal static class NamespacePlaceholder { } }
 namespace Windows.UI.Core { internal static class NamespacePlaceholder { } }
 namespace Windows.UI.Popups { internal static class NamespacePlaceholder { } }

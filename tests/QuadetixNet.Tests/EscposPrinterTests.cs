@@ -50,6 +50,9 @@ namespace QuadetixNet.Tests
             Assert.Equal(1, await p.SearchBluetooth());
             Assert.True(p.IsSearchCompleted());
             Assert.Equal("Receipt 00:11:22:33:44:55", p.GetBluetoothName(1) + " " + p.GetMacAddress(1));
+            var paired = new Xamarin.Quadetix.UwpSDK.BluetoothPairedInfo();  // 005's list of the same printers
+            Assert.Equal(1, await paired.SearchBluetooth());
+            Assert.Equal("Receipt 00:11:22:33:44:55", paired.GetBluetoothName(1) + " " + paired.GetMacAddress(1));
             Assert.Equal(3, await p.ConnectPrinter("00:11:22:33:44:55"));
             Assert.Equal(3, await p.ConnectPrinter("Receipt", 1));
         }

@@ -10,7 +10,7 @@ using StbImageWriteSharp;
 
 namespace QuadetixNet.Tests
 {
-    // MobilePrinter.ZPLPrinter jobs Z1-Z6 (notes/jobs.md) against the in-process stand-in printer.
+    // MobilePrinter.ZPLPrinter jobs Z1-Z6 (connect, label, barcodes, shapes, images, status) against the in-process stand-in printer.
     public class ZplPrinterTests
     {
         static readonly ZPLConst C = new ZPLConst();
