@@ -510,8 +510,7 @@ namespace Quadetix.Net
                 // Repeat until a status is received
                 while (true)
                 {
-                    // The request is written twice before each read, so the printer may answer
-                    // both. The reply length is used to pick out which answer to use.
+                    // The request is written once before each read; the reply length picks the answer to use.
                     writer.WriteBytes(checkbuffer);
                     await writer.StoreAsync();
 
@@ -519,10 +518,6 @@ namespace Quadetix.Net
                     uint iLoad = 0;
                     uint rcvLenth = 512;
                     reader.InputStreamOptions = InputStreamOptions.Partial;
-
-                    // Retry
-                    writer.WriteBytes(checkbuffer);
-                    await writer.StoreAsync();
 
                     // Get byte length
                     iLoad = await reader.LoadAsync(rcvLenth);
@@ -651,10 +646,6 @@ namespace Quadetix.Net
 
                     // Allow partial reads
                     reader.InputStreamOptions = InputStreamOptions.Partial;
-
-                    // Retry
-                    writer.WriteBytes(checkbuffer);
-                    await writer.StoreAsync();
 
                     iLoad = await reader.LoadAsync(rcvLenth);
 

@@ -117,11 +117,9 @@ namespace QuadetixNet.Tests
         {
             var p = await fx.Connected();
             Assert.Equal(0, await p.GetStatus());
-            fx.Sees("\x1B\x66\x1B\x66");
+            fx.Sees("\x1B\x66");
             Assert.Equal(0, await p.PrinterCheck());
             fx.Sees("! U1 getvar \"interface.network.active.link_local_ip\"\r\n~e! U1 getvar \"bluetooth.address\"\r\n");
-            // the port asks twice and reads once: the second answer may wait unread, so the next test starts on a fresh link
-            WiFiPort.getInstance().DisconnectWiFi();
         }
 
         [Fact]

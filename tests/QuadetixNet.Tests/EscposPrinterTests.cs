@@ -156,11 +156,11 @@ namespace QuadetixNet.Tests
             var (printer, p) = await Connected();
             using (printer)
             {
-                Assert.Equal(0, await p.PrintResults(10));
-                Assert.Equal(0, p.status());
                 Assert.Equal(0, await p.PrinterCheck());
                 Assert.Equal(0, p.status());
-                Sent(printer, "\x1D(H\x06\x00\x30\x30\x46\x46\x46\x46\x10\x04\x05\x10\x04\x05");
+                Assert.Equal(0, await p.PrintResults(10));
+                Assert.Equal(0, p.status());
+                Assert.True(printer.WaitFor(r => Latin1.GetString(r) == "\x10\x04\x05\x1D(H\x06\x00\x30\x30\x46\x46\x46\x46", 3000), printer.ReceivedText);
             }
         }
 

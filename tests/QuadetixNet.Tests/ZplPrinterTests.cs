@@ -132,7 +132,7 @@ namespace QuadetixNet.Tests
             {
                 Assert.Equal(C.STS_ZPL_NORMAL, await zpl.PrinterCheck());
                 Assert.Equal(C.STS_ZPL_NORMAL, zpl.status());
-                Assert.Equal("\u001Bf\u001Bf", Got(printer, "\u001Bf\u001Bf"));
+                Assert.Equal("\u001Bf", Got(printer, "\u001Bf"));
             }
         }
 
