@@ -996,8 +996,7 @@ namespace Quadetix.Net
                 sendstring = string.Empty;
 
 
-                // ENDCONCAT is sent without a trailing newline.
-                Send("ENDCONCAT");
+                Send("ENDCONCAT\n");
             }
 
             /// <summary>
@@ -1046,8 +1045,7 @@ namespace Quadetix.Net
             {
                 sendstring = string.Empty;
 
-                // ENDML is sent without a trailing newline.
-                Send("ENDML");
+                Send("ENDML\n");
             }
 
             /// <summary>

@@ -85,8 +85,8 @@ namespace QuadetixNet.Tests
             p.PrintLine(6, 7, 8, 9, 1);
             p.InverseLine(1, 1, 9, 1, 20);
             p.PrintForm();
-            fx.Sees("! 0 200 200 400 1\nLABEL\nGAP-SENSE\nT 4 0 10 20 Hello\nCOUNT 2\nSETMAG 2 3\nSETMAG 0 0\nVCONCAT 5 6\nCONCAT 7 0 2 ab\nENDCONCAT"
-                + "ML 30\nT 7 0 10 110\nline\nENDMLBOX 1 2 3 4 5\nLINE 6 7 8 9 1\nINVERSE-LINE 1 1 9 1 20\nFORM\nPRINT\n");
+            fx.Sees("! 0 200 200 400 1\nLABEL\nGAP-SENSE\nT 4 0 10 20 Hello\nCOUNT 2\nSETMAG 2 3\nSETMAG 0 0\nVCONCAT 5 6\nCONCAT 7 0 2 ab\nENDCONCAT\n"
+                + "ML 30\nT 7 0 10 110\nline\nENDML\nBOX 1 2 3 4 5\nLINE 6 7 8 9 1\nINVERSE-LINE 1 1 9 1 20\nFORM\nPRINT\n");
         }
 
         [Fact]
