@@ -775,12 +775,12 @@ namespace Quadetix.Net
             {
                 using (Stream stream = wb.PixelBuffer.AsStream())
                 {
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
             }
 
             /// <summary>
-            /// bgra must hold width × height × 4 bytes; e.g. 100 × 50 needs 20000.
+            /// At most width × height × 4 bytes of bgra are written; e.g. 100 × 50 holds 20000.
             /// </summary>
             async Task<WriteableBitmap> PixelBufferToWriteableBitmap(byte[] bgra, int width, int height)
             {
@@ -788,7 +788,7 @@ namespace Quadetix.Net
                 using (Stream stream = wb.PixelBuffer.AsStream())
                 {
                     stream.Position = 0;
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
                 return wb;
             }

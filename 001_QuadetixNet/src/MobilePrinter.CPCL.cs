@@ -39,7 +39,7 @@ namespace Quadetix.Net
             {
                 using (var stream = wb.PixelBuffer.AsStream())
                 {
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
             }
             /// <summary>

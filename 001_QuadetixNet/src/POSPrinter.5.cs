@@ -39,14 +39,14 @@ namespace Quadetix.Net
             }
 
             /// <summary>
-            /// bgra must hold PixelWidth*PixelHeight*4 bytes in BGRA order; a longer array
-            /// overflows the pixel buffer.
+            /// bgra holds PixelWidth*PixelHeight*4 bytes in BGRA order; of a longer array only
+            /// that many are written.
             /// </summary>
             public async Task PixelBufferToWriteableBitmap(WriteableBitmap wb, byte[] bgra)
             {
                 using (Stream stream = wb.PixelBuffer.AsStream())
                 {
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
             }
 

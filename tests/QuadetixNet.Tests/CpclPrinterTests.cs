@@ -103,7 +103,7 @@ namespace QuadetixNet.Tests
         public async Task C4_prints_images_as_CG_raster()
         {
             var p = await fx.Connected();
-            File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "cpcl9x2.png"), Png);
+            File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "cpcl9x2.png"), Png.Concat(new byte[200]).ToArray()); // file > 9 x 3 x 4 bytes
             Assert.Equal(0, await p.PrintBitmap("ms-appx:///cpcl9x2.png", 0, 30, 1));
             fx.Sees("CG 2 3 184 30 " + Raster);
             Assert.Equal(0, await p.SetBitmap(await StorageFile.GetFileFromPathAsync(Path.Combine(AppContext.BaseDirectory, "cpcl9x2.png")), 7, 8));

@@ -73,7 +73,7 @@ namespace QuadetixNet.Tests
         public async Task P4_prints_an_image_file_and_stored_images()
         {
             using var printer = new StandInPrinter();
-            File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "pos-test.png"), Convert.FromBase64String(Png));
+            File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "pos-test.png"), Convert.FromBase64String(Png).Concat(new byte[1000]).ToArray());
             var pos = await Open(printer);
             Assert.Equal(0, await pos.PrintBitmapFile("ms-appx:///pos-test.png", 1, 0));
             Assert.Equal(0, pos.PrintNVBitmap(1));

@@ -31,8 +31,7 @@ namespace QuadetixNet.Tests
             return printer.ReceivedText;
         }
 
-        // A grey PNG: '#' black, '+' grey 127, '-' grey 128, other white. The library writes the file's
-        // bytes into a pixel buffer first, so a file must not be larger than width x height x 4.
+        // A grey PNG: '#' black, '+' grey 127, '-' grey 128, other white.
         static string Png(params string[] rows)
         {
             int w = rows[0].Length, h = rows.Length;
@@ -110,6 +109,7 @@ namespace QuadetixNet.Tests
         public async Task Z5_prints_an_image_and_a_stored_graphic()
         {
             string png = Png("#.#.#.#.#.", ".#.#.#.#.#", "#.#.#.#.#.", ".#.#.#.#.#");
+            File.AppendAllText(png, new string(' ', 200)); // file > 10 x 4 x 4 bytes
             var (printer, zpl) = await Connected();
             using (printer)
             {
