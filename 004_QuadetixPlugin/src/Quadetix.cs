@@ -76,8 +76,14 @@ namespace QuadetixPlugin
             QuadetixPlugin.Quadetix.ePOS.setCharacterSet(charset);
         }
 
-        public static long GetStatus()
+        public static Windows.Foundation.IAsyncOperation<long> GetStatus()
         {
+            return PrinterCheck().AsAsyncOperation<long>();
+        }
+
+        private static async Task<long> PrinterCheck()
+        {
+            await QuadetixPlugin.Quadetix.ePOS.PrinterCheck();
             return QuadetixPlugin.Quadetix.ePOS.status();
         }
 

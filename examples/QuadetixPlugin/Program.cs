@@ -37,7 +37,7 @@ static class Program
         Show("Q1 GetPairedBluetooth()", await QuadetixPlugin.Quadetix.GetPairedBluetooth());
         Show($"Q2 ConnectDevice(\"{address}\")", await QuadetixPlugin.Quadetix.ConnectDevice(address));
         QuadetixPlugin.Quadetix.SetCharacterSet(437);
-        Show("Q3 SetCharacterSet(437); GetStatus()", QuadetixPlugin.Quadetix.GetStatus());
+        Show("Q3 SetCharacterSet(437); GetStatus()", await QuadetixPlugin.Quadetix.GetStatus());
         Show("Q4 PrintNormal", QuadetixPlugin.Quadetix.PrintNormal("\u001b|cA\u001b|bC" + text + " Caf\u00e9\u001b|N\n"));
         Show("Q4 PrintText", QuadetixPlugin.Quadetix.PrintText(text + "\n", 2, 8, 0x11));
         Show("Q5 PrintBarCode", QuadetixPlugin.Quadetix.PrintBarCode(barcode, 104, 60, 2, 1, 2));

@@ -56,8 +56,9 @@ namespace QuadetixPlugin.Tests
             {
                 Plugin.SetCharacterSet(437);
                 Plugin.PrintNormal("Caf\u00e9\n");
-                Assert.Equal(0, Plugin.GetStatus());
+                Assert.Equal(0, await Plugin.GetStatus());
                 Sent(p, "Caf\x82\n");
+                Sent(p, "\x10\x04\x05");
             });
         }
 
