@@ -85,8 +85,8 @@ namespace QuadetixNet.Tests
             p.PrintLine(6, 7, 8, 9, 1);
             p.InverseLine(1, 1, 9, 1, 20);
             p.PrintForm();
-            fx.Sees("! 0 200 200 400 1\nLABEL\nGAP-SENSE\nT 4 0 10 20 Hello\nCOUNT 2\nSETMAG 2 3\nSETMAG 0 0\nVCONCAT 5 6\nCONCAT 7 0 2 ab\nENDCONCAT"
-                + "ML 30\nT 7 0 10 110\nline\nENDMLBOX 1 2 3 4 5\nLINE 6 7 8 9 1\nINVERSE-LINE 1 1 9 1 20\nFORM\nPRINT\n");
+            fx.Sees("! 0 200 200 400 1\nLABEL\nGAP-SENSE\nT 4 0 10 20 Hello\nCOUNT 2\nSETMAG 2 3\nSETMAG 0 0\nVCONCAT 5 6\nCONCAT 7 0 2 ab\nENDCONCAT\n"
+                + "ML 30\nT 7 0 10 110\nline\nENDML\nBOX 1 2 3 4 5\nLINE 6 7 8 9 1\nINVERSE-LINE 1 1 9 1 20\nFORM\nPRINT\n");
         }
 
         [Fact]
@@ -103,7 +103,7 @@ namespace QuadetixNet.Tests
         public async Task C4_prints_images_as_CG_raster()
         {
             var p = await fx.Connected();
-            File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "cpcl9x2.png"), Png);
+            File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "cpcl9x2.png"), Png.Concat(new byte[200]).ToArray()); // file > 9 x 3 x 4 bytes
             Assert.Equal(0, await p.PrintBitmap("ms-appx:///cpcl9x2.png", 0, 30, 1));
             fx.Sees("CG 2 3 184 30 " + Raster);
             Assert.Equal(0, await p.SetBitmap(await StorageFile.GetFileFromPathAsync(Path.Combine(AppContext.BaseDirectory, "cpcl9x2.png")), 7, 8));
@@ -117,11 +117,9 @@ namespace QuadetixNet.Tests
         {
             var p = await fx.Connected();
             Assert.Equal(0, await p.GetStatus());
-            fx.Sees("\x1B\x66\x1B\x66");
+            fx.Sees("\x1B\x66");
             Assert.Equal(0, await p.PrinterCheck());
             fx.Sees("! U1 getvar \"interface.network.active.link_local_ip\"\r\n~e! U1 getvar \"bluetooth.address\"\r\n");
-            // the port asks twice and reads once: the second answer may wait unread, so the next test starts on a fresh link
-            WiFiPort.getInstance().DisconnectWiFi();
         }
 
         [Fact]
