@@ -1668,11 +1668,8 @@ namespace Quadetix.Net
                 int iCnt1;
                 int iCnt2;
                 int iCnt3;
-                int iMagPixel = 0;
-                Boolean blExecMagStatus;
                 Boolean blKasunStatus;
                 double dMagLog;
-                int iCoefficient8;
 
 
                 this.MyBitmapFile = await ApplicationData.Current.LocalFolder.GetFileAsync(BitmapFileName);
@@ -1690,7 +1687,6 @@ namespace Quadetix.Net
                 int width;
                 int widthCnt;
                 int widthCnt1;
-                int widthCnt2;
                 // The picture is scaled to 384 / widthSize dots across, keeping its aspect; from
                 // here on one pixel is one dot, so both stages below work dot by dot.
                 widths = (int)(384 / widthSize);
@@ -1733,9 +1729,6 @@ namespace Quadetix.Net
 
 
                 blStartMonochroFlag = false;
-                // The darkness cutoff is (255 - brightness) / 8, truncated. Brightness 255 gives 0
-                // and brightness 128 gives 15.
-                iCoefficient8 = (int)((255 - brightness) / 8d);
                 for (widthCnt1 = 0; widthCnt1 < widths; widthCnt1 += (int)widthSize)
                 {
                     blKasunStatus = false;
@@ -1743,75 +1736,38 @@ namespace Quadetix.Net
                     {
 
                         //Monochrome conversion start
-                        if (widthSize == 1)
+                        iCnt = 0;
+                        for (iCnt3 = 0; iCnt3 < widthSize; iCnt3++)
                         {
-                            iCnt = 0;
-                            for (iCnt3 = 0; iCnt3 < widthSize; iCnt3++)
+                            for (iCnt2 = 0; iCnt2 < widthSize; iCnt2++)
                             {
-                                for (iCnt2 = 0; iCnt2 < widthSize; iCnt2++)
+                                pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths))] = 255;
+                                pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 1)] = 255;
+                                pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 2)] = 255;
+                                pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 3)] = 255;
+                                if (widthCnt1 < width && widthCnt < height)
                                 {
-                                    pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths))] = 255;
-                                    pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 1)] = 255;
-                                    pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 2)] = 255;
-                                    pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 3)] = 255;
-                                    if (widthCnt1 < width && widthCnt < height)
+                                    if (pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 3] == 255)
                                     {
-                                        if (pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 3] == 255)
-                                        {
-                                            // An opaque pixel is a dot when (255 - B) + (255 - G)
-                                            // + (255 - R) reaches brightness, as in the raster below.
-                                            if ((255 - pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths)])
-                                            + (255 - pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 1])
-                                            + (255 - pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 2]) >= brightness)
-                                            {
-                                                blStartMonochroFlag = true;
-                                                iCnt++;
-                                            }
-                                        }
-                                    }
-                                }
-                            }
-                            // A dot turns black, any other pixel white.
-                            pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths))] = (byte)(iCnt > 0 ? 0 : 255);
-                            pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths) + 1)] = (byte)(iCnt > 0 ? 0 : 255);
-                            pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths) + 2)] = (byte)(iCnt > 0 ? 0 : 255);
-                            pixels2[(int)((widthCnt1 * 4) + (((widthCnt) * 4) * widths) + 3)] = 255;
-
-                        }
-                        else
-                        {
-                            iCnt = 0;
-                            for (iCnt3 = 0; iCnt3 < widthSize; iCnt3++)
-                            {
-                                for (iCnt2 = 0; iCnt2 < widthSize; iCnt2++)
-                                {
-                                    if ((widthCnt + iCnt3) < height && (widthCnt1 + iCnt2) < width && (widthCnt + iCnt3) < heights && (widthCnt1 + iCnt2) < widths)
-                                    {
-                                        pixels2[(int)(((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights))] = 255;
-                                        pixels2[(int)(((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 1)] = 255;
-                                        pixels2[(int)(((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 2)] = 255;
-                                        pixels2[(int)(((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 3)] = 255;
-
-
-                                        if (!((pixels[((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights)] > iCoefficient8 * 8
-                                            && pixels[((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 1] > iCoefficient8 * 8
-                                            && pixels[((widthCnt + iCnt3) * 4) + (((widthCnt1 + iCnt2) * 4) * heights) + 2] > iCoefficient8 * 8)))
+                                        // An opaque pixel is a dot when (255 - B) + (255 - G)
+                                        // + (255 - R) reaches brightness, as in the raster below.
+                                        if ((255 - pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths)])
+                                        + (255 - pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 1])
+                                        + (255 - pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 2]) >= brightness)
                                         {
                                             blStartMonochroFlag = true;
                                             iCnt++;
                                         }
-
                                     }
                                 }
                             }
-
-                            pixels2[(int)(((widthCnt * 4)) + (((widthCnt1 * 4)) * heights))] = (byte)((255 - iCoefficient8 * (8 - iCnt)));
-                            pixels2[(int)(((widthCnt * 4)) + (((widthCnt1 * 4)) * heights) + 1)] = (byte)((255 - iCoefficient8 * (8 - iCnt)));
-                            pixels2[(int)(((widthCnt * 4)) + (((widthCnt1 * 4)) * heights) + 2)] = (byte)((255 - iCoefficient8 * (8 - iCnt)));
-                            pixels2[(int)(((widthCnt * 4)) + (((widthCnt1 * 4)) * heights) + 3)] = 255;
-
-
                         }
+                        // A dot turns black, any other pixel white.
+                        pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths))] = (byte)(iCnt > 0 ? 0 : 255);
+                        pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths) + 1)] = (byte)(iCnt > 0 ? 0 : 255);
+                        pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths) + 2)] = (byte)(iCnt > 0 ? 0 : 255);
+                        pixels2[(int)((widthCnt1 * 4) + (((widthCnt) * 4) * widths) + 3)] = 255;
+
                         //Monochrome conversion end
 
 
@@ -1917,85 +1873,21 @@ namespace Quadetix.Net
                     {
                         for (iCnt1 = widths - 1; iCnt1 >= 0; iCnt1--)
                         {
-                            blExecMagStatus = false;
-
-                            if (widthSize == 1)
-                            {
-                                if ((pixels[(iCnt1 + widths * iCnt) * 4 + 3] == 255)
-                                    && (((255 - pixels[(iCnt1 + widths * iCnt) * 4]) +
-                                    (255 - pixels[(iCnt1 + widths * iCnt) * 4 + 1]) +
-                                    (255 - pixels[(iCnt1 + widths * iCnt) * 4 + 2]) >= brightness)))
-                                {
-
-                                    //One dot 1bit add
-
-                                    pixels2[(iCnt1 + widths * iCnt) * 4 + 3] = 255;
-
-
-                                    // Bits are packed most significant first, so the leftmost dot
-                                    // of each group of 8 is bit 7.
-                                    sendstring[sendpoint + iCnt1 / 8] |= (byte)(1 << ((7 - (iCnt1 % 8))));
-                                    blStartMonochroFlag = true;
-
-                                }
-                            }
-                            else
+                            if ((pixels[(iCnt1 + widths * iCnt) * 4 + 3] == 255)
+                                && (((255 - pixels[(iCnt1 + widths * iCnt) * 4]) +
+                                (255 - pixels[(iCnt1 + widths * iCnt) * 4 + 1]) +
+                                (255 - pixels[(iCnt1 + widths * iCnt) * 4 + 2]) >= brightness)))
                             {
 
-                                if (pixels[(((int)(iCnt1 / 8) + col * iCnt)) * 4 + (iCnt % 8 * (col * 8 * 4)) + 3] == 255 && (((255 - pixels[(((int)(iCnt1 / 8) + col * iCnt)) * 4 + (iCnt % 8 * (col * 8 * 4))]) +
-                                    (255 - pixels[(((int)(iCnt1 / 8) + col * iCnt)) * 4 + (iCnt % 8 * (col * 8 * 4)) + 1]) +
-                                    (255 - pixels[(((int)(iCnt1 / 8) + col * iCnt)) * 4 + (iCnt % 8 * (col * 8 * 4)) + 2]) >= brightness)))
-                                {
-                                    blExecMagStatus = true;
-                                    iMagPixel = (int)widthSize;
-                                }
-                                else
-                                {
-                                    for (iCnt3 = 0; iCnt3 < widthSize; iCnt3++)
-                                    {
-                                        for (iCnt = 0; iCnt < (heights); iCnt += (int)widthSize)
-                                        {
-                                            widthCnt1 = iCnt1;
-                                            for (widthCnt2 = 0; widthCnt2 < widthSize; widthCnt2++)
-                                            {
-                                                if ((int)iCnt3 < iMagPixel && widthCnt1 < widths && iCnt < height && Math.Ceiling((double)widthCnt1 / (double)widthSize) == Math.Ceiling((double)iCnt / (double)widthSize) && iCnt < heights)
-                                                {
-                                                    if (pixels[(iCnt * 4) + (widthCnt1 * (heights * 4)) + 3] == 255 && ((255 - pixels[(iCnt * 4) + (widthCnt1 * (heights * 4))]) + (255 - pixels[(iCnt * 4) + (widthCnt1 * (heights * 4)) + 1]) +
-                                                        (255 - pixels[(iCnt * 4) + (widthCnt1 * (heights * 4)) + 2]) >= brightness))
-                                                    {
-                                                        blExecMagStatus = true;
-                                                        --iMagPixel;
-                                                        break;
-                                                    }
-                                                }
-                                                if (blExecMagStatus == true)
-                                                    break;
-                                                if (widthCnt2 != widthSize - 1)
-                                                    widthCnt1--;
+                                //One dot 1bit add
 
-                                            }
-                                            if (blExecMagStatus == true)
-                                                break;
-                                            if (iCnt3 != widthSize - 1)
-                                                iCnt1++;
-                                        }
-                                        if (blExecMagStatus == true)
-                                            break;
-                                    }
-                                    widthCnt1 = iCnt1 - (int)(widthSize - 1);
-
-                                }
+                                pixels2[(iCnt1 + widths * iCnt) * 4 + 3] = 255;
 
 
-                                if (blExecMagStatus == true)
-                                {
-                                    pixels2[(((int)(iCnt1 / 8) + col * iCnt)) * 4 + (iCnt % 8 * (col * 8 * 4)) + 3] = 255;
-
-                                    sendstring[sendpoint] |= (byte)(1 << ((7 - (iCnt1 % 8))));
-                                    blStartMonochroFlag = true;
-
-                                    blExecMagStatus = false;
-                                }
+                                // Bits are packed most significant first, so the leftmost dot
+                                // of each group of 8 is bit 7.
+                                sendstring[sendpoint + iCnt1 / 8] |= (byte)(1 << ((7 - (iCnt1 % 8))));
+                                blStartMonochroFlag = true;
 
                             }
 
