@@ -4,7 +4,7 @@ namespace Quadetix.Net
 {
 	/// <summary>
 	/// Builds printer width and height command strings from the barcode data and the requested dot
-	/// width. Width and startData persist between calls, so ChkWidth should be called before the
+	/// width. Width persists between calls and startData is rebuilt on each call, so ChkWidth should be called before the
 	/// BarCode methods.
 	/// </summary>
 	public class Barcode : POSSetting
@@ -342,13 +342,14 @@ namespace Quadetix.Net
 
 		public string BarCodeEan13(string barcodeData)
 		{
+			startData = "";
 			if (Dot_Width > 6)
 			{
 				// <1//2003/10/26> Correspond to the setting outside a standard
 				if (Dot_Width < 252.225)
 				{
-					// The command is appended to startData rather than replacing it, so repeated
-					// calls keep extending the returned string.
+					// startData is cleared at the start of each call, so the returned string holds
+					// only the current width command.
 					startData += "\x1Dw\x2";
 				}
 				else if (Dot_Width < 336.3)
@@ -375,6 +376,7 @@ namespace Quadetix.Net
 
 		public string BarCodeEan8(string barcodeData)
 		{
+			startData = "";
 			if (Dot_Width > 6)
 			{
 				// <1//2003/10/26> Correspond to the setting outside a standard
@@ -478,6 +480,7 @@ namespace Quadetix.Net
 		// <=
 		public string BarCodeUpcA(string barcodeData)
 		{
+			startData = "";
 			if (Dot_Width > 6)
 			{
 				// <1//2003/10/26> Correspond to the setting outside a standard
@@ -509,6 +512,7 @@ namespace Quadetix.Net
 
 		public string BarCodeUpcE(string barcodeData)
 		{
+			startData = "";
 
 			if (Dot_Width > 6)
 			{
