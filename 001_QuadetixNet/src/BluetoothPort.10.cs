@@ -23,7 +23,8 @@ namespace Quadetix.Net
             try
             {
                 // Result codes returned below: 0 means ready, 32 means paper out, 16 means head
-                // temperature, and -2 means the exchange threw.
+                // temperature, -1 means no such port, and -2 means the exchange threw or the link
+                // returned no bytes.
                 long ret = -1;
                 // This same request is sent on every poll, whichever port is selected.
                 byte[] default_command = { 0x1D, 0x28, 0x48, 0x06, 0x00, 0x30, 0x30, 0x46, 0x46, 0x46, 0x46 };
@@ -32,14 +33,13 @@ namespace Quadetix.Net
                 const uint READ_BUFF_SIZE = 512;
                 UInt32 BytesRead;
 
-                // Only a return or an exception ends this loop. A reply that matches no rule sends
-                // the request again straight away, with no delay and no retry limit.
+                // Every pass ends in a return or an exception. A reply that matches no error rule
+                // is reported as ready (0).
                 while (true)
                 {
-                    // The switch reads the instance's port number. The port number passed in as a
-                    // parameter is not what is used here. A value outside 1 to 10 matches no case,
-                    // so the loop repeats without doing any I/O.
-                    switch (this.selport)
+                    // The switch reads the port number passed in as a parameter. A value outside
+                    // 1 to 10 matches no case and returns -1.
+                    switch (selport)
                     {
                         case 1:
                             if (iDebug > 0)
@@ -54,7 +54,7 @@ namespace Quadetix.Net
                             // for a reply to a request that was never sent.
                             await writerNum1.StoreAsync();
                             // BytesRead is the number of bytes now buffered, from 0 to 512. A
-                            // result of 0 skips parsing and the request is sent again.
+                            // result of 0 skips parsing and ends the exchange with -2.
                             BytesRead = await readerNum1.LoadAsync(READ_BUFF_SIZE);
                             if (BytesRead > 0)
                             {
@@ -150,8 +150,8 @@ namespace Quadetix.Net
                                 }
 
                             }
-                            // Reaching here means no status was decided, so the outer loop sends
-                            // the request again.
+                            // Reaching here means no error was found, so the printer is reported
+                            // as ready below.
                             break;
                         case 2:
                             // Port 2 follows the same steps as port 1: send the request, take a
@@ -247,7 +247,7 @@ namespace Quadetix.Net
                                 }
 
                             }
-                            // No status was decided, so the loop sends the request again.
+                            // No error was found, so the printer is reported as ready below.
                             break;
                         case 3:
                             // Ports 3 to 10 apply the same send, load and tail rules as ports 1
@@ -754,10 +754,14 @@ namespace Quadetix.Net
                                     }
                                 }
                             }
-                            // No status was decided, so the request is sent again on the next
-                            // pass.
+                            // No error was found, so the printer is reported as ready below.
                             break;
+                        default:
+                            return ret;
                     }
+                    if (BytesRead == 0)
+                        return -2;
+                    return 0;
                 }
             }
             catch (Exception)
