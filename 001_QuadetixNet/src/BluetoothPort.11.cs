@@ -137,6 +137,20 @@ namespace Quadetix.Net
 					// A reply of one byte makes array[1] throw, which ends in -2.
 					if (array[0] == 2 && array[1] == 28)
 					{
+						// The record can arrive in several chunks, so keep loading until the
+						// 0x03 end byte has been received or the stream has no more data.
+						while (Array.IndexOf(array, (byte)3) < 0)
+						{
+							DataReader moreReader = SelectedReader();
+							uint more = await moreReader.LoadAsync(0x200);
+							if (more == 0)
+							{
+								break;
+							}
+							byte[] moreBuf = new byte[more];
+							moreReader.ReadBytes(moreBuf);
+							array = array.Concat(moreBuf).ToArray();
+						}
 						// The two marker bytes are skipped; the rest is decoded as text and cut at
 						// every 0x1C or 0x03.
 						string text = Encoding.UTF8.GetString(array, 2, array.Length - 2);
@@ -149,8 +163,11 @@ namespace Quadetix.Net
 							}
 						}
 						// Fewer than three pieces, or a track longer than its buffer, throws here
-						// and returns -2. Bytes past each track's length keep their earlier
-						// contents.
+						// and returns -2. Each track buffer is cleared first, so bytes past a
+						// track's length are zero.
+						Array.Clear(Track1, 0, Track1.Length);
+						Array.Clear(Track2, 0, Track2.Length);
+						Array.Clear(Track3, 0, Track3.Length);
 						Encoding.UTF8.GetBytes(array2[0], 0, array2[0].Length, Track1, 0);
 						Encoding.UTF8.GetBytes(array2[1], 0, array2[1].Length, Track2, 0);
 						Encoding.UTF8.GetBytes(array2[2], 0, array2[2].Length, Track3, 0);
