@@ -33,6 +33,7 @@ namespace Quadetix.Net
 
             // Read as much data as possible into dataMagnetic
             uint readResult = await bluetoothSocketInputStream.LoadAsync(iUpperBound);
+            dataMagneticBuffer = new byte[readResult];
             bluetoothSocketInputStream.ReadBytes(dataMagneticBuffer);
             iSize += readResult;
 
