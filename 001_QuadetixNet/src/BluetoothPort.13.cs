@@ -145,6 +145,25 @@ namespace Quadetix.Net
                         // throws here, so the method returns -2.
                         if (readBuf[0] == 0x02 && readBuf[1] == 0x1C)
                         {
+                            // The record can arrive in several chunks, so keep loading until the
+                            // 0x03 end byte has been received or the stream has no more data.
+                            while (Array.IndexOf(readBuf, (byte)0x03) < 0)
+                            {
+                                DataReader moreReader = SelectedReader();
+                                moreReader.InputStreamOptions = InputStreamOptions.Partial;
+                                uint more_len = await moreReader.LoadAsync(readLength);
+                                if (more_len == 0)
+                                {
+                                    break;
+                                }
+                                Byte[] moreBuf = new Byte[more_len];
+                                moreReader.ReadBytes(moreBuf);
+                                Byte[] combined = new Byte[readBuf.Length + moreBuf.Length];
+                                System.Buffer.BlockCopy(readBuf, 0, combined, 0, readBuf.Length);
+                                System.Buffer.BlockCopy(moreBuf, 0, combined, readBuf.Length, moreBuf.Length);
+                                readBuf = combined;
+                            }
+
                             // The payload after the two header bytes is split on 0x1C and 0x03.
                             // For example, A 1C B 1C C 1C D 03 gives A, B, C, D and a trailing
                             // empty string.
@@ -153,9 +172,13 @@ namespace Quadetix.Net
                             string[] values = records.Split(delimiters, StringSplitOptions.None);
 
                             // Fewer than four fields throws IndexOutOfRangeException. Each track
-                            // buffer is written from offset 0 without being cleared, so bytes past
-                            // the new data keep their earlier values. Encoded data longer than the
+                            // buffer is cleared and then written from offset 0, so bytes past
+                            // the new data are zero. Encoded data longer than the
                             // buffer throws.
+                            Array.Clear(Track1, 0, Track1.Length);
+                            Array.Clear(Track2, 0, Track2.Length);
+                            Array.Clear(Track3, 0, Track3.Length);
+                            Array.Clear(Track4, 0, Track4.Length);
                             Encoding.UTF8.GetBytes(values[0], 0, values[0].Length, Track1, 0);
                             Encoding.UTF8.GetBytes(values[1], 0, values[1].Length, Track2, 0);
                             Encoding.UTF8.GetBytes(values[2], 0, values[2].Length, Track3, 0);
