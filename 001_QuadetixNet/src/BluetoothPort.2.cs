@@ -107,7 +107,7 @@ namespace Quadetix.Net
                         switch (MyIndex)
                         {
                             case 1:
-                                // Slots 1 to 9 use the entry at the same 1-based position in
+                                // Slots 1 to 10 use the entry at the same 1-based position in
                                 // _services, found during an earlier enumeration.
                                 _serviceNum1 = await RfcommDeviceService.FromIdAsync(_services[(int)(MyIndex - 1)].Id);
                                 if (_serviceNum1 == null)
@@ -177,6 +177,14 @@ namespace Quadetix.Net
                             case 9:
                                 _serviceNum9 = await RfcommDeviceService.FromIdAsync(_services[(int)(MyIndex - 1)].Id);
                                 if (_serviceNum9 == null)
+                                {
+                                    iResult = 1;
+                                    return 1;
+                                }
+                                break;
+                            case 10:
+                                _serviceNum10 = await RfcommDeviceService.FromIdAsync(_services[(int)(MyIndex - 1)].Id);
+                                if (_serviceNum10 == null)
                                 {
                                     iResult = 1;
                                     return 1;
