@@ -17,10 +17,17 @@ namespace Quadetix.Net
         /// <param name="data">Send data</param>
         public async void SendData(UInt64 nID, String data)
         {
-            // Convert data into primitive data types.
-            byte[] bytes = Encoding.ASCII.GetBytes(data);
-            // write to printer
-            await printers[nID - 1].OutputStream.WriteAsync(bytes.AsBuffer());
+            try
+            {
+                // Convert data into primitive data types.
+                byte[] bytes = Encoding.ASCII.GetBytes(data);
+                // write to printer
+                await printers[nID - 1].OutputStream.WriteAsync(bytes.AsBuffer());
+            }
+            catch (Exception)
+            {
+                // Exceptions cannot be observed by callers of this method, so they end here.
+            }
         }
         /// <summary>reception data from printer</summary>
         /// <param name="ID">Printer ID. must be 0 - 9</param>
