@@ -42,11 +42,14 @@ namespace Quadetix.Net
                 switch (selport)
                 {
                     case 1:
-                        // The query is written and flushed once here, and again after the reader
-                        // option is set. A single LoadAsync then reads whatever has arrived, which
-                        // may include the reply to both writes.
+                        // The query is written and flushed once here and its reply is read and
+                        // dropped, then it is written again after the reader option is set. The
+                        // LoadAsync below then reads the reply to the second write.
+                        readerNum1.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum1.WriteBytes(msg);
                         await writerNum1.StoreAsync();
+                        n = await readerNum1.LoadAsync((uint)Tlen);
+                        readerNum1.ReadBytes(new byte[n]);
                         // Partial lets LoadAsync return with fewer than Tlen bytes. Without it the
                         // call would wait for all 512, and a short status reply would never
                         // complete it.
@@ -84,8 +87,11 @@ namespace Quadetix.Net
                         // for the next LoadAsync.
                         break;
                     case 2:
+                        readerNum2.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum2.WriteBytes(msg);
                         await writerNum2.StoreAsync();
+                        n = await readerNum2.LoadAsync((uint)Tlen);
+                        readerNum2.ReadBytes(new byte[n]);
                         readerNum2.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum2.WriteBytes(msg);
                         await writerNum2.StoreAsync();
@@ -102,8 +108,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 3:
+                        readerNum3.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum3.WriteBytes(msg);
                         await writerNum3.StoreAsync();
+                        n = await readerNum3.LoadAsync((uint)Tlen);
+                        readerNum3.ReadBytes(new byte[n]);
                         readerNum3.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum3.WriteBytes(msg);
                         await writerNum3.StoreAsync();
@@ -120,8 +129,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 4:
+                        readerNum4.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum4.WriteBytes(msg);
                         await writerNum4.StoreAsync();
+                        n = await readerNum4.LoadAsync((uint)Tlen);
+                        readerNum4.ReadBytes(new byte[n]);
                         readerNum4.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum4.WriteBytes(msg);
                         await writerNum4.StoreAsync();
@@ -138,8 +150,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 5:
+                        readerNum5.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum5.WriteBytes(msg);
                         await writerNum5.StoreAsync();
+                        n = await readerNum5.LoadAsync((uint)Tlen);
+                        readerNum5.ReadBytes(new byte[n]);
                         readerNum5.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum5.WriteBytes(msg);
                         await writerNum5.StoreAsync();
@@ -156,8 +171,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 6:
+                        readerNum6.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum6.WriteBytes(msg);
                         await writerNum6.StoreAsync();
+                        n = await readerNum6.LoadAsync((uint)Tlen);
+                        readerNum6.ReadBytes(new byte[n]);
                         readerNum6.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum6.WriteBytes(msg);
                         await writerNum6.StoreAsync();
@@ -174,8 +192,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 7:
+                        readerNum7.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum7.WriteBytes(msg);
                         await writerNum7.StoreAsync();
+                        n = await readerNum7.LoadAsync((uint)Tlen);
+                        readerNum7.ReadBytes(new byte[n]);
                         readerNum7.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum7.WriteBytes(msg);
                         await writerNum7.StoreAsync();
@@ -192,8 +213,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 8:
+                        readerNum8.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum8.WriteBytes(msg);
                         await writerNum8.StoreAsync();
+                        n = await readerNum8.LoadAsync((uint)Tlen);
+                        readerNum8.ReadBytes(new byte[n]);
                         readerNum8.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum8.WriteBytes(msg);
                         await writerNum8.StoreAsync();
@@ -210,8 +234,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 9:
+                        readerNum9.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum9.WriteBytes(msg);
                         await writerNum9.StoreAsync();
+                        n = await readerNum9.LoadAsync((uint)Tlen);
+                        readerNum9.ReadBytes(new byte[n]);
                         readerNum9.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum9.WriteBytes(msg);
                         await writerNum9.StoreAsync();
@@ -228,8 +255,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 10:
+                        readerNum10.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum10.WriteBytes(msg);
                         await writerNum10.StoreAsync();
+                        n = await readerNum10.LoadAsync((uint)Tlen);
+                        readerNum10.ReadBytes(new byte[n]);
                         readerNum10.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum10.WriteBytes(msg);
                         await writerNum10.StoreAsync();
@@ -254,8 +284,11 @@ namespace Quadetix.Net
                 switch (selport)
                 {
                     case 1:
+                        readerNum1.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum1.WriteBytes(msg10);
                         await writerNum1.StoreAsync();
+                        n = await readerNum1.LoadAsync((uint)Tlen);
+                        readerNum1.ReadBytes(new byte[n]);
                         readerNum1.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum1.WriteBytes(msg10);
                         await writerNum1.StoreAsync();
@@ -283,8 +316,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 2:
+                        readerNum2.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum2.WriteBytes(msg10);
                         await writerNum2.StoreAsync();
+                        n = await readerNum2.LoadAsync((uint)Tlen);
+                        readerNum2.ReadBytes(new byte[n]);
                         readerNum2.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum2.WriteBytes(msg10);
                         await writerNum2.StoreAsync();
@@ -301,8 +337,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 3:
+                        readerNum3.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum3.WriteBytes(msg10);
                         await writerNum3.StoreAsync();
+                        n = await readerNum3.LoadAsync((uint)Tlen);
+                        readerNum3.ReadBytes(new byte[n]);
                         readerNum3.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum3.WriteBytes(msg10);
                         await writerNum3.StoreAsync();
@@ -319,8 +358,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 4:
+                        readerNum4.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum4.WriteBytes(msg10);
                         await writerNum4.StoreAsync();
+                        n = await readerNum4.LoadAsync((uint)Tlen);
+                        readerNum4.ReadBytes(new byte[n]);
                         readerNum4.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum4.WriteBytes(msg10);
                         await writerNum4.StoreAsync();
@@ -337,8 +379,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 5:
+                        readerNum5.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum5.WriteBytes(msg10);
                         await writerNum5.StoreAsync();
+                        n = await readerNum5.LoadAsync((uint)Tlen);
+                        readerNum5.ReadBytes(new byte[n]);
                         readerNum5.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum5.WriteBytes(msg10);
                         await writerNum5.StoreAsync();
@@ -355,8 +400,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 6:
+                        readerNum6.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum6.WriteBytes(msg10);
                         await writerNum6.StoreAsync();
+                        n = await readerNum6.LoadAsync((uint)Tlen);
+                        readerNum6.ReadBytes(new byte[n]);
                         readerNum6.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum6.WriteBytes(msg10);
                         await writerNum6.StoreAsync();
@@ -373,8 +421,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 7:
+                        readerNum7.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum7.WriteBytes(msg10);
                         await writerNum7.StoreAsync();
+                        n = await readerNum7.LoadAsync((uint)Tlen);
+                        readerNum7.ReadBytes(new byte[n]);
                         readerNum7.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum7.WriteBytes(msg10);
                         await writerNum7.StoreAsync();
@@ -391,8 +442,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 8:
+                        readerNum8.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum8.WriteBytes(msg10);
                         await writerNum8.StoreAsync();
+                        n = await readerNum8.LoadAsync((uint)Tlen);
+                        readerNum8.ReadBytes(new byte[n]);
                         readerNum8.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum8.WriteBytes(msg10);
                         await writerNum8.StoreAsync();
@@ -409,8 +463,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 9:
+                        readerNum9.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum9.WriteBytes(msg10);
                         await writerNum9.StoreAsync();
+                        n = await readerNum9.LoadAsync((uint)Tlen);
+                        readerNum9.ReadBytes(new byte[n]);
                         readerNum9.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum9.WriteBytes(msg10);
                         await writerNum9.StoreAsync();
@@ -427,8 +484,11 @@ namespace Quadetix.Net
                         }
                         break;
                     case 10:
+                        readerNum10.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum10.WriteBytes(msg10);
                         await writerNum10.StoreAsync();
+                        n = await readerNum10.LoadAsync((uint)Tlen);
+                        readerNum10.ReadBytes(new byte[n]);
                         readerNum10.InputStreamOptions = InputStreamOptions.Partial;
                         writerNum10.WriteBytes(msg10);
                         await writerNum10.StoreAsync();
