@@ -51,7 +51,7 @@ namespace Quadetix.Net
             // already arrived.
             uint loadLen = 512;         //  For bug 26.11.01.00-a34
 
-                // Repeats the request until LoadAsync reports at least one byte. The only exits
+                // Sends the request once and returns from inside the loop. The only exits
                 // are a return inside the loop or an exception caught below.
                 for (; ; )
                 {
@@ -163,8 +163,11 @@ namespace Quadetix.Net
                             break;
                     }
 
-                    // A zero-length load leaves this block without a return, and the loop sends
-                    // the request again.
+                    // A zero-length load, or a selport that matched no case, ends the exchange
+                    // as a failure.
+                    if (readLength == 0)
+                        return 255;
+
                     if (readLength > 0)
                     {
                         // With more than one byte the whole reply is read, and only its last byte
@@ -346,8 +349,7 @@ namespace Quadetix.Net
 
             int j;
 
-            // A selport value not handled here leaves reader null and isErr true, and skips the
-            // detach.
+            // A selport value not handled here leaves reader null and isErr true.
             switch (selport)
             {
                 case enumPortNum.Port1:
@@ -696,15 +698,6 @@ namespace Quadetix.Net
                     }
                     break;
 
-            }
-
-            // Only the port reader used in this call is detached. The null check covers the case
-            // where no port matched.
-            if (reader != null)
-            {
-                // DetachStream separates the reader from its underlying stream, so disposing this
-                // reader afterwards does not close the link's stream.
-                reader.DetachStream();
             }
 
             // The return value carries no status. Callers must read isErr instead.
