@@ -73,16 +73,15 @@ public class DoDataValidate : POSSetting
 		while (!((o == Data.Length) || (i != 0)))
 		{
 
-			// Data[o + 1] is read without a bounds check, so a trailing ESC as the last character
-			// throws.
-			if (((Data[o] == 27) && (Data[o + 1] == (char)0x7c)))
+			// Data[o + 1] is read only when it exists, so a trailing ESC is output as ordinary text.
+			if (((Data[o] == 27) && (o + 1 < Data.Length) && (Data[o + 1] == (char)0x7c)))
 			{
 				y = false;
 				r = o + 2;
 
-				// Digit scanning and the later reads of Data[q] also run unchecked, so a sequence
-				// cut off at the end of Data throws.
-				for (q = r; char.IsDigit(Data[q]); q++)
+				// Digit scanning and the later reads of Data[q] stop at the end of Data, so a
+				// sequence cut off there is passed through as text.
+				for (q = r; (q < Data.Length) && char.IsDigit(Data[q]); q++)
 				{
 
 				}
@@ -90,8 +89,8 @@ public class DoDataValidate : POSSetting
 				if (r != q)
 				{
 					c = Data[r];
-					// Only the first digit is used, so "\x1B|12C" gives a = 1.
-					a = c - '0';
+					// All digits are used, so "\x1B|12C" gives a = 12.
+					int.TryParse(Data.Substring(r, q - r), out a);
 				}
 				else
 				{
@@ -99,7 +98,7 @@ public class DoDataValidate : POSSetting
 				}
 
 				x = q;
-				c = Data[q];
+				c = (q < Data.Length) ? Data[q] : '\0';
 
 				if (c >= 'a' && c <= 'z')
 				{
@@ -107,7 +106,7 @@ public class DoDataValidate : POSSetting
 
 					// "rvC" is the one three-letter form. The extra step lets the switch dispatch
 					// on 'C'.
-					if ((Data[x] == 'r') && (Data[q] == 'v') && (Data[q + 1] == 'C'))
+					if ((Data[x] == 'r') && (q + 1 < Data.Length) && (Data[q] == 'v') && (Data[q + 1] == 'C'))
 					{
 						q++;
 					}
@@ -115,7 +114,7 @@ public class DoDataValidate : POSSetting
 
 				// With a lowercase letter, q points past it to the command letter and x keeps the
 				// letter. With none, q == x.
-				switch (Data[q])
+				switch ((q < Data.Length) ? Data[q] : '\0')
 				{
 					case 'P':
 						if (q == x)
@@ -166,11 +165,10 @@ public class DoDataValidate : POSSetting
 								sb.Insert(p, string.Format("{0}", s));
 								break;
 							case 'u':
-								// k starts at zero and is only ever doubled, and it is reset to 1
-								// when zero. As a result b stays 0, the loop over b / 50 never
-								// runs, and k is 1 when inserted.
+								// k is the count given before the lowercase letter.
 								if (m_RotateCtrl == 0)
 								{
+									k = a;
 									b = (int)k;
 									k *= 2;
 
