@@ -37,6 +37,7 @@ namespace Quadetix.Net
 				}
 
 				//--- フォントサイズ設定
+				sendstring = "";
 				if (pv.m_RecLineChars == 32 | pv.m_RecLineChars == 48 | pv.m_RecLineChars == 68)
 				{
 					//--- ノーマルフォント			' B型
@@ -140,6 +141,7 @@ namespace Quadetix.Net
 						//--- 復帰コードが送られていない
 						pv.m_SaveDataLength = sendstring.Length;
 						pv.m_SaveData = sendstring;
+						return 0L;
 					}
 					else
 					{
@@ -940,10 +942,10 @@ namespace Quadetix.Net
 				DataBuff[0] = 0x1D;
 				DataBuff[1] = 0x5C;
 				// GS \ is relative. A negative RelativePosition gives a negative t, and the bytes
-				// are then cast from that signed value.
+				// are then taken from its two's-complement form.
 				int t = (int)((RelativePosition * 203) / 25.4);
-				int tlo = t % 256;
-				int thi = t / 256;
+				int tlo = t & 0xFF;
+				int thi = (t >> 8) & 0xFF;
 				DataBuff[2] = (byte)tlo;
 				DataBuff[3] = (byte)thi;
 				//--- 送信
