@@ -48,8 +48,8 @@ namespace Quadetix.Net
 										str += name[i];
 									}
 								}
-								// Non-hex characters make Convert throw FormatException, which the
-								// NullReferenceException handler does not catch.
+								// Non-hex characters make Convert throw FormatException, which is
+								// reported as a bad Bluetooth address (4).
 								btAddress = Convert.ToUInt64(str, 16);
 							}
 						}
@@ -144,6 +144,10 @@ namespace Quadetix.Net
 				catch (NullReferenceException)
 				{
 					return -1;
+				}
+				catch (FormatException)
+				{
+					return 4;
 				}
 			}
 
