@@ -49,11 +49,18 @@ namespace Quadetix.Net
                 byte[] pixelBytes = null;
                 IRandomAccessStream MyRandomAccessStream;
                 byte[] bData = null;
-                // ms-appx URIs resolve from the package and skip StorageType. Exceptions from this
-                // branch are not caught and so do not become return value 2.
+                // ms-appx URIs resolve from the package and skip StorageType. A file that cannot
+                // be found returns 2.
                 if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    MyBitmapFile= await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    try
+                    {
+                        MyBitmapFile= await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    }
+                    catch
+                    {
+                        return 2;
+                    }
                 }
                 else
                 {
@@ -187,6 +194,7 @@ namespace Quadetix.Net
                                 // Bytes come in B,G,R order, so "r" holds blue and gets weight
                                 // 0.114. The weights sum to 1000, so gray stays within 0..255.
                                 gray = (byte)((r * 114 + g * 587 + b * 299) / 1000);
+                                gray = (byte)((gray * bData[y * widthBytes + x + 3] + 255 * (255 - bData[y * widthBytes + x + 3])) / 255);
                                 graytable[y * Width + xx++] = gray;
                             }
                         }
