@@ -223,12 +223,15 @@ namespace Quadetix.Net
                 int legth = 0;
 
                 writeableBitmap = new WriteableBitmap(pixelWidth, pixelHeight);
-                var byteValues = await GetBytesAsync(MyBitmapFile);
+                var pixelData = await qrDecoder.GetPixelDataAsync(BitmapPixelFormat.Bgra8, BitmapAlphaMode.Straight, new BitmapTransform(), ExifOrientationMode.IgnoreExifOrientation, ColorManagementMode.DoNotColorManage);
+                var byteValues = pixelData.DetachPixelData();
 
-                // The raw file bytes are copied straight into the pixel buffer sized width ×
-                // height × 4. The decoder is used only for the dimensions.
+                // The decoded BGRA pixels are copied into the pixel buffer sized width ×
+                // height × 4.
                 await PixelBufferToWriteableBitmap(writeableBitmap, byteValues);
                 var QRPixels = writeableBitmap.PixelBuffer.ToArray();
+                for (int j = 0; j < QRPixels.Length; j++)
+                    if (j % 4 != 3) QRPixels[j] = (byte)((QRPixels[j] * QRPixels[j | 3] + 255 * (255 - QRPixels[j | 3])) / 255);
 
 
                 // Graphics header: x, y, bytes per line and pixel height, followed by the fixed "
@@ -236,42 +239,47 @@ namespace Quadetix.Net
                 sendstring = String.Format("{0}{1}{2}{3}{4}{5} {6}{7}{8}", "! ", x, " ", y, " ", Byteperline, " ", pixelHeight, " 0 1", "\n");
                 Send(sendstring);
 
-                // Pixels are 4 bytes each (B, G, R, A), and only the first three are averaged. An
-                // average below 68 counts as a dark (1) bit; anything else shifts in a 0 bit.
+                // Pixels are 4 bytes each (B, G, R, A); the first three, blended with white by alpha
+                // above, are averaged. Below 68 counts as a dark (1) bit; anything else shifts in a 0.
                 for (int i = 0; i < QRPixels.Length; i += 4)
                 {
-                    // The last pixel of each row flushes the pending bits as uppercase hex and
-                    // resets the state, so no byte spans two rows.
+                    // The last pixel of each row adds its bit, pads the pending bits to a whole
+                    // byte, flushes them as uppercase hex and resets the state, so no byte spans
+                    // two rows.
                     if ((((i / 4) + 1) % pixelWidth) == 0)
                     {
-                        legth *= 2;
-                        Send(System.Convert.ToString(legth, 16).ToUpper());
+                        if (Firstflg == 0 && ((i / 4 % pixelWidth % 8) == 0))
+                        {
+                            Send(legth.ToString("X2"));
+                            legth = 0;
+                        }
+                        legth = (legth << 1) + ((((QRPixels[i + 0] + QRPixels[i + 1] + QRPixels[i + 2]) / 3) < 68) ? 1 : 0);
+                        legth <<= 7 - (i / 4 % pixelWidth % 8);
+                        Send(legth.ToString("X2"));
                         Firstflg = 1;
                         legth = 0;
                     }
                     else if ((((QRPixels[i + 0] + QRPixels[i + 1] + QRPixels[i + 2]) / 3)) < 68)
                     {
-                        // Every 8th pixel (pixel index divisible by 8) ends a byte. The
-                        // accumulated value is doubled to make room for the current bit, sent, and
-                        // restarted with this pixel's bit.
-                        if (Firstflg == 0 && ((i / 4 % 8) == 0))
+                        // Every 8th pixel (column index divisible by 8) ends a byte. The
+                        // accumulated value is sent as two hex digits and restarted with this
+                        // pixel's bit.
+                        if (Firstflg == 0 && ((i / 4 % pixelWidth % 8) == 0))
                         {
-                            legth *= 2;
-                            Send(System.Convert.ToString(legth, 16).ToUpper());
+                            Send(legth.ToString("X2"));
                             legth = 1;
                         }
                         else
                         {
                             Firstflg = 0;
-                            legth += 1;
+                            legth = (legth << 1) + 1;
                         }
                     }
                     else
                     {
-                        if (Firstflg == 0 && ((i / 4 % 8) == 0))
+                        if (Firstflg == 0 && ((i / 4 % pixelWidth % 8) == 0))
                         {
-                            legth *= 2;
-                            Send(System.Convert.ToString(legth, 16).ToUpper());
+                            Send(legth.ToString("X2"));
                             legth = 0;
                         }
                         else
