@@ -56,8 +56,7 @@ namespace Quadetix.Net
                             }
                             // Hex parse of the colons-stripped form, e.g. "00:11:22:33:44:55"
                             // becomes 0x001122334455. A non-hex character throws FormatException,
-                            // which the general catch rethrows rather than turning into a return
-                            // code.
+                            // which returns 4.
                             btaddr = Convert.ToUInt64(tempBTAddr, 16);
                         }
                         else
@@ -153,9 +152,13 @@ namespace Quadetix.Net
                 }
                 catch (System.NullReferenceException ex)
                 {
-                    // Only a NullReferenceException becomes -1; every other exception propagates
-                    // to the caller.
+                    // A NullReferenceException becomes -1 and a malformed Bluetooth address 4;
+                    // every other exception propagates to the caller.
                     return -1;
+                }
+                catch (FormatException)
+                {
+                    return 4;
                 }
                 catch (Exception ex)
                 {
@@ -358,6 +361,9 @@ namespace Quadetix.Net
                 }
             }
 
+            private readonly object sendOrderLock = new object();
+            private Task lastSendTask = Task.CompletedTask;
+
             /// <summary>
             /// 버퍼를 Printer에게 전송하는 함수
             /// </summary>
@@ -369,7 +375,10 @@ namespace Quadetix.Net
                 // so wifiport must be non-null before a Bluetooth send.
                 var buffer = Encoding.GetEncoding(wifiport.CodePage).GetBytes(data);
 
-                await Task.Run(() =>
+                Task sendStep;
+                lock (sendOrderLock)
+                {
+                    sendStep = lastSendTask.ContinueWith(_ =>
                 {
                     // Interface values other than 0 and 1 send nothing, and no error is raised.
                     switch (Connectinterface)
@@ -381,7 +390,10 @@ namespace Quadetix.Net
                             wifiport.SendData(buffer, buffer.Length, PRINT_TIMEOUT, IS_YIELD);
                             break;
                     }
-                });
+                }, TaskScheduler.Default);
+                    lastSendTask = sendStep;
+                }
+                await sendStep;
             }
         }
     }
