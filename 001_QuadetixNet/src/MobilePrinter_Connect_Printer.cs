@@ -39,16 +39,15 @@ namespace Quadetix.Net
                                 if (name[i] != ':')
                                     temp = temp + name[i];
                             }
-                            cbDevice = Convert.ToUInt64(temp, 16);
+                            try { cbDevice = Convert.ToUInt64(temp, 16); } catch (FormatException) { return 4; }
                         }
                         else
                         {
                             // Without colons the address must be exactly 12 hex digits; non-hex
-                            // text makes Convert.ToUInt64 throw, and only NullReferenceException
-                            // is caught.
+                            // text makes Convert.ToUInt64 throw, which returns 4.
                             if (name.Length != 12)
                                 return 4;
-                            cbDevice = Convert.ToUInt64(name, 16);
+                            try { cbDevice = Convert.ToUInt64(name, 16); } catch (FormatException) { return 4; }
                         }
                     }
 
