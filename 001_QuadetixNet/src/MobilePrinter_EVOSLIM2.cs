@@ -175,6 +175,8 @@ namespace Quadetix.Net
             public async void Send(string data)
             {
                 await zplSemaphore.WaitAsync();
+                try
+                {
                 switch (ZPLPrinter.Connectinterface)
                 {
                     case 0:
@@ -188,14 +190,19 @@ namespace Quadetix.Net
                     default:
                         break;
                 }
-                // No try/finally here, so an exception from a send leaves the semaphore held and
-                // blocks later sends and status checks.
-                zplSemaphore.Release();
+                }
+                finally
+                {
+                    // The release sits in a finally block, so an exception from a send does not
+                    // leave the semaphore held and block later sends and status checks.
+                    zplSemaphore.Release();
+                }
             }
             public async void Send(byte[] data, int length)
             {
                 await zplSemaphore.WaitAsync();
-
+                try
+                {
                 switch (ZPLPrinter.Connectinterface)
                 {
                     case 0:
@@ -207,7 +214,11 @@ namespace Quadetix.Net
                     default:
                         break;
                 }
-                zplSemaphore.Release();
+                }
+                finally
+                {
+                    zplSemaphore.Release();
+                }
             }
             public async Task<long> PrinterCheck()
             {
