@@ -696,12 +696,12 @@ namespace Quadetix.Net
                 ESCY[0] = 0x1D;
                 ESCY[1] = 0x5C;
 
-                // Same millimetre-to-dot conversion, sent as GS \. A negative input wraps when
-                // cast to bytes.
+                // Same millimetre-to-dot conversion, sent as GS \. A negative input is sent in
+                // two's-complement form.
                 int myLineHeight = (int)(RelativePosition * 203 / 25.4);
 
-                int n1 = myLineHeight % 256;// nL
-                int n2 = myLineHeight / 256;//nH
+                int n1 = myLineHeight & 0xFF;// nL
+                int n2 = (myLineHeight >> 8) & 0xFF;//nH
 
                 ESCY[2] = (byte)n1;
                 ESCY[3] = (byte)n2;
