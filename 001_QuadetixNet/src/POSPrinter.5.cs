@@ -70,9 +70,9 @@ namespace Quadetix.Net
 
                 var memoryStream = new InMemoryRandomAccessStream();
                 var encoder = await BitmapEncoder.CreateAsync(BitmapEncoder.PngEncoderId, memoryStream);
-                // The buffer is really BGRA, so labelling it Rgba8 swaps red and blue in the
-                // output; alpha is dropped.
-                encoder.SetPixelData(BitmapPixelFormat.Rgba8, BitmapAlphaMode.Ignore, (uint)baseWriteBitmap.PixelWidth, (uint)baseWriteBitmap.PixelHeight, 96, 96, pixels);
+                // The buffer is BGRA, so it is labelled Bgra8 to keep the channels in
+                // place; alpha is dropped.
+                encoder.SetPixelData(BitmapPixelFormat.Bgra8, BitmapAlphaMode.Ignore, (uint)baseWriteBitmap.PixelWidth, (uint)baseWriteBitmap.PixelHeight, 96, 96, pixels);
                 await encoder.FlushAsync();
 
                 var tf = new BitmapTransform();
