@@ -28,7 +28,14 @@ namespace Quadetix.Net
 
                 if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    file = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    try
+                    {
+                        file = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    }
+                    catch
+                    {
+                        return 2;
+                    }
                     if (file == null)
                         return 2;
                 }
@@ -156,9 +163,10 @@ namespace Quadetix.Net
                                 g = buffer[k * wb + j + 1];
                                 cr = buffer[k * wb + j + 2];
                                 // The grey value weights the channels as red 0.299, green 0.587
-                                // and blue 0.114, and the alpha byte is ignored. Pure white gives
-                                // 255.
+                                // and blue 0.114, then is blended with white by alpha. Pure white
+                                // gives 255.
                                 TPross = (byte)((b * 114 + g * 587 + cr * 299) / 1000);
+                                TPross = (byte)((TPross * buffer[k * wb + j + 3] + 255 * (255 - buffer[k * wb + j + 3])) / 255);
                                 by[k * width + p] = TPross;
                                 p++;
 
