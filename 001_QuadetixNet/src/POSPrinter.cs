@@ -165,7 +165,7 @@ namespace Quadetix.Net
 
             public int setCharacterSet(int iCharSet)
             {
-                posSemaphore.WaitAsync();
+                posSemaphore.Wait();
                 switch (Connectinterface)
                 {
                     case Settings.CPL_PORT_BT:
@@ -263,7 +263,7 @@ namespace Quadetix.Net
                 {
                     try
                     {
-                        posSemaphore.WaitAsync();
+                        posSemaphore.Wait();
                         pv.m_RecLineChars = value;
                         // Each listed count is paired with a fixed dot width, so setting
                         // RecLineChars always overwrites any earlier RecLineWidth.
@@ -332,7 +332,7 @@ namespace Quadetix.Net
                 {
                     try
                     {
-                        posSemaphore.WaitAsync();
+                        posSemaphore.Wait();
 						long testWidth = value;
                         pv.m_RecLineWidth = value;
                         // A width of 512 is stored but sends nothing to the printer. Every other
@@ -532,7 +532,8 @@ namespace Quadetix.Net
                 }
 
                 // The character count picks which of two reset sequences is sent. Counts outside
-                // both sets leave sendstring as it was.
+                // both sets send no reset sequence.
+                sendstring = "";
                 if (pv.m_RecLineChars == 36 || pv.m_RecLineChars == 42 || pv.m_RecLineChars == 53)
                 {
                     if (CurrentPageMode && DoubleHeight)
@@ -610,6 +611,7 @@ namespace Quadetix.Net
                     {
                         pv.m_SaveDataLength = sendstring.Length;
                         pv.m_SaveData = sendstring;
+                        return 0;
                     }
                     else
                     {
@@ -626,7 +628,7 @@ namespace Quadetix.Net
                         pv.m_RotateCrCtrl = 0;
                     }
                 }
-                // Text held back in rotate mode is still sent here along with the rest.
+                // Text held back in rotate mode is sent here with the call that completes the line.
                 Send(sendstring);
                 return 0;
             }
