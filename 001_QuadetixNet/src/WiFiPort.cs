@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text;
 using Windows.Networking;
 using Windows.Networking.Sockets;
@@ -810,6 +811,18 @@ namespace Quadetix.Net
                         // Breaking
                         if (dataPerline[0] == 2 && dataPerline[1] == 28)
                         {
+                            // The record can arrive in several loads, so keep loading until the
+                            // 0x03 end byte has been received or the stream has no more data.
+                            while (Array.IndexOf(dataPerline, (byte)0x03) < 0)
+                            {
+                                uint more = await reader.LoadAsync(rcvLenth);
+                                if (more == 0)
+                                    break;
+                                byte[] moreData = new byte[more];
+                                reader.ReadBytes(moreData);
+                                dataPerline = dataPerline.Concat(moreData).ToArray();
+                            }
+
                             // Get string
                             String temp = Encoding.UTF8.GetString(dataPerline, 2, dataPerline.Length - 2);
                             string[] split = { "\x1C", "\x03" };
@@ -817,7 +830,10 @@ namespace Quadetix.Net
                             // Spliting by 0x1c and 0x03
                             String[] arrSplit = temp.Split(split, StringSplitOptions.None);
 
-                            // Output Track bytes
+                            // Output Track bytes, each buffer cleared first so no earlier card's bytes stay
+                            Array.Clear(Track1, 0, Track1.Length);
+                            Array.Clear(Track2, 0, Track2.Length);
+                            Array.Clear(Track3, 0, Track3.Length);
                             Encoding.UTF8.GetBytes(arrSplit[0], 0, arrSplit[0].Length, Track1, 0);
                             Encoding.UTF8.GetBytes(arrSplit[1], 0, arrSplit[1].Length, Track2, 0);
                             Encoding.UTF8.GetBytes(arrSplit[2], 0, arrSplit[2].Length, Track3, 0);
@@ -875,6 +891,18 @@ namespace Quadetix.Net
                         // Breaking
                         if (dataPerline[0] == 2 && dataPerline[1] == 28)
                         {
+                            // The record can arrive in several loads, so keep loading until the
+                            // 0x03 end byte has been received or the stream has no more data.
+                            while (Array.IndexOf(dataPerline, (byte)0x03) < 0)
+                            {
+                                uint more = await reader.LoadAsync(rcvLenth);
+                                if (more == 0)
+                                    break;
+                                byte[] moreData = new byte[more];
+                                reader.ReadBytes(moreData);
+                                dataPerline = dataPerline.Concat(moreData).ToArray();
+                            }
+
                             // Get string
                             String temp = Encoding.UTF8.GetString(dataPerline, 2, dataPerline.Length - 2);
                             string[] split = { "\x1C", "\x03" };
@@ -882,7 +910,11 @@ namespace Quadetix.Net
                             // Spliting by 0x1c and 0x03
                             String[] arrSplit = temp.Split(split, StringSplitOptions.None);
 
-                            // Output Track bytes
+                            // Output Track bytes, each buffer cleared first so no earlier card's bytes stay
+                            Array.Clear(Track1, 0, Track1.Length);
+                            Array.Clear(Track2, 0, Track2.Length);
+                            Array.Clear(Track3, 0, Track3.Length);
+                            Array.Clear(Track4, 0, Track4.Length);
                             Encoding.UTF8.GetBytes(arrSplit[0], 0, arrSplit[0].Length, Track1, 0);
                             Encoding.UTF8.GetBytes(arrSplit[1], 0, arrSplit[1].Length, Track2, 0);
                             Encoding.UTF8.GetBytes(arrSplit[2], 0, arrSplit[2].Length, Track3, 0);
