@@ -22,7 +22,14 @@ namespace Quadetix.Net;
                 MyBitmapFile = null;
        			if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    try
+                    {
+                        MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    }
+                    catch
+                    {
+                        return 2;
+                    }
 
 					if(MyBitmapFile == null)
 						return 2;
@@ -84,7 +91,14 @@ namespace Quadetix.Net;
                 MyBitmapFile = null;
 				if (BitmapFileName.StartsWith("ms-appx:///"))
 				{
-					MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+					try
+					{
+						MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+					}
+					catch
+					{
+						return 2;
+					}
 
 					if (MyBitmapFile == null)
 						return 2;
