@@ -182,11 +182,11 @@ namespace QuadetixPlugin
                 long retCode = await QuadetixPlugin.Quadetix.ePOS.ReadTrack(bTrack1, bTrack2, bTrack3);
                 if (retCode == QuadetixPlugin.Quadetix.escConst.CMP_SUCCESS)
                 {
-                    // Each track buffer is decoded in full, all 256 bytes. Unused trailing bytes
-                    // come through as part of the string.
-                    result.Add("Track1", Encoding.UTF8.GetString(bTrack1));
-                    result.Add("Track2", Encoding.UTF8.GetString(bTrack2));
-                    result.Add("Track3", Encoding.UTF8.GetString(bTrack3));
+                    // Each track buffer is decoded in full, all 256 bytes. Unused trailing zero
+                    // bytes are trimmed from the string.
+                    result.Add("Track1", Encoding.UTF8.GetString(bTrack1).TrimEnd('\0'));
+                    result.Add("Track2", Encoding.UTF8.GetString(bTrack2).TrimEnd('\0'));
+                    result.Add("Track3", Encoding.UTF8.GetString(bTrack3).TrimEnd('\0'));
                     break;
                 }
             }
