@@ -107,7 +107,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                     else
                                         {
                                         // When neither bit is set, the reply falls through to the
-                                        // break, and the request is sent again.
+                                        // pass result below.
                                         if ((status1[len - 2] & 0xc) > 0) return 32;   //Printer offline
                                         if ((status1[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
@@ -115,7 +115,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                 else
                                     {
                                     // len >= 4 keeps len-4 at zero or above. A reply of 1 to 3
-                                    // bytes is not parsed, and the loop asks again.
+                                    // bytes is not parsed, and it passes below.
                                     if (len >= 4)
                                         {
                                         // With len = 4, this tests index 2.
@@ -125,6 +125,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                         if ((status1[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
                                     }
+                                return 0;  /* Pass */
                                 }
                             // This leaves the switch only, and the while loop then repeats the
                             // request.
@@ -186,6 +187,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                         if ((status2[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
                                     }
+                                return 0;  /* Pass */
                                 }
                             // No result was decided, so the loop sends the request again.
                             break;
@@ -238,6 +240,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                         if ((status3[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
                                     }
+                                return 0;  /* Pass */
                                 }
                             // No result was decided, so the loop sends the request again.
                             break;
@@ -289,6 +292,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                         if ((status4[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
                                     }
+                                return 0;  /* Pass */
                                 }
                             // No result was decided, so the loop sends the request again.
                             break;
@@ -340,6 +344,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                         if ((status5[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
                                     }
+                                return 0;  /* Pass */
                                 }
                             // No result was decided, so the loop sends the request again.
                             break;
@@ -391,6 +396,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                         if ((status6[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
                                     }
+                                return 0;  /* Pass */
                                 }
                             // No result was decided, so the loop sends the request again.
                             break;
@@ -443,6 +449,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                         if ((status7[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
                                     }
+                                return 0;  /* Pass */
                                 }
                             // No result was decided, so the loop sends the request again.
                             break;
@@ -494,6 +501,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                         if ((status8[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
                                     }
+                                return 0;  /* Pass */
                                 }
                             // No result was decided, so the loop sends the request again.
                             break;
@@ -545,6 +553,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                         if ((status9[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
                                     }
+                                return 0;  /* Pass */
                                 }
                             // No result was decided, so the loop sends the request again.
                             break;
@@ -601,6 +610,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                         if ((status10[len - 4] & 0x20) > 0) return 16;   //No paper
                                         }
                                     }
+                                return 0;  /* Pass */
                                 }
                             // No result was decided, so the loop sends the request again.
                             break;
