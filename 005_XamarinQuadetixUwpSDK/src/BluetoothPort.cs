@@ -16,7 +16,7 @@ namespace Xamarin.Quadetix.UwpSDK
 	/// <summary>
 	/// Represents a system Bluetooth serial port.
 	/// </summary>
-	public class BluetoothPort
+	public partial class BluetoothPort
 	{
 		DataReader _dataReader;
 		DataWriter _dataWriter;
@@ -118,9 +118,11 @@ namespace Xamarin.Quadetix.UwpSDK
 				result = await _dataReader.LoadAsync((uint)count).AsTask().TimeoutAfter(timeout);
 			}
 
-			// ReadBytes fills the whole buffer, so buffer.Length must not be more than the bytes
-			// loaded; asking for 10 and receiving 4 leaves too few.
-			_dataReader.ReadBytes(buffer);
+			// ReadBytes fills the whole array it is given, so only the bytes loaded (up to
+			// buffer.Length) are read and then copied into the buffer.
+			var loaded = new byte[Math.Min((int)result, buffer.Length)];
+			_dataReader.ReadBytes(loaded);
+			Array.Copy(loaded, buffer, loaded.Length);
 
 			// This is the number of bytes actually loaded, which may be less than count.
 			return (int)result;
