@@ -302,7 +302,7 @@ namespace Xamarin.Quadetix.UwpSDK
                         }
                         break;
                     case 4:
-                        if (fontSize >= 0 && fontSize <= 7)
+                        if (fontSize >= 0 && fontSize <= 6)
                         {
                             // Example: type 4 size 2 for "AB" gives (30 + 27) × 2 = 114 dots.
                             ratio = FONT_TYPE_40_BITMAP_RATIO[fontSize];
@@ -520,7 +520,7 @@ namespace Xamarin.Quadetix.UwpSDK
                 }
                 set
                 {
-                    cpclSemaphore.WaitAsync();
+                    cpclSemaphore.Wait();
                     try
                     {
                         sendstring = string.Empty;
@@ -570,7 +570,7 @@ namespace Xamarin.Quadetix.UwpSDK
                 set
                 {
 
-                    cpclSemaphore.WaitAsync();
+                    cpclSemaphore.Wait();
 
                     try
                     {
@@ -1655,7 +1655,9 @@ namespace Xamarin.Quadetix.UwpSDK
                     if (Connectinterface == CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN)
                     {
                         btsearch = true;
+                        cpclSemaphore.Release();
                         await ConnectPrinter(null);
+                        await cpclSemaphore.WaitAsync();
                     }
                     switch (Connectinterface)
                     {
@@ -1754,27 +1756,15 @@ namespace Xamarin.Quadetix.UwpSDK
                         Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
                         return m_PrinterStatus;
                     }
-                    else if ((readData[3] == '4') || ((int)readData[3] == 0x40))
-                    {
-                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_PAPER_ERROR;
-                        Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
-                        return m_PrinterStatus;
-                    }
-                    else if ((readData[3] == '6') && (readData[4] == '0'))
-                    {
-                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_COMMAND_ERROR;
-                        Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
-                        return m_PrinterStatus;
-                    }
                     else if ((readData[3] == '4') && (readData[4] == '2'))
                     {
                         m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_PAPER_ERROR_HEAD_OPEN;
                         Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
                         return m_PrinterStatus;
                     }
-                    else if ((readData[3] == '6') && (readData[4] == '2'))
+                    else if ((readData[3] == '4') || ((int)readData[3] == 0x40))
                     {
-                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_COMMAND_ERROR_HEAD_OPEN;
+                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_PAPER_ERROR;
                         Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
                         return m_PrinterStatus;
                     }
@@ -1790,15 +1780,15 @@ namespace Xamarin.Quadetix.UwpSDK
                         Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
                         return m_PrinterStatus;
                     }
-                    else if ((readData[3] == '8') && (readData[4] == '0'))
+                    else if ((readData[3] == '6') && (readData[4] == '0'))
                     {
-                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_ONLINE_MARK_ERROR;
+                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_COMMAND_ERROR;
                         Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
                         return m_PrinterStatus;
                     }
-                    else if ((readData[3] == '8') && (readData[4] == '6'))
+                    else if ((readData[3] == '6') && (readData[4] == '2'))
                     {
-                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_MARK_ERROR_HEAD_OPEN;
+                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_COMMAND_ERROR_HEAD_OPEN;
                         Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
                         return m_PrinterStatus;
                     }
@@ -1811,6 +1801,18 @@ namespace Xamarin.Quadetix.UwpSDK
                     else if ((readData[2] == '4') && (readData[3] == '8') && (readData[4] == '6'))
                     {
                         m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_PAUSE_MARK_ERROR_HEAD_OPEN;
+                        Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
+                        return m_PrinterStatus;
+                    }
+                    else if ((readData[3] == '8') && (readData[4] == '0'))
+                    {
+                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_ONLINE_MARK_ERROR;
+                        Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
+                        return m_PrinterStatus;
+                    }
+                    else if ((readData[3] == '8') && (readData[4] == '6'))
+                    {
+                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_MARK_ERROR_HEAD_OPEN;
                         Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
                         return m_PrinterStatus;
                     }
@@ -2032,7 +2034,7 @@ namespace Xamarin.Quadetix.UwpSDK
             {
                 sendstring = string.Empty;
 
-                Send("ENDCONCAT");
+                Send("ENDCONCAT\n");
             }
             public void SetMultiLine(int lineHeight)
             {
@@ -2066,7 +2068,7 @@ namespace Xamarin.Quadetix.UwpSDK
             {
                 sendstring = string.Empty;
 
-                Send("ENDML");
+                Send("ENDML\n");
             }
             public void SetMagnify(int width, int height)
             {
