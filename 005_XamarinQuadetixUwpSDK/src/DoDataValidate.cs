@@ -79,40 +79,39 @@ public class DoDataValidate : POSSetting
 
         while (I_DataPtr != Data.Length)
         {
-            // This reads Data[I_DataPtr + 1] with no bounds check, so an ESC as the last character
-            // throws IndexOutOfRangeException.
-            if (((Data[I_DataPtr]) == 27) && ((Data[I_DataPtr + 1]) == '|'))
+            // Data[I_DataPtr + 1] is read only when it exists, so an ESC as the last character is
+            // output as ordinary text.
+            if (((Data[I_DataPtr]) == 27) && (I_DataPtr + 1 < Data.Length) && ((Data[I_DataPtr + 1]) == '|'))
             {
                 X_Flag = false;
 
                 N = I_DataPtr + 2;
                 LocalN = N;
-                // Only the first digit becomes m. For example, "12" gives m = 1, and the digit run
-                // is then skipped.
-                while (Char.IsDigit(Data[LocalN]))
+                // The whole digit run becomes m. For example, "12" gives m = 12.
+                while ((LocalN < Data.Length) && Char.IsDigit(Data[LocalN]))
                     LocalN++;
 
                 if (N != LocalN)
                 {
                     ch = Data[N];
-                    m = ch - '0';
+                    int.TryParse(Data.Substring(N, LocalN - N), out m);
                 }
                 else
                     m = 0;
                 int Tmp = LocalN;
 
-                ch = Data[LocalN];
+                ch = (LocalN < Data.Length) ? Data[LocalN] : '\0';
                 if ((ch >= 'a') && (ch <= 'z'))
                 {
                     LocalN++;
                     // "rvC" needs the extra step so that Cmd lands on 'C' and not on 'v'.
-                    if ((Data[Tmp] == 'r') && (Data[LocalN] == 'v') && (Data[LocalN + 1] == 'C'))
+                    if ((Data[Tmp] == 'r') && (LocalN + 1 < Data.Length) && (Data[LocalN] == 'v') && (Data[LocalN + 1] == 'C'))
                     {
                         LocalN++;
                     }
                 }
 
-                char Cmd = Data[LocalN];
+                char Cmd = (LocalN < Data.Length) ? Data[LocalN] : '\0';
                 switch (Cmd)
                 {
                     case 'P':
@@ -162,10 +161,10 @@ public class DoDataValidate : POSSetting
                                 break;
                             case 'u':
                                 // This branch runs only when rotation is off (m_RotateCtrl 0). LN
-                                // starts at 0 and nothing in this method raises it, so the loop
-                                // body never runs and the line spacing sent becomes 1.
+                                // is the whole digit run given before the lowercase letter.
                                 if (m_RotateCtrl == 0)
                                 {
+                                    LN = (N != Tmp) ? long.Parse(Data.Substring(N, Tmp - N)) : 0;
                                     int loop = (int)LN;
                                     LN *= 2;
                                     if (loop > 50)
