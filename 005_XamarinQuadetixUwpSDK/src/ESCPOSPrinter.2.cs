@@ -38,7 +38,14 @@ namespace Xamarin.Quadetix.UwpSDK
             Windows.Storage.StorageFile file = null;
             if (BitmapFileName.StartsWith("ms-appx:///"))
             {
-                file = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                try
+                {
+                    file = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                }
+                catch
+                {
+                    return 2;
+                }
                 if (file == null)
                 {
                     return 2;
@@ -641,7 +648,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                                 div = TempWork / Dither8x8x8RemParam;
 
                                                 // 閾値に基づき書く
-                                                if (DitheringMatrix_12x12[aa & Dither8x8x8YMask,j & Dither8x8x8XMask] < rem)
+                                                if (DitheringMatrix_12x12[aa % DitheringMatrix_12x12.GetLength(0),j % DitheringMatrix_12x12.GetLength(1)] < rem)
                                                 {
                                                     TempWork = monochormBitMapInfo[(div + 1)];
                                                 }
