@@ -36,9 +36,16 @@ namespace Xamarin.Quadetix.UwpSDK
                 StorageFile TempFile = null;
                 if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    TempFile = await StorageFile.GetFileFromApplicationUriAsync(
-                        new Uri(BitmapFileName)
-                    );
+                    try
+                    {
+                        TempFile = await StorageFile.GetFileFromApplicationUriAsync(
+                            new Uri(BitmapFileName)
+                        );
+                    }
+                    catch
+                    {
+                        return (2);//failure
+                    }
                     if (TempFile == null) return (2);//failure
                 }
                 else
