@@ -32,8 +32,8 @@ namespace Xamarin.Quadetix.UwpSDK
 				encoder.SetPixelData (
 					BitmapPixelFormat.Rgba8, 
 					BitmapAlphaMode.Ignore, 
-					width, 
-					height, 
+					(uint)baseWriteBitmap.PixelWidth, 
+					(uint)baseWriteBitmap.PixelHeight, 
 					96, 
 					96, 
 					pixels
@@ -114,13 +114,12 @@ namespace Xamarin.Quadetix.UwpSDK
 					// truncating.
 					var height = Convert.ToUInt32(baseWriteBitmap.PixelHeight / n);
 					var width = Convert.ToUInt32(WidthNew); 
-					// Width minus scaled height, for example 200 - 150 = 50. Convert.ToUInt32
-					// throws OverflowException when the scaled height exceeds the width, so
-					// taller-than-wide results stop here.
-					var heightBlank = Convert.ToUInt32(WidthNew - height);
+					// Width minus scaled height, for example 200 - 150 = 50. The value is
+					// negative when the scaled height exceeds the width.
+					var heightBlank = Convert.ToInt32(WidthNew - height);
 
-					// Only near-square results, where width exceeds height by 0 to 6 pixels, take
-					// this inline path. All others go through GetBitmap.
+					// Near-square results, where width exceeds height by 0 to 6 pixels, and
+					// taller-than-wide results take this inline path. All others go through GetBitmap.
 					if ( 7 > heightBlank)
 					{	
 						//Top
