@@ -212,18 +212,24 @@ namespace Xamarin.Quadetix.UwpSDK
                 // exceptions.
                 await zplSemaphore.WaitAsync();
 
-                switch (Connectinterface)
+                try
                 {
-                    case 0:
-                        await bluetoothport.Send(data, length);
-                        break;
-                    case 1:
-                        await wifiport.Send(data, length);
-                        break;
-                    default:
-                        break;
+                    switch (Connectinterface)
+                    {
+                        case 0:
+                            await bluetoothport.Send(data, length);
+                            break;
+                        case 1:
+                            await wifiport.Send(data, length);
+                            break;
+                        default:
+                            break;
+                    }
                 }
-                zplSemaphore.Release();
+                finally
+                {
+                    zplSemaphore.Release();
+                }
             }
 
             /// <summary>
