@@ -26,7 +26,14 @@ namespace Xamarin.Quadetix.UwpSDK
                 MyBitmapFile = null;
                 if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    MyBitmapFile = MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new System.Uri(BitmapFileName));
+                    try
+                    {
+                        MyBitmapFile = MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new System.Uri(BitmapFileName));
+                    }
+                    catch
+                    {
+                        return 2;
+                    }
                     if (MyBitmapFile == null) return 2;
                 }
                 else
@@ -34,9 +41,9 @@ namespace Xamarin.Quadetix.UwpSDK
                     try
                     {
                         MyinstalledLocation = Windows.ApplicationModel.Package.Current.InstalledLocation;
-                        // No separator is inserted, so the name must begin with one to resolve
-                        // inside the installed folder.
-                        MyBitmapFile = MyBitmapFile = await StorageFile.GetFileFromPathAsync(MyinstalledLocation.Path + BitmapFileName);
+                        // The name is resolved inside the installed folder, with or without a
+                        // leading separator.
+                        MyBitmapFile = MyBitmapFile = await StorageFile.GetFileFromPathAsync(Path.Combine(MyinstalledLocation.Path, BitmapFileName.TrimStart('/', '\\')));
                     }
                     catch
                     {
@@ -62,7 +69,14 @@ namespace Xamarin.Quadetix.UwpSDK
                 MyBitmapFile= null;
                 if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    MyBitmapFile = MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new System.Uri(BitmapFileName));
+                    try
+                    {
+                        MyBitmapFile = MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new System.Uri(BitmapFileName));
+                    }
+                    catch
+                    {
+                        return 2;
+                    }
                     if (MyBitmapFile == null) return 2;
                 }
                 else
@@ -77,7 +91,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                 break;
                             default:
                                 MyinstalledLocation = Windows.ApplicationModel.Package.Current.InstalledLocation;
-                                MyBitmapFile = MyBitmapFile = await StorageFile.GetFileFromPathAsync(MyinstalledLocation.Path + BitmapFileName);
+                                MyBitmapFile = MyBitmapFile = await StorageFile.GetFileFromPathAsync(Path.Combine(MyinstalledLocation.Path, BitmapFileName.TrimStart('/', '\\')));
                                 break;
                         }
                     }
