@@ -24,7 +24,14 @@ namespace Xamarin.Quadetix.UwpSDK
                 // Bitmap file is a picture of the app's package folder
                 if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    try
+                    {
+                        MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    }
+                    catch
+                    {
+                        return 2;
+                    }
 
                     if (MyBitmapFile == null)
                     {
