@@ -78,8 +78,8 @@ namespace Xamarin.Quadetix.UwpSDK
                         {
 
                             // Bare form needs exactly 12 hex digits; a non-hex digit makes
-                            // Convert.ToUInt64 throw FormatException, which leaves this method
-                            // uncaught.
+                            // Convert.ToUInt64 throw FormatException, which is caught below and
+                            // returns FAIL_NOT_FOUND_PRINTER.
                             if (name.Length != 12)
 
                                 return FAIL_NOT_FOUND_PRINTER;
@@ -238,6 +238,14 @@ namespace Xamarin.Quadetix.UwpSDK
 
                     // A null name lands here and returns FAIL_CONNECT_PRINTER.
                     return FAIL_CONNECT_PRINTER;
+
+                }
+
+                catch (FormatException)
+
+                {
+
+                    return FAIL_NOT_FOUND_PRINTER;
 
                 }
 
