@@ -309,18 +309,21 @@ namespace Xamarin.Quadetix.UwpSDK
                 await mobileSemaphore.WaitAsync();
                 // The semaphore serializes sends from concurrent callers so that print jobs do not
                 // interleave. With any interface other than 0 or 1, nothing is sent.
-                switch (Connectinterface)
+                try
                 {
-                    case 0:
-                        bluetoothport.Send(data);//送信
-                        break;
+                    switch (Connectinterface)
+                    {
+                        case 0:
+                            bluetoothport.Send(data);//送信
+                            break;
 
-                    case 1:
-                        wifiport.Send(data);//送信
-                        break;
+                        case 1:
+                            wifiport.Send(data);//送信
+                            break;
+                    }
                 }
-
                 //------印刷コマンドをすべて送信したらrelease----------
+                finally
                 {
                     mobileSemaphore.Release();
                 }
