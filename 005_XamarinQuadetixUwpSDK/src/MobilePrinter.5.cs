@@ -179,6 +179,7 @@ namespace Xamarin.Quadetix.UwpSDK
                     encoder = await Windows.Graphics.Imaging.BitmapEncoder.CreateAsync(Windows.Graphics.Imaging.BitmapEncoder.JpegEncoderId, outStream);
                     encoder.SetPixelData(Windows.Graphics.Imaging.BitmapPixelFormat.Bgra8, Windows.Graphics.Imaging.BitmapAlphaMode.Ignore, width, height, 96, 96, bytes);
                     await encoder.FlushAsync();
+                    outStream.Seek(0);
                     var writeBitmap = new Windows.UI.Xaml.Media.Imaging.WriteableBitmap((int)width, (int)height);
                     // The bitmap's initial blank pixels are replaced by the decoded JPEG data.
                     await writeBitmap.SetSourceAsync(outStream);
