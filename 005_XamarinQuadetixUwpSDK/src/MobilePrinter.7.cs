@@ -6,7 +6,7 @@ using Windows.UI.Xaml.Media.Imaging;
 
 namespace Xamarin.Quadetix.UwpSDK
 {
-    public class MobilePrinter
+    public partial class MobilePrinter
     {
         public partial class CPCLPrinter
         {
