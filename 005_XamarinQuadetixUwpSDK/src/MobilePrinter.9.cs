@@ -46,7 +46,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                 }
                             }
                             // Non-hex digits make Convert throw FormatException, which the catch
-                            // below does not handle.
+                            // below reports as 4.
                             btaddress = Convert.ToUInt64(temp, 16);
                         }
                         else
@@ -131,6 +131,10 @@ namespace Xamarin.Quadetix.UwpSDK
                 catch (NullReferenceException)
                 {
                     return -1;
+                }
+                catch (FormatException)
+                {
+                    return 4;
                 }
             }
 
