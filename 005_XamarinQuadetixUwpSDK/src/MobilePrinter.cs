@@ -107,7 +107,7 @@ namespace Xamarin.Quadetix.UwpSDK
                 // SetPrinter calls use the port even if the search then fails.
                 btsearch = true;
 
-                mobileSemaphore.WaitAsync();
+                await mobileSemaphore.WaitAsync();
 
                 try
                 {
@@ -545,6 +545,8 @@ namespace Xamarin.Quadetix.UwpSDK
                     }
 
                     pv.m_asb_id_log.Model_Name = 0;
+                    pv.m_asb_id_log.DATA_SIZE = 14;
+                    pv.m_asb_id_log.DATA = new byte[pv.m_asb_id_log.DATA_SIZE];
 
                     for (count = 0; count < 14; count++)
                     {
@@ -836,7 +838,7 @@ namespace Xamarin.Quadetix.UwpSDK
 
             public async  Task<int> ConnectPrinter(string name)
             {
-                mobileSemaphore.WaitAsync();
+                await mobileSemaphore.WaitAsync();
 
                 try
                 {
@@ -903,7 +905,7 @@ namespace Xamarin.Quadetix.UwpSDK
                 pubstring = name;
 
 
-                mobileSemaphore.WaitAsync(); // 同期開始
+                await mobileSemaphore.WaitAsync(); // 同期開始
 
                 try
                 {
@@ -978,7 +980,7 @@ namespace Xamarin.Quadetix.UwpSDK
                         case (int)INTERFACE.WIFI:
                             // Wi‑Fi disconnect also stops the Bluetooth search, which uses the
                             // static Bluetooth port.
-                            bluetoothport.StopSearch();
+                            bluetoothport?.StopSearch();
                             RVRC = wifiport.DisConnectPrinter();
                             break;
                     }
@@ -1082,7 +1084,7 @@ namespace Xamarin.Quadetix.UwpSDK
                             break;
 
                         case (int)INTERFACE.WIFI:
-                            bluetoothport.StopSearch();
+                            bluetoothport?.StopSearch();
                             RVRC = wifiport.DisConnectPrinter();
                             break;
                     }
@@ -1191,9 +1193,9 @@ namespace Xamarin.Quadetix.UwpSDK
             {
                 int status;
 
-                // TELRADOR_ID_Check is started without being awaited. Its sends and receives can
-                // therefore overlap with the name and status queries that follow on the same port.
-                TELRADOR_ID_Check();
+                // TELRADOR_ID_Check is awaited, so its sends and receives finish before the name
+                // and status queries that follow on the same port.
+                await TELRADOR_ID_Check();
 
                 // The model id is fixed to PBP_R330 for every connected printer, whatever the
                 // identity check found.
@@ -1496,10 +1498,20 @@ namespace Xamarin.Quadetix.UwpSDK
                 return RVRC;
             }
 
+            private static void CopyReceived(byte[] received, byte[] target)
+            {
+                if ((received == null) || (target == null))
+                {
+                    return;
+                }
+                Array.Copy(received, target, Math.Min(received.Length, target.Length));
+            }
+
             // Printer Online Check - Printer type, Version
             public async Task<int> GetPrinterInfo(byte[] sendBuf, int wLength, byte[] recvBuf)
             {
                 int numberOfByteBuffered;
+                byte[] received;
 
                 // Send Printer Information Acquisition Instruction
                 this.Send(sendBuf, wLength);
@@ -1510,22 +1522,24 @@ namespace Xamarin.Quadetix.UwpSDK
                         return (RVRC);
 
                     case (int)INTERFACE.BLUETOOTH:
-                        // The reply is bound to the local recvBuf through out, so the array the
-                        // caller passed in does not receive it. Only negative counts are reported
+                        // The reply is received into a local array and copied into the array the
+                        // caller passed in. Only negative counts are reported
                         // as errors.
-                        numberOfByteBuffered = await bluetoothport.Receive(out recvBuf, 0x7FF);
+                        numberOfByteBuffered = await bluetoothport.Receive(out received, 0x7FF);
                         if (numberOfByteBuffered < 0)
                         {
                             return numberOfByteBuffered;
                         }
+                        CopyReceived(received, recvBuf);
                         break;
 
                     case (int)INTERFACE.WIFI:
-                        numberOfByteBuffered = wifiport.Receive(out recvBuf, 0x7FF);
+                        numberOfByteBuffered = wifiport.Receive(out received, 0x7FF);
                         if (numberOfByteBuffered < 0)
                         {
                             return numberOfByteBuffered;
                         }
+                        CopyReceived(received, recvBuf);
                         break;
 
                 }
@@ -1623,6 +1637,7 @@ namespace Xamarin.Quadetix.UwpSDK
             public async Task<int> ReadTrack(byte[] Track1, byte[] Track2, byte[] Track3)
             {
                 int status, index, trk1_len, trk2_len, trk3_len;
+                byte[] received;
 
                 ushort trk_len;
 
@@ -1688,23 +1703,24 @@ namespace Xamarin.Quadetix.UwpSDK
                                 return (RVRC);
 
                             case (int)INTERFACE.BLUETOOTH:
-                                // The received array is bound to the local parameter through out.
-                                // The byte array the caller passed in is replaced locally and does
-                                // not receive the track data.
-                                status = await bluetoothport.Receive(out Track1, trk1_len);
+                                // The received array is bound to a local through out and then
+                                // copied into the byte array the caller passed in.
+                                status = await bluetoothport.Receive(out received, trk1_len);
                                 if (status != 0)
                                 {
                                     return status;
                                 }
+                                CopyReceived(received, Track1);
                                 bluetoothport.CancelReceive();
                                 break;
 
                             case (int)INTERFACE.WIFI:
-                                status = wifiport.Receive(out Track1, trk1_len);
+                                status = wifiport.Receive(out received, trk1_len);
                                 if (status != 0)
                                 {
                                     return status;
                                 }
+                                CopyReceived(received, Track1);
                                 break;
 
                         }
@@ -1719,20 +1735,22 @@ namespace Xamarin.Quadetix.UwpSDK
                                 return (RVRC);
 
                             case (int)INTERFACE.BLUETOOTH:
-                                status = await bluetoothport.Receive(out Track2, trk2_len);
+                                status = await bluetoothport.Receive(out received, trk2_len);
                                 if (status != 0)
                                 {
                                     return status;
                                 }
+                                CopyReceived(received, Track2);
                                 bluetoothport.CancelReceive();
                                 break;
 
                             case (int)INTERFACE.WIFI:
-                                status = wifiport.Receive(out Track2, trk2_len);
+                                status = wifiport.Receive(out received, trk2_len);
                                 if (status != 0)
                                 {
                                     return status;
                                 }
+                                CopyReceived(received, Track2);
                                 break;
 
                         }
@@ -1747,17 +1765,19 @@ namespace Xamarin.Quadetix.UwpSDK
                                 return (RVRC);
 
                             case (int)INTERFACE.BLUETOOTH:
-                                status = await bluetoothport.Receive(out Track3, trk3_len);
+                                status = await bluetoothport.Receive(out received, trk3_len);
                                 if (status != 0) { return status; }
+                                CopyReceived(received, Track3);
                                 bluetoothport.CancelReceive();
                                 break;
 
                             case (int)INTERFACE.WIFI:
-                                status = wifiport.Receive(out Track3, trk3_len);
+                                status = wifiport.Receive(out received, trk3_len);
                                 if (status != 0)
                                 {
                                     return status;
                                 }
+                                CopyReceived(received, Track3);
                                 break;
                         }
                     }
@@ -2049,7 +2069,7 @@ namespace Xamarin.Quadetix.UwpSDK
                             await encoder.FlushAsync();
                         }
                     };
-                    encoder.FlushAsync().Completed = flushAction;
+                    await encoder.FlushAsync();
 
                     //Access the stream and create a WriteableBitmap
                     WriteableBitmap wbmp = new WriteableBitmap((int)width, (int)height);
@@ -2258,6 +2278,7 @@ namespace Xamarin.Quadetix.UwpSDK
             public async Task<int> PrintBitmapFile(string BitmapFileName, int Alignment, int widthSize, int brightness)
             {
                 int RVRC;
+                bool semaphoreTaken = false;
                 try
                 {
                     if (this.IsConnected() == 0)
@@ -2283,9 +2304,10 @@ namespace Xamarin.Quadetix.UwpSDK
                     }
 
                     // The semaphore is held for the whole print, and the finally block releases
-                    // it. On the earlier -100/-303 returns the finally block also runs, even
-                    // though WaitAsync was never reached.
+                    // it. On the earlier -100/-303 returns the finally block also runs, but
+                    // releases nothing because WaitAsync was never reached.
                     await mobileSemaphore.WaitAsync();
+                    semaphoreTaken = true;
 
                     RVRC = await PrintBitmapFileOptions(BitmapFileName, Alignment, widthSize, brightness);
                     if (RVRC != 0)
@@ -2301,7 +2323,10 @@ namespace Xamarin.Quadetix.UwpSDK
                 }
                 finally
                 {
-                    mobileSemaphore.Release();
+                    if (semaphoreTaken)
+                    {
+                        mobileSemaphore.Release();
+                    }
                 }
 
                 return RVRC;
