@@ -244,10 +244,11 @@ namespace Xamarin.Quadetix.UwpSDK
                     // 判断是否存在换行符，如果没有就保存
                     if ((sendstring.IndexOf("\x000d") == -1) && (sendstring.IndexOf("\x000a") == -1))
                     {
-                        // No line end yet: the whole accumulated text is stored and sent again on
+                        // No line end yet: the whole accumulated text is stored and sent on
                         // the next call.
                         pv.m_SaveDataLength = sendstring.Length;
                         pv.m_SaveData = sendstring;
+                        return 0;
                     }
                     else
                     {
@@ -265,8 +266,8 @@ namespace Xamarin.Quadetix.UwpSDK
                     }
                 }
 
-                // In rotated modes this still sends the partial text that was just saved, and the
-                // next call sends it a second time as part of m_SaveData.
+                // In rotated modes only text that contains a line end reaches this send. Partial
+                // text stays in m_SaveData for the next call.
                 Send(sendstring);
                 return 0;
             }
@@ -1359,12 +1360,12 @@ namespace Xamarin.Quadetix.UwpSDK
                 int AbsolutePositionLow;
                 int AbsolutePositionHigh;
 
-                // GS \ with mm converted to dots. A negative input gives a negative value whose
-                // low and high bytes are cast as they stand.
+                // GS \ with mm converted to dots. A negative input is sent as a 16-bit two's
+                // complement value, low byte first.
                 tempPosition = (int)((RelativePosition * 203) / 25.4);
 
-                AbsolutePositionLow = (tempPosition % 256);
-                AbsolutePositionHigh = (tempPosition / 256);
+                AbsolutePositionLow = (tempPosition & 0xFF);
+                AbsolutePositionHigh = ((tempPosition >> 8) & 0xFF);
 
                 setAbsoluteVertPosition[2] = (byte)AbsolutePositionLow;
                 setAbsoluteVertPosition[3] = (byte)AbsolutePositionHigh;
