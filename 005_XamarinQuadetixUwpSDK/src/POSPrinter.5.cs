@@ -13,7 +13,12 @@ namespace Xamarin.Quadetix.UwpSDK {
 
 				// ms-appx URIs are resolved from the package directly, and StorageType is ignored.
 				if (BitmapFileName.StartsWith("ms-appx:///")) {
-					File =  await Windows.Storage.StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+					try {
+						File =  await Windows.Storage.StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+					}
+					catch {
+						return 2;
+					}
 				}
 				else 
 				{
@@ -282,7 +287,7 @@ namespace Xamarin.Quadetix.UwpSDK {
 			// Asynchronous bitmap printing with size and brightness options
 			public async Task<int> PrintBitmapOptions(string BitmapFileName, int Alignment, int widthSize, int brightness) {
 				int ret = await PrintBitmapFileOptions(BitmapFileName,
-					Alignment, widthSize, brightness);
+					Alignment, 0, 0);
 
 				return ret;
 			}
