@@ -309,7 +309,7 @@ namespace Xamarin.Quadetix.UwpSDK
 					POSPrinter.posSemaphore.WaitAsync();
 					try
 					{
-						long instruction = 0;
+						long instruction = value;
 
 						pv.m_RecLineWidth = value;
 						// 512 is treated as the 80 mm default, so no GS W command is sent for it.
@@ -327,7 +327,7 @@ namespace Xamarin.Quadetix.UwpSDK
 							// GS W nL nH sets the print area width in dots.
 							bCommand[0] = 0x1D;  // GS
 							bCommand[1] = 0x57;  // W 
-							bCommand[2] = (byte)(instruction % 8);  // lower byte
+							bCommand[2] = (byte)(instruction % 256);  // lower byte
 							bCommand[3] = (byte)(instruction / 256); // higher byte
 
 							switch (Connectinterface)
@@ -360,6 +360,7 @@ namespace Xamarin.Quadetix.UwpSDK
 				byte[] recvBuf = new byte[1024];
 				int intRetVal = 1; // Write init. and id check cmd
 				int i, ReadLoop;
+				int pass = 1; // ID Check pass
 
 				//Write init command and id check command to LPT.............. 
 
@@ -374,9 +375,9 @@ namespace Xamarin.Quadetix.UwpSDK
 
 				Send(sendBuf, 6);
 
-				// intRetVal starts at 1, so there are at most two outer passes before the counter
+				// pass starts at 1, so there are at most two outer passes before the counter
 				// passes 2. Results 1 or 2 break out early.
-				while (intRetVal <= 2)
+				while (pass <= 2 && intRetVal != 3)
 				{
 					for (i = 0; i < 1024; i++)
 					{
@@ -431,7 +432,7 @@ namespace Xamarin.Quadetix.UwpSDK
 						break;
 					}
 
-					intRetVal++; // ID Check 
+					pass++; // ID Check 
 				}
 
 				if (intRetVal == 1)
@@ -500,9 +501,9 @@ namespace Xamarin.Quadetix.UwpSDK
 						break;
 					readBuffer = new Windows.Storage.Streams.Buffer((uint)pubstring.Length);
 					
-					// pubstring is converted back to bytes as UTF-8. Any character above 0x7F
-					// turns into more than one byte and shifts the indices read below.
-					recvBuf = System.Text.Encoding.UTF8.GetBytes(pubstring);
+					// pubstring is converted back to bytes as ISO-8859-1, one byte per
+					// character, so the indices read below match the reply.
+					recvBuf = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(pubstring);
 					break;
 				}
 
@@ -1483,7 +1484,7 @@ namespace Xamarin.Quadetix.UwpSDK
 						//convert bytes to stream
 						StorageFile BitmapFile;
 						byte[] fileBytes=null;
-						BitmapFile = await folder.GetFileAsync(BitmapFileName + ".bmp");
+						BitmapFile = await folder.GetFileAsync(BitmapFileName);
 
 						using (IRandomAccessStreamWithContentType streamRA = await BitmapFile.OpenReadAsync())
 						{
