@@ -197,18 +197,27 @@ namespace Xamarin.Quadetix.UwpSDK
             public async void Send(byte[] data, int length)
             {
                 await posSemaphore.WaitAsync();
-                switch (Connectinterface)
+                try
                 {
-                    case 0:
-                        await bluetoothport.Send(data, length);
-                        break;
-                    case 1:
-                        await wifiport.Send(data, length);
-                        break;
-                    default:
-                        break;
+                    switch (Connectinterface)
+                    {
+                        case 0:
+                            await bluetoothport.Send(data, length);
+                            break;
+                        case 1:
+                            await wifiport.Send(data, length);
+                            break;
+                        default:
+                            break;
+                    }
                 }
-                posSemaphore.Release();
+                catch (Exception)
+                {
+                }
+                finally
+                {
+                    posSemaphore.Release();
+                }
             }
 
             /// <summary>
