@@ -26,9 +26,16 @@ namespace Xamarin.Quadetix.UwpSDK
 
                 if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    BitmapFile = await StorageFile.GetFileFromApplicationUriAsync(
-                        new System.Uri(BitmapFileName)
-                    );
+                    try
+                    {
+                        BitmapFile = await StorageFile.GetFileFromApplicationUriAsync(
+                            new System.Uri(BitmapFileName)
+                        );
+                    }
+                    catch (FileNotFoundException)
+                    {
+                        return 2;
+                    }
 
                     if (BitmapFile == null)
                     {
