@@ -21,9 +21,9 @@ namespace Xamarin.Quadetix.UwpSDK
                     switch (Connectinterface)
                     {
                         case 0: // Bluetooth
-                            // The Bluetooth string send is not awaited, so the semaphore may be
-                            // released before the data has gone out.
-                            bluetoothport.Send(data);
+                            // The Bluetooth string send is awaited, so the semaphore is held
+                            // until the data has gone out.
+                            await bluetoothport.Send(data).ConfigureAwait(false);
                             break;
                         case 1: // WiFi
                             wifiport.Send(
@@ -32,6 +32,9 @@ namespace Xamarin.Quadetix.UwpSDK
                         default:
                             break;
                     }
+                }
+                catch (Exception)
+                {
                 }
                 finally
                 {
@@ -58,6 +61,9 @@ namespace Xamarin.Quadetix.UwpSDK
                         default:
                             break;
                     }
+                }
+                catch (Exception)
+                {
                 }
                 finally
                 {
@@ -181,11 +187,12 @@ namespace Xamarin.Quadetix.UwpSDK
             }
 
             /// <summary>
-            /// This method does not take the CPCL semaphore, so its two sends can interleave with
+            /// This method takes the CPCL semaphore, so its two sends cannot interleave with
             /// other calls on the same port.
             /// </summary>
             public async Task<int> CutTape(int nSelectTrack)
             {
+                await cpclSemaphore.WaitAsync().ConfigureAwait(false);
                 try
                 {
                     // Nine bytes are allocated but at most five are ever sent; unused bytes stay
@@ -226,7 +233,7 @@ namespace Xamarin.Quadetix.UwpSDK
                                                .ConfigureAwait(false);
                             break;
                         case 1: // WiFi
-                            await wifiport.Send(szTplCmd, 5)
+                            await wifiport.Send(szTplCmd, 3)
                                           .ConfigureAwait(false);
                             break;
                         default:
@@ -242,6 +249,10 @@ namespace Xamarin.Quadetix.UwpSDK
                 catch (Exception)
                 {
                     return (-1);
+                }
+                finally
+                {
+                    cpclSemaphore.Release();
                 }
 
                 return 0;
