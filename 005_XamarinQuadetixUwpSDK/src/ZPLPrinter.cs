@@ -401,9 +401,8 @@ namespace Xamarin.Quadetix.UwpSDK
                 try
                 {
                     status = await wifiport.ConnectToPrinter(name, port);
-                    // The UDP identity check runs only when the TCP connect reports failure. A
-                    // successful connect returns 1 without setting Connectinterface to 1, so it
-                    // stays at its last value.
+                    Connectinterface = 1;
+                    // The UDP identity check runs only when the TCP connect reports failure.
                     if (status == false)
                     {
                         Connectinterface = 1;
@@ -1401,8 +1400,8 @@ namespace Xamarin.Quadetix.UwpSDK
 
                 // Image를 저장해주는 구간
                 string strTempPath = Path.GetFileName(MyBitmapFile.Path);
-                // Only the first 8 characters of the file name are kept as the base for the stored
-                // name. Example: "company_logo.png" becomes "company_".
+                // Only the first 8 characters of the file name are kept in bin_format.
+                // Example: "company_logo.png" becomes "company_".
                 if (strTempPath.Length > 8)
                 {
                     bin_format = strTempPath.Substring(0, 8);
@@ -1417,10 +1416,10 @@ namespace Xamarin.Quadetix.UwpSDK
                 switch (Connectinterface)
                 {
                     case 0: //bluetoothport
-                        imageSavedName = bluetoothport.rng_num(bin_format);
+                        imageSavedName = saveName.Length > 8 ? saveName.Substring(0, 8) : saveName;
                         break;
                     case 1: // wifi
-                        imageSavedName = wifiport.rng_num(bin_format);
+                        imageSavedName = saveName.Length > 8 ? saveName.Substring(0, 8) : saveName;
                         break;
                 }
 
@@ -1654,7 +1653,7 @@ namespace Xamarin.Quadetix.UwpSDK
                 string graphic = string.Empty;
 
                 // Names are cut to 8 characters to match the truncation used when storing.
-                // Example: "MyLogoFile" prints from E:MyLogoFi.GRF.
+                // Example: "MyLogoFile" prints from R:MyLogoFi.GRF.
                 if (imageSavedName.Length > 8)
                 {
                     graphic = imageSavedName.Substring(0, 8);
@@ -1664,9 +1663,9 @@ namespace Xamarin.Quadetix.UwpSDK
                     graphic = imageSavedName;
                 }
 
-                // The graphic is recalled from E:, while downloadGraphic stores to R: under a name
-                // produced by rng_num. "Logo" only resolves if those match on the device.
-                string field = "^FO" + x + "," + y + "^XGE:" + graphic + ".GRF," + xMagnification + "," + yMagnification;
+                // The graphic is recalled from R:, where downloadGraphic stores it under the
+                // truncated save name.
+                string field = "^FO" + x + "," + y + "^XGR:" + graphic + ".GRF," + xMagnification + "," + yMagnification;
                 Send(field);
             }
 
