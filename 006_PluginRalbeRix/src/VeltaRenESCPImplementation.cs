@@ -521,9 +521,9 @@ namespace Plugin.RalbeRix
 
             while (TempDataIndex != Data.Length && x == 0)
             {
-                // Data[TempDataIndex + 1] is read whenever the character is ESC, so text that ends
-                // with a lone ESC reads past the end and throws.
-                if (Data[TempDataIndex] != 0x1B || Data[TempDataIndex + 1] != '|')
+                // Data[TempDataIndex + 1] is read only when it exists, so text that ends with a
+                // lone ESC prints it as ordinary text.
+                if (Data[TempDataIndex] != 0x1B || TempDataIndex + 1 >= Data.Length || Data[TempDataIndex + 1] != '|')
                 {
                     if (Data[TempDataIndex] == '\r' || Data[TempDataIndex] == '\n')
                     {
@@ -563,7 +563,7 @@ namespace Plugin.RalbeRix
 
                     int srcStart = TempDataIndex + 2;
                     srcInc = srcStart;
-                    while (char.IsDigit(Data[srcInc]))
+                    while (srcInc < Data.Length && char.IsDigit(Data[srcInc]))
                     {
                         srcInc++;
                     }
@@ -571,7 +571,7 @@ namespace Plugin.RalbeRix
                     {
                         // countDigit is larger than 0
                         uBuf = Data[srcStart];
-                        tagValue = uBuf - 0x30;
+                        int.TryParse(Data.Substring(srcStart, srcInc - srcStart), out tagValue);
                     }
                     else
                     {
@@ -581,17 +581,17 @@ namespace Plugin.RalbeRix
                     int srcIncIdx = srcInc;
                     // One lower-case letter is the tag modifier; "rvC" is the only two-letter
                     // modifier, so srcInc then lands on the 'C'.
-                    if (Data[srcInc] >= 'a' && Data[srcInc] <= 'z')
+                    if (srcInc < Data.Length && Data[srcInc] >= 'a' && Data[srcInc] <= 'z')
                     {
                         srcInc++;
 
-                        if (Data[srcIncIdx] == 'r' && Data[srcInc] == 'v' && Data[srcInc + 1] == 'C')
+                        if (Data[srcIncIdx] == 'r' && srcInc + 1 < Data.Length && Data[srcInc] == 'v' && Data[srcInc + 1] == 'C')
                         {
                             srcInc++;
                         }
                     }
 
-                    char tagChar = Data[srcInc];
+                    char tagChar = (srcInc < Data.Length) ? Data[srcInc] : '\0';
                     switch (tagChar)
                     {
                         case 'P':
@@ -1146,7 +1146,7 @@ namespace Plugin.RalbeRix
                     escp.Encoding = (nuint)2147484690u;
                     break;
                 case 858:  // Euro
-                    escp.Encoding = (nuint)2147484706u;
+                    escp.Encoding = (nuint)2147484688u;
                     break;
                 case 737:  // Greek(437 G)
                     escp.Encoding = (nuint)2147484677u;
