@@ -100,7 +100,7 @@ namespace Plugin.RalbeRix
 					zpl.Encoding = (nuint)0x80000412u;
 					break;
 				case 858:
-					zpl.Encoding = (nuint)0x80000422u;
+					zpl.Encoding = (nuint)0x80000410u;
 					break;
 				case 737:
 					zpl.Encoding = (nuint)0x80000405u;
