@@ -91,5 +91,14 @@ namespace QuadetixNet.Tests
             Assert.Equal(0, bt.DisconnectBluetooth(1));
             Assert.Equal(0, bt.IsConnected(1));
         }
+
+        [Fact]
+        public async Task BluetoothPort_status_with_no_slot_selected_answers_instead_of_polling_forever()
+        {
+            BluetoothPort bt = BluetoothPort.getInstance();
+            bt.selport = 0;  // no slot connected yet: every stand-in device stops at the vendor check
+            Assert.Equal(-1, await Task.Run(bt.PrintResults).WaitAsync(TimeSpan.FromSeconds(5)));
+            Assert.Equal(255, await Task.Run(bt.PrinterCPCLCheck).WaitAsync(TimeSpan.FromSeconds(5)));
+        }
     }
 }
