@@ -206,6 +206,27 @@ namespace QuadetixNet.Tests
             }
         }
 
+        [Fact]
+        public async Task E10_behind_the_vendor_check_a_shorter_second_card_keeps_nothing_of_the_first()
+        {
+            Environment.SetEnvironmentVariable("QUADETIX_BT_PRINTERS", "Receipt|00:11:22:33:44:55|127.0.0.1:1");
+            using var printer = new StandInPrinter();
+            var p = new MobilePrinter.ESCPOSPrinter();
+            await p.SearchBluetooth();
+            Assert.Equal(3, await p.ConnectPrinter("00:11:22:33:44:55"));  // Bluetooth chosen, check refused
+            BluetoothPort bt = await PortTests.LinkSlot1(printer);
+            bt.SetPrinter(1);
+            byte[] t1 = new byte[64], t2 = new byte[64], t3 = new byte[64];
+            foreach (var card in new[] { new[] { "%B4111^DOE/J^2512?", ";4111=2512?", ";0123=4567?" }, new[] { "%A1?", ";22?", ";3?" } })
+            {
+                printer.CardTracks = card;
+                Assert.Equal(0, await p.PrintTest(0x37));
+                Assert.Equal(0, await p.ReadTrack(t1, t2, t3));
+                Assert.Equal(card, new[] { t1, t2, t3 }.Select(t => Latin1.GetString(t).TrimEnd('\0')));
+            }
+            bt.DisconnectBluetooth();
+        }
+
         // PrintNormal: escape-bar markup becomes ESC/POS commands.
         [Theory]
         [InlineData("\x1B|cAmid\n", "\x1B\x61\x31mid")]
