@@ -113,6 +113,16 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
+        public async Task C4_prints_a_stored_image_as_hex_graphics()
+        {
+            var p = await fx.Connected();
+            File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "cpcl9x3.png"), Png);
+            Assert.Equal(0, await p.PrintBitmap(0L, "ms-appx:///cpcl9x3.png", 5, 6));
+            Assert.True(fx.Device.WaitFor(r => Encoding.Latin1.GetString(r).EndsWith("\n"), 3000));
+            Assert.EndsWith("808070000000\n", fx.Device.ReceivedText);
+        }
+
+        [Fact]
         public async Task C5_reads_the_status()
         {
             var p = await fx.Connected();
