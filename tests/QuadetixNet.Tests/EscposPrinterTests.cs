@@ -258,6 +258,22 @@ namespace QuadetixNet.Tests
             }
         }
 
+        // A transparent background prints white: 8 x 1, left half transparent (colour 0), right half black.
+        [Fact]
+        public async Task PrintBitmap_prints_transparent_pixels_white()
+        {
+            var rgba = new byte[8 * 4];
+            for (int i = 16; i < 32; i += 4) rgba[i + 3] = 255;
+            using (var f = File.Create(Path.Combine(AppContext.BaseDirectory, "clear.png")))
+                new StbImageWriteSharp.ImageWriter().WritePng(rgba, 8, 1, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, f);
+            var (printer, p) = await Connected();
+            using (printer)
+            {
+                Assert.Equal(0, await p.PrintBitmapPM("/clear.png", 0, 1));
+                Sent(printer, "\x1B\x61\x30\x1Dv00\x01\x00\x01\x00\x0F");
+            }
+        }
+
         // PrintBitmapPM: an image to printer rows, mode 1 raster (GS v 0) or mode 0 bit image (GS *).
         [Theory]
         [InlineData(1, "\x1Dv00\x02\x00\x04\x00\xF0\x00\x08\x10\0\0\0\0")]
