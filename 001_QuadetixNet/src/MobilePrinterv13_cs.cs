@@ -21,7 +21,14 @@ namespace Quadetix.Net
                 MyBitmapFile = null;
                 if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    MyBitmapFile = await Windows.Storage.StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    try
+                    {
+                        MyBitmapFile = await Windows.Storage.StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    }
+                    catch
+                    {
+                        return 2;
+                    }
                     if (MyBitmapFile == null)
                         return 2;
                 }
@@ -52,7 +59,14 @@ namespace Quadetix.Net
                 MyBitmapFile = null;
                 if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    MyBitmapFile = await Windows.Storage.StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    try
+                    {
+                        MyBitmapFile = await Windows.Storage.StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    }
+                    catch
+                    {
+                        return 2;
+                    }
                     if (MyBitmapFile == null)
                         return 2;
                 }
@@ -186,9 +200,10 @@ namespace Quadetix.Net
                                 byte PixelG = pixels[PrintPoint * i + k + 1];
                                 byte PixelR = pixels[PrintPoint * i + k + 2];
                                 // Luma weights 0.299 R, 0.587 G, 0.114 B; the result stays within
-                                // 0 to 255, so the byte cast never wraps. Alpha is ignored, so
-                                // fully transparent pixels are classified by their color values.
+                                // 0 to 255, so the byte cast never wraps. Transparent pixels are
+                                // blended with white.
                                 Pixels = (byte)((PixelB * 114 + PixelG * 587 + PixelR * 299) / 1000);
+                                Pixels = (byte)((Pixels * pixels[PrintPoint * i + k + 3] + 255 * (255 - pixels[PrintPoint * i + k + 3])) / 255);
                                 bitmap[i * tmpWidth + index++] = Pixels;
                             }
                         }
