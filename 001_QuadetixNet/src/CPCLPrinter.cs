@@ -240,7 +240,7 @@ namespace Quadetix.Net
                         width = FONT_TYPE_20_BITMAP_WIDTH[fontSize] * length;
                         break;
                     case 4:
-                        if (fontSize < 0 || fontSize > 7) goto default;
+                        if (fontSize < 0 || fontSize > 6) goto default;
                         // Sizes 0 and 1 keep the table width as it is; the larger sizes double it,
                         // applied once after the sum.
                         ratio = FONT_TYPE_40_BITMAP_RATIO[fontSize];
@@ -468,7 +468,7 @@ namespace Quadetix.Net
 
                 set
                 {
-                    cpclSemaphore.WaitAsync();
+                    cpclSemaphore.Wait();
 
                     try
                     {
@@ -517,7 +517,7 @@ namespace Quadetix.Net
                 }
                 set
                 {
-                    cpclSemaphore.WaitAsync();
+                    cpclSemaphore.Wait();
 
                     try
                     {
