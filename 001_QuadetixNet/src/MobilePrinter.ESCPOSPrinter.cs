@@ -105,8 +105,7 @@ namespace Quadetix.Net
             public async Task<WriteableBitmap> CreateMonoColor(WriteableBitmap baseWriteBitmap, uint width, uint height)
             {
                 var s_baseWriteBitmap = baseWriteBitmap.PixelBuffer.AsStream();
-                // SetPixelData with Rgba8 expects width * height * 4 bytes, so this buffer must
-                // match the requested size.
+                // The buffer holds the source's pixels, so it is encoded at the source's size.
                 var baseBytes = new byte[(int)(uint)s_baseWriteBitmap.Length];
                 await s_baseWriteBitmap.ReadAsync(baseBytes, 0, baseBytes.Length);
 
@@ -114,7 +113,7 @@ namespace Quadetix.Net
                 var encoder = await BitmapEncoder.CreateAsync(BitmapEncoder.PngEncoderId, base_stream);
 
                 encoder.SetPixelData(BitmapPixelFormat.Rgba8,
-                    BitmapAlphaMode.Ignore, width, height, 96.0, 96.0, baseBytes);
+                    BitmapAlphaMode.Ignore, (uint)baseWriteBitmap.PixelWidth, (uint)baseWriteBitmap.PixelHeight, 96.0, 96.0, baseBytes);
                 await encoder.FlushAsync();
 
                 BitmapTransform _transform = new BitmapTransform
