@@ -185,6 +185,7 @@ namespace QuadetixNet.Tests
                 Assert.Equal(C.ERROR_FileNotFoundException, await zpl.PrintBitmap("/no/such.png", 0L, 0L));
                 Assert.Equal(C.ERROR_FileNotFoundException, await zpl.downloadGraphic("/no/such.png", "X"));
                 Assert.Equal(2, await zpl.BitmapToBytes("no-such.png", 0L, 0L));
+                Assert.Equal(2, await zpl.BitmapToBytes("ms-appx:///no-such.png", 0L, 0L));
                 Assert.Equal(2, await zpl.downloadGraphicstoPrinter("/no-such.png", "X"));
             }
         }
