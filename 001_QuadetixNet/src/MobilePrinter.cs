@@ -285,7 +285,7 @@ namespace Quadetix.Net
                     mobileSemaphore.WaitAsync();
                     try
                     {
-                        long digit = 0;
+                        long digit = value;
                         pv.m_RecLineWidth = value;
                         // The three standard widths are only stored. Any other width also sends
                         // the 4-byte GS W command (29, 87).
@@ -300,7 +300,7 @@ namespace Quadetix.Net
                             byte[] tdata = new byte[4];
                             tdata[0] = 29;
                             tdata[1] = 87;
-                            tdata[2] = (byte)(digit % 8);
+                            tdata[2] = (byte)(digit % 256);
                             tdata[3] = (byte)(digit / 0x100);
 
                             switch (Connectinterface)
@@ -438,7 +438,7 @@ namespace Quadetix.Net
                 string[] tmp;
                 int ret = 0;
 
-                mobileSemaphore.WaitAsync();
+                await mobileSemaphore.WaitAsync();
 
                 portname = name;
                 // A colon after the first character means a network address. "TCPIP:host:9100" and
