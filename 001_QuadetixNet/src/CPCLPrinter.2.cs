@@ -18,23 +18,35 @@ namespace Quadetix.Net
             public async void PrintData(string data)
             {
                 // Each print waits for the shared lock, so text and byte prints never interleave
-                // on the port. The lock is released without a finally, so a throw from Send leaves
+                // on the port. The lock is released in finally, so a throw from Send does not leave
                 // it held.
                 await cpclSemaphore.WaitAsync();
+                try
+                {
                 if (CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                     bluetoothport.Send(data);
                 else if (CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                     wifiport.Send(data);
-                cpclSemaphore.Release();
+                }
+                finally
+                {
+                    cpclSemaphore.Release();
+                }
             }
             public async void PrintData(byte[] data,int length)
             {
                 await cpclSemaphore.WaitAsync();
+                try
+                {
                 if (CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                     await bluetoothport.Send(data, length);
                 else if (CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                     await wifiport.Send(data, length);
-                cpclSemaphore.Release();
+                }
+                finally
+                {
+                    cpclSemaphore.Release();
+                }
             }
 
             /// <summary>
@@ -70,11 +82,12 @@ namespace Quadetix.Net
 
             /// <summary>
             /// Sends two commands back to back, first a five-byte sequence and then a three-byte
-            /// one, and does not take the shared lock. Returns 0 on success and -1 if either send
+            /// one, under the shared lock. Returns 0 on success and -1 if either send
             /// throws.
             /// </summary>
             public async Task<long> CutPaper(long nSelectTrack)
             {
+                await cpclSemaphore.WaitAsync();
                 try
                 {
                     byte[] m_PrintBuf = new byte[9];
@@ -104,6 +117,10 @@ namespace Quadetix.Net
                 {
                     return -1;
 
+                }
+                finally
+                {
+                    cpclSemaphore.Release();
                 }
                 return 0;
             }
