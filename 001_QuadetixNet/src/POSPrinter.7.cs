@@ -52,7 +52,14 @@ namespace Quadetix.Net
                 // Package URIs are resolved directly, and StorageType is ignored for them.
                 if (BitmapFileName.StartsWith("ms-appx:///"))
                 {
-                    BitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    try
+                    {
+                        BitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                    }
+                    catch
+                    {
+                        return 2;
+                    }
                 }
                 else
                 {
@@ -183,7 +190,7 @@ namespace Quadetix.Net
                         {
                             x = 0;
                             // RowDataSize assumes Bgra8, 4 bytes per pixel in blue, green, red,
-                            // alpha order. Alpha is ignored.
+                            // alpha order. Transparent pixels are blended with white.
                             for (int ix = 0; ix < RowDataSize; ix += 4)
                             {
                                 byte bb = BitmapData[(iy * RowDataSize) + ix];
@@ -192,6 +199,7 @@ namespace Quadetix.Net
                                 // Luma weights 0.114/0.587/0.299, scaled by 1000. White gives
                                 // (255*1000)/1000 = 255, so the result always fits a byte.
                                 byte gray = (byte)((((bb * 114) + (gb * 587) + (rb * 299)) / 1000));
+                                gray = (byte)((gray * BitmapData[(iy * RowDataSize) + ix + 3] + 255 * (255 - BitmapData[(iy * RowDataSize) + ix + 3])) / 255);
                                 p_g[(iy * width) + x++] = gray;
                             }
                         }
