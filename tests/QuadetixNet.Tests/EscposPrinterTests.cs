@@ -176,6 +176,17 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
+        public async Task RecLineWidth_other_than_384_576_832_sends_GS_W_with_that_width()
+        {
+            var (printer, p) = await Connected();
+            using (printer)
+            {
+                p.RecLineWidth = 512;
+                Sent(printer, "\x1DW\0\x02");
+            }
+        }
+
+        [Fact]
         public async Task E9_reads_the_printer_status_and_print_results()
         {
             var (printer, p) = await Connected();
