@@ -112,7 +112,7 @@ namespace Quadetix.Net
                 var base_stream = new InMemoryRandomAccessStream();
                 var encoder = await BitmapEncoder.CreateAsync(BitmapEncoder.PngEncoderId, base_stream);
 
-                encoder.SetPixelData(BitmapPixelFormat.Rgba8,
+                encoder.SetPixelData(BitmapPixelFormat.Bgra8,
                     BitmapAlphaMode.Ignore, (uint)baseWriteBitmap.PixelWidth, (uint)baseWriteBitmap.PixelHeight, 96.0, 96.0, baseBytes);
                 await encoder.FlushAsync();
 
