@@ -224,7 +224,7 @@ namespace Plugin.RalbeRix
                     cpcl.Encoding = (nuint)2147484690;
                     break;
                 case 858:
-                    cpcl.Encoding = (nuint)2147484706;
+                    cpcl.Encoding = (nuint)2147484688;
                     break;
                 case 737:
                     cpcl.Encoding = (nuint)2147484677;
