@@ -243,6 +243,7 @@ namespace QuadetixNet.Tests
         [InlineData("\x1B|cAmid\n", "\x1B\x61\x31mid")]
         [InlineData("\x1B|bCbold\x1B|N", "\x1B\x45\x31" + "bold\x1B\x45\x30\x1B\x2D\x30\x1B!@")]
         [InlineData("\x1B|rAright", "\x1B\x61\x32right")]
+        [InlineData("\x1B|12lFend\x1B", "\n\n\n\n\n\n\n\n\n\n\n\nend\x1B")]   // a two-digit feed count, a trailing ESC
         public async Task PrintNormal_markup(string data, string sent)
         {
             var (printer, p) = await Connected();

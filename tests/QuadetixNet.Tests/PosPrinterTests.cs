@@ -59,6 +59,17 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
+        public async Task PrintNormal_with_an_unlisted_line_width_sends_each_text_once()
+        {
+            using var printer = new StandInPrinter();
+            var pos = await Open(printer);
+            pos.RecLineChars = 40;
+            Assert.Equal(0, pos.PrintNormal("A\n"));
+            Assert.Equal(0, pos.PrintNormal("B\n"));
+            Got(printer, "1B333C 410A 1B333C 420A");
+        }
+
+        [Fact]
         public async Task P3_cuts_the_paper_and_opens_the_drawer()
         {
             using var printer = new StandInPrinter();
