@@ -54,9 +54,8 @@ namespace Quadetix.Net
 
                             // Twelve hex digits fit in 48 bits, so the ulong never overflows. For
                             // example "00:11:22:AA:BB:CC" gives 0x001122AABBCC. A non-hex
-                            // character throws FormatException, which the catch below does not
-                            // handle.
-                            macAddress = Convert.ToUInt64(tmpBtPortMacAddr, 16);
+                            // character throws FormatException, which returns 4.
+                            try { macAddress = Convert.ToUInt64(tmpBtPortMacAddr, 16); } catch (FormatException) { return 4; }
                         }
                         else
                         {
@@ -66,7 +65,7 @@ namespace Quadetix.Net
                                 return 4;
                             }
 
-                            macAddress = Convert.ToUInt64(name, 16);
+                            try { macAddress = Convert.ToUInt64(name, 16); } catch (FormatException) { return 4; }
                         }
                     }
 
@@ -162,7 +161,7 @@ namespace Quadetix.Net
                                 }
                             }
 
-                            btMacAddress = Convert.ToUInt64(tmpBtPortMacAddr, 16);
+                            try { btMacAddress = Convert.ToUInt64(tmpBtPortMacAddr, 16); } catch (FormatException) { return 4; }
                         }
                         else
                         {
@@ -173,7 +172,7 @@ namespace Quadetix.Net
                     {
                         if (name.Length == 12)
                         {
-                            btMacAddress = Convert.ToUInt64(name, 16);
+                            try { btMacAddress = Convert.ToUInt64(name, 16); } catch (FormatException) { return 4; }
                         }
                         else
                         {
