@@ -36,7 +36,14 @@ namespace Quadetix.Net
                   MyBitmapFile = null;
                   if (BitmapFileName.StartsWith("ms-appx:///"))
                   {
-                      MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                      try
+                      {
+                          MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                      }
+                      catch
+                      {
+                          return 2;
+                      }
                       if (MyBitmapFile == null)
                       {
                           return 2;
@@ -144,9 +151,10 @@ namespace Quadetix.Net
                                  byte1 = sourcePixels2[rloop * width_3 + k];     //B
                                  byte2 = sourcePixels2[rloop * width_3 + k + 1]; //G
                                  byte3 = sourcePixels2[rloop * width_3 + k + 2]; //R
-                                 // Weights 0.114 B, 0.587 G and 0.299 R; alpha is ignored. Pure
+                                 // Weights 0.114 B, 0.587 G and 0.299 R, then blended with white by alpha. Pure
                                  // white gives (255*114 + 255*587 + 255*299) / 1000 = 255.
                                  gray = (byte)(((byte1 * 114) + (byte2 * 587) + (byte3 * 299)) / 1000);
+                                 gray = (byte)((gray * sourcePixels2[rloop * width_3 + k + 3] + 255 * (255 - sourcePixels2[rloop * width_3 + k + 3])) / 255);
                                  sl[rloop * width + xk] = gray;
                                  xk++;
                              }
@@ -240,7 +248,14 @@ namespace Quadetix.Net
                   MyBitmapFile = null;
                   if (BitmapFileName.StartsWith("ms-appx:///"))
                   {
-                        MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                        try
+                        {
+                            MyBitmapFile = await StorageFile.GetFileFromApplicationUriAsync(new Uri(BitmapFileName));
+                        }
+                        catch
+                        {
+                            return 2;
+                        }
                         if (MyBitmapFile == null)
                         {
                             return 2;
