@@ -130,8 +130,9 @@ namespace Quadetix.Net
                                 byte r = BitmapBuffer[j * HorizontalWidthBytes + i + 2];
                                 // Integer luminance with weights 0.299 R, 0.587 G, 0.114 B scaled
                                 // by 1000. For example, pure red 255 gives 255*299/1000 = 76, so
-                                // it prints as a dot. Alpha is ignored.
+                                // it prints as a dot. Transparent pixels are blended with white.
                                 byte mono = (byte)((b * 114 + g * 587 + r * 299) / 1000);
+                                mono = (byte)((mono * BitmapBuffer[j * HorizontalWidthBytes + i + 3] + 255 * (255 - BitmapBuffer[j * HorizontalWidthBytes + i + 3])) / 255);
                                 monoBuffer[j * (int)transform.ScaledWidth + w_tmp] = mono;
                                 w_tmp++;
                             }
