@@ -67,7 +67,7 @@ namespace Quadetix.Net
                     w = (int)transform.ScaledWidth;
                     h = (int)transform.ScaledHeight;
                     // Bgra8 gives four bytes per pixel in blue, green, red, alpha order, which the
-                    // loops below rely on; alpha is ignored.
+                    // loops below rely on; transparent pixels are blended with white.
                     var pixelData = await decoder.GetPixelDataAsync(
                         Windows.Graphics.Imaging.BitmapPixelFormat.Bgra8,
                         Windows.Graphics.Imaging.BitmapAlphaMode.Straight,
@@ -102,6 +102,7 @@ namespace Quadetix.Net
                             // Luma weights 0.299, 0.587 and 0.114 scaled by 1000; white
                             // 255,255,255 gives 255 and black gives 0.
                             gray = (byte)((red * 299 + green * 587 + blue * 114) / 1000);
+                            gray = (byte)((gray * bgra[gy * stride + gx + 3] + 255 * (255 - bgra[gy * stride + gx + 3])) / 255);
 
                             pixels[gy * w + pos++] = (gray);
                         }
