@@ -228,7 +228,8 @@ namespace Quadetix.Net
                 // The semaphore lets only one send or receive reach the port at a time, keeping a
                 // job's bytes from mixing with another's.
                 await mobileSemaphore.WaitAsync();
-
+                try
+                {
                 switch (ESCPOSPrinter.Connectinterface)
                 {
 
@@ -242,13 +243,19 @@ namespace Quadetix.Net
                     case Settings.CPL_PORT_WIFI:
                         wifiport.Send(data);
                         break;
-                } mobileSemaphore.Release();
+                }
+                }
+                finally
+                {
+                    mobileSemaphore.Release();
+                }
             }
             public async void Send(byte[] data, int length)
             {
 
                 await mobileSemaphore.WaitAsync();
-
+                try
+                {
                 switch (ESCPOSPrinter.Connectinterface)
                 {
                     case Settings.CPL_PORT_BT:
@@ -260,7 +267,12 @@ namespace Quadetix.Net
                         break;
                     default:
                         break;
-                } mobileSemaphore.Release();
+                }
+                }
+                finally
+                {
+                    mobileSemaphore.Release();
+                }
             }
 
             public async Task<long> Receive()
@@ -268,6 +280,8 @@ namespace Quadetix.Net
 
                 await mobileSemaphore.WaitAsync();
                 long rtn = 0;
+                try
+                {
                 switch (Connectinterface)
                 {
                     case Settings.CPL_PORT_BT:
@@ -286,7 +300,11 @@ namespace Quadetix.Net
                         await wifiport.Receive();
                         break;
                 }
-                mobileSemaphore.Release();
+                }
+                finally
+                {
+                    mobileSemaphore.Release();
+                }
                 return rtn;
             }
 
