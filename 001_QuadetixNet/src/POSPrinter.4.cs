@@ -221,12 +221,14 @@ namespace Quadetix.Net
 
             /// <summary>
             /// async void, so callers cannot await the job or see its errors. The semaphore keeps
-            /// jobs one at a time, but an exception from Send skips Release and blocks every later
-            /// job.
+            /// jobs one at a time, and it is released in finally, so an exception from Send does not
+            /// block every later job.
             /// </summary>
             public async void Send(string data)
             {
                 await POSPrinter.posSemaphore.WaitAsync();
+                try
+                {
                 int @interface = ESCPOSPrinter.Connectinterface;
                 if (@interface != 0)
                 {
@@ -239,12 +241,18 @@ namespace Quadetix.Net
                 {
                     ESCPOSPrinter.bluetoothport.Send(data);
                 }
-                POSPrinter.posSemaphore.Release();
+                }
+                finally
+                {
+                    POSPrinter.posSemaphore.Release();
+                }
             }
 
             public async void Send(byte[] data, int length)
             {
                 await POSPrinter.posSemaphore.WaitAsync();
+                try
+                {
                 int @interface = ESCPOSPrinter.Connectinterface;
                 if (@interface != 0)
                 {
@@ -259,7 +267,11 @@ namespace Quadetix.Net
                 {
                     await ESCPOSPrinter.bluetoothport.Send(data, length);
                 }
-                POSPrinter.posSemaphore.Release();
+                }
+                finally
+                {
+                    POSPrinter.posSemaphore.Release();
+                }
             }
         }
     }
