@@ -153,6 +153,20 @@ namespace QuadetixNet.Tests
             Assert.StartsWith(header.Replace(" ", ""), Convert.ToHexString(printer.Received));
         }
 
+        // A transparent background prints white: 8 x 1, left half transparent (colour 0), right half black.
+        [Fact]
+        public async Task PrintBitmapFile_prints_transparent_pixels_white()
+        {
+            var rgba = new byte[8 * 4];
+            for (int i = 16; i < 32; i += 4) rgba[i + 3] = 255;
+            using (var f = File.Create(Path.Combine(AppContext.BaseDirectory, "pos-clear.png")))
+                new StbImageWriteSharp.ImageWriter().WritePng(rgba, 8, 1, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, f);
+            using var printer = new StandInPrinter();
+            var pos = await Open(printer);
+            Assert.Equal(0, await pos.PrintBitmapFile("ms-appx:///pos-clear.png", 0, 0));
+            Got(printer, "1B6130 1D763030 0100 0100 0F 1B6130");
+        }
+
         [Fact]
         public async Task PrintBitmapOptions_downloads_the_image_or_answers_2_without_a_file()
         {
