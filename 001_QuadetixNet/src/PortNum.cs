@@ -1,7 +1,7 @@
 namespace Quadetix.Net
 {
     /// <summary>
-    /// Bluetooth port slot numbers, as BluetoothPort.9.cs writes them (BluetoothPort.selport, 1-10).
+    /// Bluetooth port slot numbers, as BluetoothPort.PrinterCPCLCheck.cs writes them (BluetoothPort.selport, 1-10).
     /// </summary>
     internal static class enumPortNum
     {
@@ -9,7 +9,7 @@ namespace Quadetix.Net
     }
 
     /// <summary>
-    /// Debug log of BluetoothPort.9.cs (printed when BluetoothPort.iDebug is above 0).
+    /// Debug log of BluetoothPort.PrinterCPCLCheck.cs (printed when BluetoothPort.iDebug is above 0).
     /// </summary>
     internal static class UUHf
     {
@@ -23,7 +23,7 @@ namespace Quadetix.Net
 namespace C_Code
 {
     /// <summary>
-    /// Bluetooth port slot numbers, as BluetoothPort.7.cs writes them (BluetoothPort.selport, 1-10).
+    /// Bluetooth port slot numbers, as BluetoothPort.PrinterCheck.cs writes them (BluetoothPort.selport, 1-10).
     /// </summary>
     internal static class PORT_NUM
     {

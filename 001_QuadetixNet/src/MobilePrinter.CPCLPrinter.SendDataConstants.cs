@@ -1,5 +1,5 @@
 // Names the CPCL printer files use and no file of the project defines:
-// SendData's PRINT_TIMEOUT / IS_YIELD (MobilePrinter.6.cs). Only what those callers use.
+// SendData's PRINT_TIMEOUT / IS_YIELD (MobilePrinter.CPCLPrinter.Connection.cs). Only what those callers use.
 
 namespace Quadetix.Net
 {
