@@ -29,11 +29,11 @@ namespace Quadetix.Net
                 {
                     if (name.IndexOf(".") != -1)
                     {
-                        Connectinterface = 1;
+                        Connectinterface = Settings.CPL_PORT_WIFI;
                     }
                     else
                     {
-                        Connectinterface = 0;
+                        Connectinterface = Settings.CPL_PORT_BT;
 
                         if (name.IndexOf(":") != -1)
                         {
@@ -72,7 +72,7 @@ namespace Quadetix.Net
 
                     if (Connectinterface > 0)
                     {
-                        Connectinterface = 1;
+                        Connectinterface = Settings.CPL_PORT_WIFI;
                         wifiport = WiFiPort.getInstance();
                         // The one-argument overload always uses TCP port 9100.
                         int connectVal = await wifiport.ConnectWiFi(name, 9100);
@@ -115,7 +115,7 @@ namespace Quadetix.Net
 
                         if (btsearch == true)
                         {
-                            Connectinterface = 0;
+                            Connectinterface = Settings.CPL_PORT_BT;
 
                             // Short pause before connecting and a longer one before the model
                             // check; both are fixed delays on the Bluetooth path only.
@@ -179,7 +179,7 @@ namespace Quadetix.Net
                     // searched device.
                     if (port > 257)
                     {
-                        Connectinterface = 1;
+                        Connectinterface = Settings.CPL_PORT_WIFI;
                         wifiport = WiFiPort.getInstance();
                         int connectVal = await wifiport.ConnectWiFi(name, port);
 
@@ -223,7 +223,7 @@ namespace Quadetix.Net
                                 for (int count = 0; count < bluetoothport.SearchedDeviceCnt; count++)
                                 {
                                     int connectVal = await bluetoothport.ConnectBluetooth((UInt64)(count + 1));
-                                    Connectinterface = 0;
+                                    Connectinterface = Settings.CPL_PORT_BT;
 
                                     if (connectVal == 0)
                                     {
@@ -264,7 +264,7 @@ namespace Quadetix.Net
                                 int connectVal = await bluetoothport.ConnectBluetooth((UInt64)port);
                                 // Connectinterface is set after the attempt, so it is 0 whether or
                                 // not the connect succeeded.
-                                Connectinterface = 0;
+                                Connectinterface = Settings.CPL_PORT_BT;
 
                                 if (connectVal == 0)
                                 {

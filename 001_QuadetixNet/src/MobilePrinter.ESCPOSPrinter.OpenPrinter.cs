@@ -23,13 +23,13 @@ namespace Quadetix.Net
 					if (name.IndexOf(".")!=-1)
 					{
 						//WIFI地址，IPCode 存在且值不发生变化
-						Connectinterface = 1;
+						Connectinterface = Settings.CPL_PORT_WIFI;
 					}
 					else
 					{
 						//蓝牙
 						
-						Connectinterface = 0;
+						Connectinterface = Settings.CPL_PORT_BT;
 						if (name.IndexOf(":")!=-1)
 						{
 							// Colon form must be six hex pairs, e.g. "00:11:22:33:44:55" is 17
@@ -68,7 +68,7 @@ namespace Quadetix.Net
 					
 					if (Connectinterface > 0)
 					{
-						Connectinterface = 1;
+						Connectinterface = Settings.CPL_PORT_WIFI;
 						wifiport = WiFiPort.getInstance();//实例对象必须单件
 						await wifiport.ConnectWiFi(name,9100);
 						var check = await TELRADOR_ID_Check();
@@ -101,7 +101,7 @@ namespace Quadetix.Net
 						
 						if (btsearch)
 						{
-							Connectinterface = 0;
+							Connectinterface = Settings.CPL_PORT_BT;
 							// Delays give the Bluetooth link time to settle before connecting and
 							// before the status query.
 							await Task.Delay(TimeSpan.FromMilliseconds(250));
@@ -155,7 +155,7 @@ namespace Quadetix.Net
 			{			
 				byte[] SendBuff = new byte[3] { 0x1d, 0x61, 0xff };
 				byte[] ReceiveBuff = new byte[128];
-				if (Connectinterface == 0)
+				if (Connectinterface == Settings.CPL_PORT_BT)
 				{
 					await bluetoothport.Send(SendBuff, 3);
 					await bluetoothport.ReadBytes(4);
@@ -164,7 +164,7 @@ namespace Quadetix.Net
 						ReceiveBuff[i] = await bluetoothport.GetByte(i);
 					}
 				}
-				else if (Connectinterface == 1)
+				else if (Connectinterface == Settings.CPL_PORT_WIFI)
 				{
 					await wifiport.Send(SendBuff, 3);
 					await wifiport.ReadBytes(4);

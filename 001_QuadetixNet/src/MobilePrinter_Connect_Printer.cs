@@ -22,11 +22,11 @@ namespace Quadetix.Net
                     // over Wi-Fi.
                     if (name.IndexOf(".") != -1)
                     {
-                        Connectinterface = 1; //ip
+                        Connectinterface = Settings.CPL_PORT_WIFI; //ip
                     }
                     else
                     {
-                        Connectinterface = 0; //Bluetooth 도는 Returncode 4로 처리
+                        Connectinterface = Settings.CPL_PORT_BT; //Bluetooth 도는 Returncode 4로 처리
                         if (name.IndexOf(":") != -1)
                         {
                             // A colon form must be 17 characters, six hex pairs and five colons;
@@ -53,7 +53,7 @@ namespace Quadetix.Net
 
                     if (Connectinterface > 0) // ip
                     {
-                        Connectinterface = 1;  //1 = wifi , 0 = bluetooth
+                        Connectinterface = Settings.CPL_PORT_WIFI;  //1 = wifi , 0 = bluetooth
                         this.wifiport = WiFiPort.getInstance();
                         // The connect result is overwritten by the identity check, so only the
                         // check decides success.
@@ -81,7 +81,7 @@ namespace Quadetix.Net
 
                         if (btsearch)  // 주소로 바로 찾아서 연결함. 
                         {
-                            Connectinterface = 0;  //1 = wifi , 0 = bluetooth
+                            Connectinterface = Settings.CPL_PORT_BT;  //1 = wifi , 0 = bluetooth
                             // Delays before and after connecting give the link time to settle
                             // before the identity check.
                             await Task.Delay(TimeSpan.FromMilliseconds(250));

@@ -22,7 +22,7 @@ namespace Quadetix.Net
                 {
                     if (port > 257)
                     {
-                        Connectinterface = 1;
+                        Connectinterface = Settings.CPL_PORT_WIFI;
                         wifiport = WiFiPort.getInstance();
                         var connrst = await this.wifiport.ConnectWiFi(name, port);
                         // The Wi-Fi connect result is overwritten here, so the outcome rests only
@@ -65,7 +65,7 @@ namespace Quadetix.Net
                                 for (int i = 0; i < bluetoothport.SearchedDeviceCnt; i++)
                                 {
                                     int connrst = await bluetoothport.ConnectBluetooth((UInt64)(i + 1));
-                                    Connectinterface = 0;
+                                    Connectinterface = Settings.CPL_PORT_BT;
                                     if (connrst == 0)
                                     {
                                         // Waits 600 ms after the link opens before the identity
@@ -95,7 +95,7 @@ namespace Quadetix.Net
                                 await Task.Delay(TimeSpan.FromMilliseconds(250));
 
                                 int connrst = await bluetoothport.ConnectBluetooth((UInt64)port);
-                                Connectinterface = 0;
+                                Connectinterface = Settings.CPL_PORT_BT;
 
 
                                 if (connrst == 0)

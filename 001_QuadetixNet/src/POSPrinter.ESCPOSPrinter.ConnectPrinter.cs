@@ -27,11 +27,11 @@ namespace Quadetix.Net
                     // over the network and never reaches the MAC parsing below.
                     if (name.IndexOf(".") != -1)
                     {
-                        Connectinterface = (int)0x01; //net
+                        Connectinterface = Settings.CPL_PORT_WIFI; //net
                     }
                     else
                     {
-                        Connectinterface = (int)0x00; //bt
+                        Connectinterface = Settings.CPL_PORT_BT; //bt
 
                         if (name.IndexOf(":") != -1)
                         {
@@ -71,7 +71,7 @@ namespace Quadetix.Net
 
                     if (Connectinterface > 0)
                     {
-                        Connectinterface = (int)0x01;
+                        Connectinterface = Settings.CPL_PORT_WIFI;
 
                         wifiport = WiFiPort.getInstance();
                         // The result of ConnectWiFi is overwritten without being checked; the
@@ -104,7 +104,7 @@ namespace Quadetix.Net
                         return -3;
                     }
 
-                    Connectinterface = (int)0x00;
+                    Connectinterface = Settings.CPL_PORT_BT;
 
                     // Waits 250 ms before connecting and another 600 ms after. The firmware needs
                     // this time before it answers the status query.
@@ -141,11 +141,11 @@ namespace Quadetix.Net
                 // field so it can be reused by the retry loop.
                 if (name.IndexOf(".") != -1)
                 {
-                    Connectinterface = (int)0x01; //net
+                    Connectinterface = Settings.CPL_PORT_WIFI; //net
                 }
                 else
                 {
-                    Connectinterface = (int)0x00; //bt
+                    Connectinterface = Settings.CPL_PORT_BT; //bt
       
                     if (name.IndexOf(":") != -1)
                     {
@@ -184,9 +184,9 @@ namespace Quadetix.Net
 
                 int iRet;
 
-                if (Connectinterface == (int)0x01)
+                if (Connectinterface == Settings.CPL_PORT_WIFI)
                 {
-                    Connectinterface = (int)0x01;
+                    Connectinterface = Settings.CPL_PORT_WIFI;
 
                     wifiport = WiFiPort.getInstance();
                     // Unlike the overload above, success here rests only on ConnectWiFi; no status
@@ -212,7 +212,7 @@ namespace Quadetix.Net
                     if (btsearch)
                     {
                         //接続処理を行う（接続できなかったらリトライ）
-                        Connectinterface = (int)0x00;
+                        Connectinterface = Settings.CPL_PORT_BT;
 
                         // Loops until a connect succeeds or BTconnectretry drops to zero or below.
                         // The counter is never reset here, so retries used up in one call also

@@ -25,7 +25,7 @@ namespace Quadetix.Net
                         // Connectinterface is static and picks the transport for every later
                         // status, send and disconnect call, so it must be set before the model
                         // check.
-                        ESCPOSPrinter.Connectinterface = 1;
+                        ESCPOSPrinter.Connectinterface = Settings.CPL_PORT_WIFI;
                         this.wifiport = WiFiPort.getInstance();
                         await this.wifiport.ConnectWiFi(name, port);
                         if (await this.TELRADOR_ID_Check() == 0)
@@ -60,7 +60,7 @@ namespace Quadetix.Net
                                     int connectResult = await ESCPOSPrinter.bluetoothport.ConnectBluetooth((ulong)((long)(i + 1)));
                                     // Set after each connect attempt so the model check and any
                                     // disconnect go over Bluetooth.
-                                    ESCPOSPrinter.Connectinterface = 0;
+                                    ESCPOSPrinter.Connectinterface = Settings.CPL_PORT_BT;
                                     if (connectResult == 0)
                                     {
                                         // Pause after connecting before the model check queries
@@ -93,7 +93,7 @@ namespace Quadetix.Net
                             {
                                 await Task.Delay(TimeSpan.FromMilliseconds(250.0));
                                 int connectResult = await ESCPOSPrinter.bluetoothport.ConnectBluetooth((ulong)port);
-                                ESCPOSPrinter.Connectinterface = 0;
+                                ESCPOSPrinter.Connectinterface = Settings.CPL_PORT_BT;
                                 if (connectResult == 0)
                                 {
                                     await Task.Delay(TimeSpan.FromMilliseconds(600.0));

@@ -25,7 +25,7 @@ namespace Quadetix.Net
                 byte[] buffer = new byte[128];      //受取BUFFER
 
                 //返却データ取得
-                if (Connectinterface == (int)0x01)
+                if (Connectinterface == Settings.CPL_PORT_WIFI)
                 {
                     await wifiport.Send(data, data.Length);
                     // Expects a 4-byte reply to the query; the bytes are then read one at a time.
@@ -35,7 +35,7 @@ namespace Quadetix.Net
                         buffer[i] = await wifiport.GetByte(i);
                     }
                 }
-                else if (Connectinterface == (int)0x00)
+                else if (Connectinterface == Settings.CPL_PORT_BT)
                 {
                     await bluetoothport.Send(data, data.Length);
                     await bluetoothport.ReadBytes(4);
