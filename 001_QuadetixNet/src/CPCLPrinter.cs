@@ -353,13 +353,13 @@ namespace Quadetix.Net
                 {
                     switch (Connectinterface)
                     {
-                        case 0:    
+                        case Settings.CPL_PORT_BT:    
                             if (btsearch)
                                 return bluetoothport.IsConnected();
                             else
                                 return 0;
 
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             return wifiport.iConnecting;
 
                         default:
@@ -380,12 +380,12 @@ namespace Quadetix.Net
 
                 switch (Connectinterface)
                 {
-                    case 0:
+                    case Settings.CPL_PORT_BT:
                         // Set Character Set              
                         bluetoothport.setCharacterSet(iCharSet);
                         break;
 
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                         wifiport.setCharacterSet(iCharSet);
                         break;
                 }
@@ -409,9 +409,9 @@ namespace Quadetix.Net
                     {
                         switch (Connectinterface)
                         {
-                            case 0:
+                            case Settings.CPL_PORT_BT:
                                 return bluetoothport.CodePage;
-                            case 1:
+                            case Settings.CPL_PORT_WIFI:
                                 return wifiport.CodePage;
                             default:
                                 return "iso-8859-1";
@@ -429,11 +429,11 @@ namespace Quadetix.Net
                     {
                         switch (Connectinterface)
                         {
-                            case 0:
+                            case Settings.CPL_PORT_BT:
                                 bluetoothport.CodePage = value;
                                 break;
 
-                            case 1:
+                            case Settings.CPL_PORT_WIFI:
                                 wifiport.CodePage = value;
                                 break;                            
 
@@ -501,9 +501,9 @@ namespace Quadetix.Net
                     {
                         switch (Connectinterface)
                         {
-                            case 0:
+                            case Settings.CPL_PORT_BT:
                                 return bluetoothport.CharSet;
-                            case 1:
+                            case Settings.CPL_PORT_WIFI:
                                 return wifiport.CharSet;
                             default:
                                 return "CP-437";
@@ -524,11 +524,11 @@ namespace Quadetix.Net
                         sendstring = string.Empty;
                         switch (Connectinterface)
                         {
-                            case 0:
+                            case Settings.CPL_PORT_BT:
                                 bluetoothport.CharSet = value;
                                 break;
 
-                            case 1:
+                            case Settings.CPL_PORT_WIFI:
                                 wifiport.CharSet = value;
                                 break;
                         }
@@ -561,11 +561,11 @@ namespace Quadetix.Net
                 rendomnum = RandomByte();
                 switch (Connectinterface)
                 {
-                    case 0:                     
+                    case Settings.CPL_PORT_BT:                     
                         bluetoothport.Send("! U1 getvar \"device.languages\"" + "\r\n");
                         break;
 
-                    case 1:                   
+                    case Settings.CPL_PORT_WIFI:                   
                         wifiport.Send("! U1 getvar \"device.languages\"" + "\r\n");
                         break;
                 }
@@ -577,11 +577,11 @@ namespace Quadetix.Net
 
                 switch (Connectinterface)
                 {
-                    case 0:                   
+                    case Settings.CPL_PORT_BT:                   
                         await bluetoothport.Send(sendData, sendData.Length);
                         break;
 
-                    case 1:                        
+                    case Settings.CPL_PORT_WIFI:                        
                         await wifiport.Send(sendData, sendData.Length);
                         break;
                 }
@@ -659,13 +659,13 @@ namespace Quadetix.Net
                 {
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             if (btsearch)
                                 return bluetoothport.IsConnected(index);
                             else
                                 return 0;
 
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             return wifiport.iConnecting;
 
                         default:
@@ -690,12 +690,12 @@ namespace Quadetix.Net
                 {
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             if (btsearch)
                                 return bluetoothport.SetPrinter(index);
                             else
                                 return 0;
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             return wifiport.iConnecting;
 
                         default:
@@ -723,11 +723,11 @@ namespace Quadetix.Net
 
                 switch (Connectinterface)
                 {
-                    case 0:
+                    case Settings.CPL_PORT_BT:
                         bluetoothport.Send(data);
                         cpclSemaphore.Release();
                         break;
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                         send = Encoding.UTF8.GetBytes(data);
                         await wifiport.Send(send, send.Length);
                         cpclSemaphore.Release();
@@ -743,11 +743,11 @@ namespace Quadetix.Net
 
                 switch (Connectinterface)
                 {
-                    case 0:
+                    case Settings.CPL_PORT_BT:
                         bluetoothport.Send(data, length);
                         cpclSemaphore.Release();
                         break;
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                         await wifiport.Send(data, length);
                         cpclSemaphore.Release();
                         break;
@@ -765,30 +765,30 @@ namespace Quadetix.Net
 
                 switch (Connectinterface)
                 {
-                    case 0:                    
+                    case Settings.CPL_PORT_BT:                    
                         bluetoothport.Send("! U1 getvar \"interface.network.active.link_local_ip\"" + "\r\n");
                         break;
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                         wifiport.Send("! U1 getvar \"interface.network.active.link_local_ip\"" + "\r\n");
                         break;
                 }
 
                 switch (Connectinterface)
                 {
-                    case 0:
+                    case Settings.CPL_PORT_BT:
                         bluetoothport.Send("~e");
                         break;
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                         wifiport.Send("~e");
                         break;
                 }
 
                 switch (Connectinterface)
                 {
-                    case 0:
+                    case Settings.CPL_PORT_BT:
                         bluetoothport.Send("! U1 getvar \"bluetooth.address\"" + "\r\n");
                         break;
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                         wifiport.Send("! U1 getvar \"bluetooth.address\"" + "\r\n");
                         break;
                 }

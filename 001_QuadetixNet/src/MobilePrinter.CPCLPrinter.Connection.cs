@@ -321,9 +321,9 @@ namespace Quadetix.Net
 
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             return bluetoothport.DisconnectBluetooth();
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             return wifiport.DisconnectWiFi();
                         default:
                             // Any interface value other than 0 or 1 closes nothing and still
@@ -345,11 +345,11 @@ namespace Quadetix.Net
 
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             // Closes only the Bluetooth device with this index. The Wi-Fi case
                             // ignores the index.
                             return bluetoothport.DisconnectBluetooth(index);
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             return wifiport.DisconnectWiFi();
                         default:
                             return 0;
@@ -383,10 +383,10 @@ namespace Quadetix.Net
                     // Interface values other than 0 and 1 send nothing, and no error is raised.
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             bluetoothport.SendData(buffer, buffer.Length, PRINT_TIMEOUT);
                             break;
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             wifiport.SendData(buffer, buffer.Length, PRINT_TIMEOUT, IS_YIELD);
                             break;
                     }

@@ -40,9 +40,9 @@ namespace Quadetix.Net
                     // skips both cases and the method returns 0.
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             return _Result = await bluetoothport.ReadCancel();
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             return _Result = await wifiport.ReadCancel();
                     }
                 }
@@ -71,9 +71,9 @@ namespace Quadetix.Net
                     // buffers untouched.
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             return _Result = await bluetoothport.ReadTrack(Track1, Track2, Track3);
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             return _Result = await wifiport.ReadTrack(Track1, Track2, Track3);
                     }
                 }
@@ -100,9 +100,9 @@ namespace Quadetix.Net
                     // through.
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             return _Result = await bluetoothport.ReadTrack(Track1, Track2, Track3, Track4);
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             return _Result = await wifiport.ReadTrack(Track1, Track2, Track3, Track4);
                     }
                 }
@@ -130,7 +130,7 @@ namespace Quadetix.Net
 
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             {
                                 // The status from the port is stored in pv.m_PrinterStatus and is
                                 // not returned; callers must read it there, since the method
@@ -138,7 +138,7 @@ namespace Quadetix.Net
                                 pv.m_PrinterStatus = await bluetoothport.PrinterCheck();
                                 break;
                             }
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             {
                                 pv.m_PrinterStatus = await wifiport.PrinterCheck();
                                 break;
@@ -177,12 +177,12 @@ namespace Quadetix.Net
                     // Neither case matching returns 0, the same value as a successful print.
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             {
                                 TaskResult = await bluetoothport.PrintResults();
                                 break;
                             }
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             {
                                 TaskResult = await wifiport.PrintResults();
                                 break;
@@ -221,12 +221,12 @@ namespace Quadetix.Net
 
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             {
                                 TaskResult = await bluetoothport.PrintResults();
                                 break;
                             }
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             {
                                 TaskResult = await wifiport.PrintResults();
                                 break;
@@ -265,10 +265,10 @@ namespace Quadetix.Net
                     Command[4] = 49;
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             await bluetoothport.Send(Command, 5);
                             break;
-                        case 1: 
+                        case Settings.CPL_PORT_WIFI: 
                             await wifiport.Send(Command, 5);
                             break;
                     }
@@ -282,10 +282,10 @@ namespace Quadetix.Net
                     Command[2] = (Byte)nSelectTrack;
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             await bluetoothport.Send(Command, 3);
                             break;
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             await wifiport.Send(Command, 3);
                             break;
                     }

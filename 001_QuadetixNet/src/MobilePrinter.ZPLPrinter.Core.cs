@@ -104,7 +104,7 @@ namespace Quadetix.Net
                     // such as a missing port, reports 0.
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             // The Bluetooth port is queried only after a search has been flagged;
                             // otherwise the printer is reported as not connected.
                             if (btsearch)
@@ -112,7 +112,7 @@ namespace Quadetix.Net
                             else
                                 ret = 0;
                             break;
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             ret = wifiport.iConnecting;
                             break;
                         default:

@@ -33,11 +33,11 @@ namespace Quadetix.Net
                 // value leaves the character set unchanged and still returns 0.
                 switch (Connectinterface)
                 {
-                    case 0:
+                    case Settings.CPL_PORT_BT:
                     bluetoothport.setCharacterSet(iCharSet);
                     break;
 
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                     wifiport.setCharacterSet(iCharSet);
                     break;
                 }
@@ -56,9 +56,9 @@ namespace Quadetix.Net
                         // than propagating.
                         switch (Connectinterface)
                         {
-                            case 0:
+                            case Settings.CPL_PORT_BT:
                                 return bluetoothport.CodePage;
-                            case 1:
+                            case Settings.CPL_PORT_WIFI:
                                 return wifiport.CodePage;
                             default:
                                 return "iso-8859-1";
@@ -77,10 +77,10 @@ namespace Quadetix.Net
                         // value, or on an exception, the value is dropped silently.
                         switch (Connectinterface)
                         {
-                            case 0:
+                            case Settings.CPL_PORT_BT:
                                 bluetoothport.CodePage = value;
                                 break;
-                            case 1:
+                            case Settings.CPL_PORT_WIFI:
                                 wifiport.CodePage = value;
                                 break;
                         }
@@ -163,13 +163,13 @@ namespace Quadetix.Net
 
                     switch (Connectinterface)
                     {
-                        case 0: //bluetooth
+                        case Settings.CPL_PORT_BT: //bluetooth
                             bluetoothport.Write(ESCPId1, ESCPId1.Length);
                             bluetoothport.Write(ESCPId4, ESCPId4.Length);
                             break;
 
 
-                        case 1: //wifi
+                        case Settings.CPL_PORT_WIFI: //wifi
                             wifiport.Write(ESCPId1, ESCPId1.Length);
                             wifiport.Write(ESCPId4, ESCPId4.Length);
 
@@ -181,10 +181,10 @@ namespace Quadetix.Net
                     //여기서 Model Name값을 읽는다.
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             bluetoothport.Read(buf, ref read);
                             break;
-                        case 1: 
+                        case Settings.CPL_PORT_WIFI: 
                             wifiport.Read(buf, ref read); 
                             break;
                     }
@@ -214,13 +214,13 @@ namespace Quadetix.Net
                     {
                         switch (Connectinterface)
                         {
-                            case 0: //bluetooth
+                            case Settings.CPL_PORT_BT: //bluetooth
                                 bluetoothport.Write(ESCPId2, ESCPId2.Length);
                                 bluetoothport.Write(ESCPId4, ESCPId4.Length);
                                 break;
 
 
-                            case 1: //wifi
+                            case Settings.CPL_PORT_WIFI: //wifi
                                 wifiport.Write(ESCPId2, ESCPId2.Length);
                                 wifiport.Write(ESCPId4, ESCPId4.Length);
                                 break;
@@ -229,10 +229,10 @@ namespace Quadetix.Net
                         //여기서 Model Name값을 읽는다.
                         switch (Connectinterface)
                         {
-                            case 0:
+                            case Settings.CPL_PORT_BT:
                                 bluetoothport.Read(buf, ref read);
                                 break;
-                            case 1:
+                            case Settings.CPL_PORT_WIFI:
                                 wifiport.Read(buf, ref read);
                                 break;
                         }
@@ -344,7 +344,7 @@ namespace Quadetix.Net
                 {
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             bluetoothport = BluetoothPort.getInstance(); btsearch = true; return await bluetoothport.SearchBluetooth();                        
                     }
 
@@ -369,7 +369,7 @@ namespace Quadetix.Net
                 {
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             if (btsearch)
                             {
                                 return bluetoothport.IsConnected(index);
@@ -378,7 +378,7 @@ namespace Quadetix.Net
                             {
                                 return 0;
                             }
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             return wifiport.iConnecting;
                         default:
                             return 0;
@@ -401,7 +401,7 @@ namespace Quadetix.Net
                 {
                     switch (Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             if (btsearch)
                             {
                                 return bluetoothport.SetPrinter(index);
@@ -410,7 +410,7 @@ namespace Quadetix.Net
                             {
                                 return 0;
                             }
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             return wifiport.iConnecting;
                         default:
                             return 0;

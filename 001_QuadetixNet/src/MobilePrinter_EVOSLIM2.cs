@@ -140,10 +140,10 @@ namespace Quadetix.Net
                 await Task.Delay(TimeSpan.FromMilliseconds(1500));
                 switch (ZPLPrinter.Connectinterface)
                 {
-                    case 0:
+                    case Settings.CPL_PORT_BT:
                         return bluetoothport.DisconnectBluetooth(index);
 
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                         return this.wifiport.DisconnectWiFi();
                     default:
                         break;
@@ -158,10 +158,10 @@ namespace Quadetix.Net
                 await Task.Delay(TimeSpan.FromMilliseconds(1500));
                 switch (ZPLPrinter.Connectinterface)
                 {
-                    case 0:
+                    case Settings.CPL_PORT_BT:
                         return bluetoothport.DisconnectBluetooth();
 
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                         return this.wifiport.DisconnectWiFi();
                     default:
                         break;
@@ -179,12 +179,12 @@ namespace Quadetix.Net
                 {
                 switch (ZPLPrinter.Connectinterface)
                 {
-                    case 0:
+                    case Settings.CPL_PORT_BT:
                         // The Bluetooth string send is not awaited, so the semaphore can be
                         // released before that send completes.
                         bluetoothport.Send(data);
                         break;
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                         wifiport.Send(data);
                         break;
                     default:
@@ -205,10 +205,10 @@ namespace Quadetix.Net
                 {
                 switch (ZPLPrinter.Connectinterface)
                 {
-                    case 0:
+                    case Settings.CPL_PORT_BT:
                         await bluetoothport.Send(data, length);
                         break;
-                    case 1:
+                    case Settings.CPL_PORT_WIFI:
                         await wifiport.Send(data, length);
                         break;
                     default:
@@ -229,13 +229,13 @@ namespace Quadetix.Net
                     byte rBuffer;
                     switch (ZPLPrinter.Connectinterface)
                     {
-                        case 0:
+                        case Settings.CPL_PORT_BT:
                             rBuffer = await bluetoothport.PrinterCPCLCheck();
                             // Keeps only the low four bits of the status byte; a reply of 0x3A
                             // gives status 0x0A.
                             m_PrinterStatus = rBuffer & 0x0f;
                             break;
-                        case 1:
+                        case Settings.CPL_PORT_WIFI:
                             rBuffer = await this.wifiport.PrinterCPCLCheck();
                             m_PrinterStatus = rBuffer & 0x0f;
                             break;
