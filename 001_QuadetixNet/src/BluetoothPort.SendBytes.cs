@@ -32,8 +32,8 @@ namespace Quadetix.Net
                     // Idle time is measured from the end of the last successful send. For example,
                     // if that send ended 75 seconds ago, stimerTest is 75 and the wake-up sequence
                     // runs before this data.
-                    var srule = stimer.Ticks - xtimer.Ticks;
-                    TimeSpan elapsedTime1 = new TimeSpan(srule);
+                    var idleTicks = stimer.Ticks - xtimer.Ticks;
+                    TimeSpan elapsedTime1 = new TimeSpan(idleTicks);
                     var stimerTest = elapsedTime1.TotalSeconds;
                     // This copies the flag of the selected port into IsFirst. If selport is
                     // outside 1 to 10, IsFirst keeps whatever value it had before.

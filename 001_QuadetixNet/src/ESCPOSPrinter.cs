@@ -21,10 +21,10 @@ namespace Quadetix.Net
 				DoubleHeight = false;
 
 				//印字回転確認
-				RotateStatus rtcs = new RotateStatus();
+				RotateStatus rotateStatus = new RotateStatus();
 				// RotateCheck runs before anything is sent, so the rotation fields in pv that are
 				// read further down reflect this Data.
-				rtcs.RotateCheck(Data);
+				rotateStatus.RotateCheck(Data);
 
 				//印字データ２倍高さ印字確認
 				if (Data.IndexOf("\x1B|3C") != -1 | Data.IndexOf("\x1B|4C") != -1 | Data.IndexOf("\x1B|2vC") != -1)

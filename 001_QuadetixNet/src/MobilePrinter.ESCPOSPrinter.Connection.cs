@@ -67,7 +67,7 @@ namespace Quadetix.Net
                     }
                     else
                     {
-                        int btOame;
+                        int deviceIndex;
                         int rtn;
                         if (btsearch == false)
                         {
@@ -79,13 +79,13 @@ namespace Quadetix.Net
                             {
                                 // Devices are numbered from 1, so loop index 0 connects device 1;
                                 // with three devices found, devices 1, 2 and 3 are tried in turn.
-                                for (btOame = 0; btOame < ESCPOSPrinter.bluetoothport.SearchedDeviceCnt; btOame++)
+                                for (deviceIndex = 0; deviceIndex < ESCPOSPrinter.bluetoothport.SearchedDeviceCnt; deviceIndex++)
                                 {
                                     // The 250 ms pause before each connect attempt and the 600 ms
                                     // pause before the model check give the link time to settle
                                     // between steps.
                                     await Task.Delay(TimeSpan.FromMilliseconds(250));
-                                    rtn = await bluetoothport.ConnectBluetooth((ulong)btOame + 1);
+                                    rtn = await bluetoothport.ConnectBluetooth((ulong)deviceIndex + 1);
                                     // The interface is set before the checks because they and
                                     // DisconnectPrinter route through Connectinterface.
                                     ESCPOSPrinter.Connectinterface = Settings.CPL_PORT_BT;
@@ -107,13 +107,13 @@ namespace Quadetix.Net
                                             }
                                             else
                                             {
-                                                await DisconnectPrinter((int)(btOame + 1));
+                                                await DisconnectPrinter((int)(deviceIndex + 1));
                                                 return 2;
                                             }
                                         }
                                         else
                                         {
-                                            await DisconnectPrinter((int)(btOame + 1));
+                                            await DisconnectPrinter((int)(deviceIndex + 1));
                                             return 3;
 
                                         }
@@ -123,7 +123,7 @@ namespace Quadetix.Net
                                         // A failed connect returns the 1-based index of that
                                         // device, which stops the loop and leaves any devices
                                         // already connected in place.
-                                        return btOame + 1;
+                                        return deviceIndex + 1;
                                     }
                                 }
                                 return 0;

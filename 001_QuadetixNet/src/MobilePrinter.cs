@@ -600,7 +600,7 @@ namespace Quadetix.Net
                 byte[] sData = new byte[100];
                 byte[] sCheckMsr = new byte[10];
                 byte[] trackbuf = new byte[Settings.MAX_TRACKDATA_CHAR_1 + Settings.MAX_TRACKDATA_CHAR_2 + Settings.MAX_TRACKDATA_CHAR_3 + Settings.MAX_TRACKDATA_CHAR_4 + 15];
-                byte[] tmpk = new byte[1];
+                byte[] oneByte = new byte[1];
                 byte[] ovfl = new byte[10];
                 bool quit = false;
                 bool busy = false;
@@ -1298,8 +1298,8 @@ namespace Quadetix.Net
                                                         // the bytes matched so far are written to trackbuf
                                                         // before the current byte.
                                                         busy = true;
-                                                        tmpk[0] = (byte)ch;
-                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, tmpk, 0, 1);
+                                                        oneByte[0] = (byte)ch;
+                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, oneByte, 0, 1);
                                                         break;
                                                 }
                                                 break;
@@ -1343,8 +1343,8 @@ namespace Quadetix.Net
                                                                         break;
                                                                     default:
                                                                         busy = true;
-                                                                        tmpk[0] = 0x1B;
-                                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, tmpk, 0, 1);
+                                                                        oneByte[0] = 0x1B;
+                                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, oneByte, 0, 1);
                                                                         break;
                                                                 }
                                                                 break;
@@ -1360,8 +1360,8 @@ namespace Quadetix.Net
                                             busy = false;
                                             if (quit == true)
                                             {
-                                                tmpk[0] = sData[count];
-                                                trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, tmpk, 0, 1);
+                                                oneByte[0] = sData[count];
+                                                trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, oneByte, 0, 1);
                                             }
                                             else
                                             {
@@ -1371,29 +1371,29 @@ namespace Quadetix.Net
                                                 switch (pv.MFStatus)
                                                 {
                                                     case 1:
-                                                        tmpk[0] = 0x21;
-                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, tmpk, 0, 1);
+                                                        oneByte[0] = 0x21;
+                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, oneByte, 0, 1);
                                                         break;
                                                     case 2:
-                                                        tmpk[0] = 0x21;
-                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, tmpk, 0, 1);
-                                                        tmpk[0] = 0x01;
-                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, tmpk, 0, 1);
+                                                        oneByte[0] = 0x21;
+                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, oneByte, 0, 1);
+                                                        oneByte[0] = 0x01;
+                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, oneByte, 0, 1);
                                                         break;
                                                     case 3:
-                                                        tmpk[0] = 0x21;
-                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, tmpk, 0, 1);
-                                                        tmpk[0] = 0x01;
-                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, tmpk, 0, 1);
-                                                        tmpk[0] = 0x02;
-                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, tmpk, 0, 1);
+                                                        oneByte[0] = 0x21;
+                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, oneByte, 0, 1);
+                                                        oneByte[0] = 0x01;
+                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, oneByte, 0, 1);
+                                                        oneByte[0] = 0x02;
+                                                        trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, oneByte, 0, 1);
                                                         break;
                                                 }
                                                 pv.MFStatus = 0;
                                                 sCheckMsr[0] = 0;
                                                 sCheckMsr[1] = 0;
-                                                tmpk[0] = sData[count];
-                                                trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, tmpk, 0, 1);
+                                                oneByte[0] = sData[count];
+                                                trackbufpos = trackbufpos + sendD20(trackbuf, trackbufpos, oneByte, 0, 1);
                                             }
                                         }
                                     }

@@ -24,11 +24,11 @@ namespace Quadetix.Net
                     {
                         Connectinterface = Settings.CPL_PORT_WIFI;
                         wifiport = WiFiPort.getInstance();
-                        var connrst = await this.wifiport.ConnectWiFi(name, port);
+                        var connectResult = await this.wifiport.ConnectWiFi(name, port);
                         // The Wi-Fi connect result is overwritten here, so the outcome rests only
                         // on the identity check.
-                        connrst = await this.TELRADOR_ID_Check();
-                        if (connrst == 0)
+                        connectResult = await this.TELRADOR_ID_Check();
+                        if (connectResult == 0)
                         {
                             this.wifiport.CodePage = this.MyCodePage;
                             // Status polling is turned on only after the identity check passes and
@@ -64,9 +64,9 @@ namespace Quadetix.Net
                                 // Only when every device connects and passes does this return 0.
                                 for (int i = 0; i < bluetoothport.SearchedDeviceCnt; i++)
                                 {
-                                    int connrst = await bluetoothport.ConnectBluetooth((UInt64)(i + 1));
+                                    int connectResult = await bluetoothport.ConnectBluetooth((UInt64)(i + 1));
                                     Connectinterface = Settings.CPL_PORT_BT;
-                                    if (connrst == 0)
+                                    if (connectResult == 0)
                                     {
                                         // Waits 600 ms after the link opens before the identity
                                         // check.
@@ -94,11 +94,11 @@ namespace Quadetix.Net
                             {
                                 await Task.Delay(TimeSpan.FromMilliseconds(250));
 
-                                int connrst = await bluetoothport.ConnectBluetooth((UInt64)port);
+                                int connectResult = await bluetoothport.ConnectBluetooth((UInt64)port);
                                 Connectinterface = Settings.CPL_PORT_BT;
 
 
-                                if (connrst == 0)
+                                if (connectResult == 0)
                                 {
                                     await Task.Delay(TimeSpan.FromMilliseconds(600));
                                     if ((await TELRADOR_ID_Check()) == 0)
@@ -118,7 +118,7 @@ namespace Quadetix.Net
                                 {
                                     // Returns the Bluetooth connect code unchanged, so callers see
                                     // the port layer's nonzero value.
-                                    return connrst;
+                                    return connectResult;
                                 }
                             }
 

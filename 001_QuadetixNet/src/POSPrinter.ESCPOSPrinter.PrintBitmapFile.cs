@@ -64,7 +64,7 @@ namespace Quadetix.Net
                         WriteableBitmap reBmp = null;
                         byte cr, g, b;
                         Stream outputStream;
-                        byte TPross;
+                        byte gray;
                         int k;
                         // Each brightness step moves the cut-off by 10 grey levels. For example,
                         // brightness 5 gives 77 + 5*10 = 127, and brightness 10 gives 77. A higher
@@ -165,9 +165,9 @@ namespace Quadetix.Net
                                 // The grey value weights the channels as red 0.299, green 0.587
                                 // and blue 0.114, then is blended with white by alpha. Pure white
                                 // gives 255.
-                                TPross = (byte)((b * 114 + g * 587 + cr * 299) / 1000);
-                                TPross = (byte)((TPross * buffer[k * wb + j + 3] + 255 * (255 - buffer[k * wb + j + 3])) / 255);
-                                by[k * width + p] = TPross;
+                                gray = (byte)((b * 114 + g * 587 + cr * 299) / 1000);
+                                gray = (byte)((gray * buffer[k * wb + j + 3] + 255 * (255 - buffer[k * wb + j + 3])) / 255);
+                                by[k * width + p] = gray;
                                 p++;
 
                             }
@@ -229,16 +229,16 @@ namespace Quadetix.Net
                         // This is the GS v 0 raster header with mode 0 for normal size. It gives
                         // the width in bytes and the height in dots, each as a low byte then a
                         // high byte, so both must stay below 65536.
-                        byte[] GS_v_0_heder = new byte[8];
-                        GS_v_0_heder[0] = (byte)29;
-                        GS_v_0_heder[1] = (byte)118;
-                        GS_v_0_heder[2] = (byte)48;
-                        GS_v_0_heder[3] = (byte)48;
-                        GS_v_0_heder[4] = (byte)(readDots % 256);
-                        GS_v_0_heder[5] = (byte)(readDots / 256);
-                        GS_v_0_heder[6] = (byte)(height % 256);
-                        GS_v_0_heder[7] = (byte)(height / 256);
-                        Send(GS_v_0_heder, GS_v_0_heder.Length);
+                        byte[] GS_v_0_header = new byte[8];
+                        GS_v_0_header[0] = (byte)29;
+                        GS_v_0_header[1] = (byte)118;
+                        GS_v_0_header[2] = (byte)48;
+                        GS_v_0_header[3] = (byte)48;
+                        GS_v_0_header[4] = (byte)(readDots % 256);
+                        GS_v_0_header[5] = (byte)(readDots / 256);
+                        GS_v_0_header[6] = (byte)(height % 256);
+                        GS_v_0_header[7] = (byte)(height / 256);
+                        Send(GS_v_0_header, GS_v_0_header.Length);
                         Send(line, readDots * height);
                         // Alignment is set back to left so the text printed after the image is not
                         // shifted by the alignment chosen for it.

@@ -166,17 +166,17 @@ namespace Quadetix.Net
                     RowDataSize = width * 4;
 
                     // Bytes per row, rounded up: width 385 gives 48 plus 1 = 49.
-                    int Feather = newWidth / 8;
+                    int widthBytes = newWidth / 8;
                     if ((newWidth % 8) > 0)
                     {
-                        Feather++;
+                        widthBytes++;
                     }
 
                     // Number of 8-dot bands needed to cover the height: height 20 gives 3.
-                    int FeatherHeight = height / 8;
+                    int bandCount = height / 8;
                     if ((height % 8) > 0)
                     {
-                        FeatherHeight++;
+                        bandCount++;
                     }
 
                     // TickCount is only recorded and never read in this method.
@@ -211,12 +211,12 @@ namespace Quadetix.Net
                     int print_offset = 0;
                     // The buffer is sized for the height rounded up to a multiple of 8, so the GS
                     // * transposition can read whole 8-dot groups.
-                    Byte[] print_data = new Byte[Feather * FeatherHeight * 8];
+                    Byte[] print_data = new Byte[widthBytes * bandCount * 8];
 
                     {
                         for (int y = 0; y < height; y++)
                         {
-                            for (int x = 0; x < Feather; x++)
+                            for (int x = 0; x < widthBytes; x++)
                             {
                                 byte data = 0;
                                 byte bit = 128;
@@ -281,21 +281,21 @@ namespace Quadetix.Net
                             byte tbit = 128;
 
                             // Print Data
-                            Byte[] printdata = new Byte[Feather * FeatherHeight * 8 + Header_size];
+                            Byte[] printdata = new Byte[widthBytes * bandCount * 8 + Header_size];
 
                             // Turns the row-major raster into column-major vertical bytes for GS
-                            // *. Each column yields FeatherHeight bytes with the top dot in the
-                            // high bit. For example, width 10 gives Feather 2, so x runs 0..15 and
+                            // *. Each column yields bandCount bytes with the top dot in the
+                            // high bit. For example, width 10 gives widthBytes 2, so x runs 0..15 and
                             // columns 10..15 stay blank.
-                            for (int x = 0; x < Feather * 8; x++)
+                            for (int x = 0; x < widthBytes * 8; x++)
                             {
                                 dbit = 128;
-                                for (int d = 0; d < (FeatherHeight * 8); d++)
+                                for (int d = 0; d < (bandCount * 8); d++)
                                 {
                                     // Reads row d, byte x/8. Rows from height up to
-                                    // FeatherHeight*8 stay in range because print_data is sized
+                                    // bandCount*8 stay in range because print_data is sized
                                     // for the padded height, and those rows hold only zero bytes.
-                                    byte data = print_data[(d * Feather) + x / 8];
+                                    byte data = print_data[(d * widthBytes) + x / 8];
                                     // Dots past the image width or height are never set, so padded
                                     // columns and rows print white.
                                     if ((x < width) && (d < height))
@@ -333,10 +333,10 @@ namespace Quadetix.Net
                             // Print Command
                             printdata[0] = (byte)(((char)29));
                             printdata[1] = (byte)(((char)42));
-                            // GS * takes the size as single bytes, so Feather or FeatherHeight
+                            // GS * takes the size as single bytes, so widthBytes or bandCount
                             // above 255 is truncated.
-                            printdata[2] = ((byte)Feather);
-                            printdata[3] = ((byte)FeatherHeight);
+                            printdata[2] = ((byte)widthBytes);
+                            printdata[3] = ((byte)bandCount);
                             Send(printdata, printdata.Length);
 
 
@@ -374,15 +374,15 @@ namespace Quadetix.Net
                             printdata[2] = 48;
                             printdata[3] = 48;
                             // Width in bytes and height in dots are sent low byte first. For
-                            // example, Feather 72 gives 72,0 and height 300 gives 44,1.
-                            printdata[4] = (byte)(Feather % 256);
-                            printdata[5] = (byte)(Feather / 256);
+                            // example, widthBytes 72 gives 72,0 and height 300 gives 44,1.
+                            printdata[4] = (byte)(widthBytes % 256);
+                            printdata[5] = (byte)(widthBytes / 256);
                             printdata[6] = (byte)(height % 256);
                             printdata[7] = (byte)(height / 256);
                             Send(printdata, printdata.Length);
 
                             // print data
-                            Send(print_data, Feather * height);
+                            Send(print_data, widthBytes * height);
                             break;
                         }
                     }

@@ -517,11 +517,11 @@ namespace Quadetix.Net
 
                     // Allow partial reads
                     uint iLoad = 0;
-                    uint rcvLenth = 512;
+                    uint rcvLength = 512;
                     reader.InputStreamOptions = InputStreamOptions.Partial;
 
                     // Get byte length
-                    iLoad = await reader.LoadAsync(rcvLenth);
+                    iLoad = await reader.LoadAsync(rcvLength);
 
                     // No response, ask again
                     if (iLoad <= 0)
@@ -562,7 +562,7 @@ namespace Quadetix.Net
             {
                 // Get byte length
                 uint iLoad = 0;
-                uint rcvLenth = 512;
+                uint rcvLength = 512;
 
                 // Paper status request
                 checkbuffer[0] = 0x10; // DLE
@@ -582,7 +582,7 @@ namespace Quadetix.Net
 
                     // Allow partial reads
                     reader.InputStreamOptions = InputStreamOptions.Partial;
-                    iLoad = await reader.LoadAsync(rcvLenth);
+                    iLoad = await reader.LoadAsync(rcvLength);
                 } while (iLoad <= 0);
 
                 // Get data
@@ -603,7 +603,7 @@ namespace Quadetix.Net
 
                     // Allow partial reads
                     reader.InputStreamOptions = InputStreamOptions.Partial;
-                    iLoad = await reader.LoadAsync(rcvLenth);
+                    iLoad = await reader.LoadAsync(rcvLength);
                 } while (iLoad <= 0);
 
                 // Get data
@@ -643,12 +643,12 @@ namespace Quadetix.Net
 
                     // Get byte length
                     uint iLoad = 0;
-                    uint rcvLenth = 512;
+                    uint rcvLength = 512;
 
                     // Allow partial reads
                     reader.InputStreamOptions = InputStreamOptions.Partial;
 
-                    iLoad = await reader.LoadAsync(rcvLenth);
+                    iLoad = await reader.LoadAsync(rcvLength);
 
                     // No response, ask again
                     if (iLoad <= 0)
@@ -705,7 +705,7 @@ namespace Quadetix.Net
 
                 // Allow partial reads
                 uint iLoad = 0;
-                uint rcvLenth = 512;
+                uint rcvLength = 512;
                 reader.InputStreamOptions = InputStreamOptions.Partial;
 
                 // Write CHECK for Print results
@@ -713,7 +713,7 @@ namespace Quadetix.Net
                 await writer.StoreAsync();
 
                 // Read response
-                iLoad = await reader.LoadAsync(rcvLenth);
+                iLoad = await reader.LoadAsync(rcvLength);
 
                 // Exceed ?
                 if (iLoad > 0)
@@ -795,13 +795,13 @@ namespace Quadetix.Net
             {
                 bool bContinue = true;
                 uint iLoad = 0;
-                uint rcvLenth = 512;
+                uint rcvLength = 512;
                 // The loop body runs once, because bContinue is cleared after the first pass.
                 while (bContinue)
                 {
                     // Set request size
                     reader.InputStreamOptions = InputStreamOptions.Partial;
-                    iLoad = await reader.LoadAsync(rcvLenth);
+                    iLoad = await reader.LoadAsync(rcvLength);
                     if (iLoad > 0)
                     {
                         // Get data
@@ -815,7 +815,7 @@ namespace Quadetix.Net
                             // 0x03 end byte has been received or the stream has no more data.
                             while (Array.IndexOf(dataPerline, (byte)0x03) < 0)
                             {
-                                uint more = await reader.LoadAsync(rcvLenth);
+                                uint more = await reader.LoadAsync(rcvLength);
                                 if (more == 0)
                                     break;
                                 byte[] moreData = new byte[more];
@@ -876,12 +876,12 @@ namespace Quadetix.Net
             {
                 bool bContinue = true;
                 uint iLoad = 0;
-                uint rcvLenth = 512;
+                uint rcvLength = 512;
                 while (bContinue)
                 {
                     // Set request size
                     reader.InputStreamOptions = InputStreamOptions.Partial;
-                    iLoad = await reader.LoadAsync(rcvLenth);
+                    iLoad = await reader.LoadAsync(rcvLength);
                     if (iLoad > 0)
                     {
                         // Get data
@@ -895,7 +895,7 @@ namespace Quadetix.Net
                             // 0x03 end byte has been received or the stream has no more data.
                             while (Array.IndexOf(dataPerline, (byte)0x03) < 0)
                             {
-                                uint more = await reader.LoadAsync(rcvLenth);
+                                uint more = await reader.LoadAsync(rcvLength);
                                 if (more == 0)
                                     break;
                                 byte[] moreData = new byte[more];
