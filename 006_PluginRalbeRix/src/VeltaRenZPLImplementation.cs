@@ -198,8 +198,8 @@ namespace Plugin.RalbeRix
 		public async Task<int> connect(string macAddress)
 		{
 			nint rtn = 0;
-			int iSpot;
-			int SeemiToEnd;
+			int colonIndex;
+			int portLength;
 			string myAddress= string.Empty;
 			string myPort = string.Empty;
 			await Task.Delay(1);
@@ -222,12 +222,12 @@ namespace Plugin.RalbeRix
 				{
 					// The text before the first ":" is the host, and the rest is the port. A port
 					// that is not an integer makes int.Parse throw.
-					SeemiToEnd = macAddress.Length;
-					iSpot = macAddress.IndexOf(":");
-					myAddress = macAddress.Substring(0, iSpot);
-					iSpot = iSpot + 1;
-					SeemiToEnd = SeemiToEnd - iSpot;
-					myPort = macAddress.Substring(iSpot, SeemiToEnd);
+					portLength = macAddress.Length;
+					colonIndex = macAddress.IndexOf(":");
+					myAddress = macAddress.Substring(0, colonIndex);
+					colonIndex = colonIndex + 1;
+					portLength = portLength - colonIndex;
+					myPort = macAddress.Substring(colonIndex, portLength);
 					rtn = zpl.OpenPort(myAddress, int.Parse(myPort));
 				}
 				else
