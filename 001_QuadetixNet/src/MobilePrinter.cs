@@ -1944,10 +1944,8 @@ namespace Quadetix.Net
                 Send("\u001Ba" + cmd); //alignment
                 Send(sendstring, sendpoint); //send bitmap data
 
-                WriteableBitmap MyBit;
-                MyBit = MyBitmap;
-                var strM = MyBit.PixelWidth;
-                var strM2 = MyBit.PixelHeight * 4;
+                var strM = MyBitmap.PixelWidth;
+                var strM2 = MyBitmap.PixelHeight * 4;
 
                 method = WriteableBitmapExtensions.GetPixelsMethod ?? MagicWriteableBitmapPixelsExtension.Pixels;
                 try
