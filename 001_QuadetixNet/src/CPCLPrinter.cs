@@ -231,7 +231,7 @@ namespace Quadetix.Net
                             // Subtracting 0x20 maps the space character to table index 0; the cast
                             // to byte wraps anything below 0x20 to a large index.
                             byteChar = (byte)(dataBytes[i] - 0x20);
-                            width += (byte)FONT_TYPE_10_BITMAP_WIDTH[byteChar];
+                            width += FONT_TYPE_10_BITMAP_WIDTH[byteChar];
                         }
                         width = width * ratio;
                         break;

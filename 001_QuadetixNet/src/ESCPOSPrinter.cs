@@ -101,7 +101,7 @@ namespace Quadetix.Net
 					// Line mode doubles the configured spacing and page mode uses it as is. The
 					// result is then held in 1..255 because ESC 3 takes one byte: spacing 30 gives
 					// 60, 200 gives 400 and then 255, and 0 gives 1.
-					LinespaceTempLong = (long)(pv.m_RecLineSpacing * 2);
+					LinespaceTempLong = pv.m_RecLineSpacing * 2;
 				}
 				// The limit is 255 because the value goes out as a single character or byte after
 				// ESC 3.
@@ -246,7 +246,7 @@ namespace Quadetix.Net
 				}
 				else
 				{
-					LinespaceTempLong = (long)(pv.m_RecLineSpacing * 2);
+					LinespaceTempLong = pv.m_RecLineSpacing * 2;
 				}
 				if (LinespaceTempLong > 255)
 				{

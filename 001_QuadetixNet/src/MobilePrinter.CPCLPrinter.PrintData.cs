@@ -61,9 +61,9 @@ namespace Quadetix.Net
 
                 try
                 {
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
+                    if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         m_PrinterStatus = (await bluetoothport.PrinterCPCLCheck()) & 0x0F;
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
+                    else if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         m_PrinterStatus = (await wifiport.PrinterCPCLCheck()) & 0x0F;
                 }
                 catch (Exception ex)
@@ -96,17 +96,17 @@ namespace Quadetix.Net
                     m_PrintBuf[2] = 0x4D;
                     m_PrintBuf[3] = 0x01;
                     m_PrintBuf[4] = 49;//'1'
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
+                    if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         await bluetoothport.Send(m_PrintBuf, 5);
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
+                    else if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         await wifiport.Send(m_PrintBuf, 5);
                     m_PrintBuf[0] = 0x1C;
                     m_PrintBuf[1] = 0x4D;
                     // Only the low byte of nSelectTrack is sent; 257 goes out as 1.
                     m_PrintBuf[2] = (byte)nSelectTrack;
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
+                    if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         await bluetoothport.Send(m_PrintBuf, 3);
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
+                    else if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         await wifiport.Send(m_PrintBuf, 3);
                     // Gives the printer 200 ms after the second command before the method reports
                     // success.
@@ -134,9 +134,9 @@ namespace Quadetix.Net
                 try
                 {
                     long nReadLen = 0;
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
+                    if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         nReadLen = await bluetoothport.ReadTrack(Track1, Track2, Track3);
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
+                    else if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         nReadLen = await wifiport.ReadTrack(Track1, Track2, Track3);
                     return nReadLen;
 
@@ -152,9 +152,9 @@ namespace Quadetix.Net
                 try
                 {
                     long nReadLen = 0;
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
+                    if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         nReadLen = await bluetoothport.ReadTrack(Track1, Track2, Track3, Track4);
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
+                    else if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         nReadLen = await wifiport.ReadTrack(Track1, Track2, Track3, Track4);
                     return nReadLen;
                 }
@@ -174,9 +174,9 @@ namespace Quadetix.Net
                 try
                 {
                     long nReadLen = 0;
-                    if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
+                    if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_BT)
                         nReadLen = await bluetoothport.ReadCancel();
-                    else if ((int)MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
+                    else if (MobilePrinter.CPCLPrinter.Connectinterface == Settings.CPL_PORT_WIFI)
                         nReadLen = await wifiport.ReadCancel();
                     return nReadLen;
                 }

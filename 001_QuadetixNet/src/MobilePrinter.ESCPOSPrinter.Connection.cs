@@ -107,13 +107,13 @@ namespace Quadetix.Net
                                             }
                                             else
                                             {
-                                                await DisconnectPrinter((int)(deviceIndex + 1));
+                                                await DisconnectPrinter(deviceIndex + 1);
                                                 return 2;
                                             }
                                         }
                                         else
                                         {
-                                            await DisconnectPrinter((int)(deviceIndex + 1));
+                                            await DisconnectPrinter(deviceIndex + 1);
                                             return 3;
 
                                         }

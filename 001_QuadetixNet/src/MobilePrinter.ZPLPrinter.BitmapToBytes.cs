@@ -99,7 +99,7 @@ namespace Quadetix.Net
                         return 2;
                     }
                 }
-                return await PrintBitmap(MyBitmapFile, (long)x, (long)y);
+                return await PrintBitmap(MyBitmapFile, x, y);
             }
             /// <summary>
             /// Returns 0 once both parts of the download command have been handed to Send, or 2
@@ -191,7 +191,7 @@ namespace Quadetix.Net
                         if ((tmpWidth % 8) > 0) w++;
                         int sc = System.Environment.TickCount;
                         bitmap = new byte[tmpWidth * tmpHeight];
-                        for (i = 0; i < (int)tmpHeight; i++)
+                        for (i = 0; i < tmpHeight; i++)
                         {
                             index = 0;
                             for (k = 0; k < PrintPoint; k += 4)

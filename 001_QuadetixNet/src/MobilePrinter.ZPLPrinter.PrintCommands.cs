@@ -436,7 +436,7 @@ namespace Quadetix.Net
             /// </summary>
             public long status()
             {
-                return (long)m_PrinterStatus;
+                return m_PrinterStatus;
             }
 
             #endregion

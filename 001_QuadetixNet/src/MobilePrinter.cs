@@ -363,7 +363,7 @@ namespace Quadetix.Net
                 else
                     COVER_OPEN = 0x20;
 
-                return (int)(REMOVAL | PAPER_NEAR_END | COVER_OPEN);
+                return REMOVAL | PAPER_NEAR_END | COVER_OPEN;
             }
             byte RandomByte()
             {
@@ -791,7 +791,7 @@ namespace Quadetix.Net
                                         if (sCheckMsr[1] == 0)
                                         {
                                             chpos = 1;
-                                            ch = (int)sData[count];
+                                            ch = sData[count];
                                             // After STX, 'A' or a letter from 'F' up to 'F' plus
                                             // len_sCheckMsr - 1 starts a frame. Any other byte
                                             // drops back to waiting for STX.
@@ -1271,7 +1271,7 @@ namespace Quadetix.Net
                                     }
                                     else
                                     {
-                                        ch = (int)sData[count];
+                                        ch = sData[count];
                                         // MFStatus tracks how far the byte sequence 0x21, 0x01,
                                         // 0x02 has been matched. In state 3, 0x22 returns to state
                                         // 0, and ESC followed by 0x21 ends the read.
@@ -1503,11 +1503,11 @@ namespace Quadetix.Net
                                         // 0x43. Any other byte marks the read as failed.
                                         if (trackbuf[count] >= 0 && trackbuf[count] <= 9)
                                         {
-                                            calc1 &= (byte)trackbuf[count];
+                                            calc1 &= trackbuf[count];
                                         }
                                         else if (trackbuf[count] >= 0x0E && trackbuf[count] <= 0x43)
                                         {
-                                            calc2 |= (byte)trackbuf[count];
+                                            calc2 |= trackbuf[count];
                                         }
                                         else
                                         {
@@ -1673,7 +1673,7 @@ namespace Quadetix.Net
 
 
                 this.MyBitmapFile = await ApplicationData.Current.LocalFolder.GetFileAsync(BitmapFileName);
-                saveBitmap = (WriteableBitmap)await WriteableBitmapExtensions.FromContent(this.MyBitmapFile);
+                saveBitmap = await WriteableBitmapExtensions.FromContent(this.MyBitmapFile);
                 MyBitmap = saveBitmap;
 
                 // The scale factor is capped at 72.
@@ -1741,10 +1741,10 @@ namespace Quadetix.Net
                         {
                             for (iCnt2 = 0; iCnt2 < widthSize; iCnt2++)
                             {
-                                pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths))] = 255;
-                                pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 1)] = 255;
-                                pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 2)] = 255;
-                                pixels2[(int)(((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 3)] = 255;
+                                pixels2[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths)] = 255;
+                                pixels2[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 1] = 255;
+                                pixels2[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 2] = 255;
+                                pixels2[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 3] = 255;
                                 if (widthCnt1 < width && widthCnt < height)
                                 {
                                     if (pixels[((widthCnt1 + iCnt2) * 4) + (((widthCnt + iCnt3) * 4) * widths) + 3] == 255)
@@ -1763,10 +1763,10 @@ namespace Quadetix.Net
                             }
                         }
                         // A dot turns black, any other pixel white.
-                        pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths))] = (byte)(iCnt > 0 ? 0 : 255);
-                        pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths) + 1)] = (byte)(iCnt > 0 ? 0 : 255);
-                        pixels2[(int)(((widthCnt1) * 4) + (((widthCnt) * 4) * widths) + 2)] = (byte)(iCnt > 0 ? 0 : 255);
-                        pixels2[(int)((widthCnt1 * 4) + (((widthCnt) * 4) * widths) + 3)] = 255;
+                        pixels2[((widthCnt1) * 4) + (((widthCnt) * 4) * widths)] = (byte)(iCnt > 0 ? 0 : 255);
+                        pixels2[((widthCnt1) * 4) + (((widthCnt) * 4) * widths) + 1] = (byte)(iCnt > 0 ? 0 : 255);
+                        pixels2[((widthCnt1) * 4) + (((widthCnt) * 4) * widths) + 2] = (byte)(iCnt > 0 ? 0 : 255);
+                        pixels2[(widthCnt1 * 4) + (((widthCnt) * 4) * widths) + 3] = 255;
 
                         //Monochrome conversion end
 
@@ -1785,7 +1785,7 @@ namespace Quadetix.Net
                     return -205;
                 }
 
-                saveBitmap = await PixelBufferToWriteableBitmap(pixels2, (int)widths, (int)heights);
+                saveBitmap = await PixelBufferToWriteableBitmap(pixels2, widths, heights);
                 MyBitmap = saveBitmap;
                 this.MyBitmapFile = await MyBitmap.SaveToFile(BitmapFileName, CreationCollisionOption.ReplaceExisting);
 
@@ -1935,7 +1935,7 @@ namespace Quadetix.Net
                     {
                         // Only the bytes up to sendpoint are written, the same count that is sent
                         // to the printer.
-                        stream.Write(sendstring, 0, (int)sendpoint);
+                        stream.Write(sendstring, 0, sendpoint);
                     }
 
 
@@ -1972,7 +1972,7 @@ namespace Quadetix.Net
                     return -203;
                 }
 
-                saveBitmap = await PixelBufferToWriteableBitmap((byte[])pixels2.Clone(), (int)MyBitmap.PixelWidth, (int)MyBitmap.PixelHeight);
+                saveBitmap = await PixelBufferToWriteableBitmap((byte[])pixels2.Clone(), MyBitmap.PixelWidth, MyBitmap.PixelHeight);
 
                 MyBitmap = saveBitmap;
                 this.MyBitmapFile = await MyBitmap.SaveToFile(BitmapFileName, CreationCollisionOption.ReplaceExisting);

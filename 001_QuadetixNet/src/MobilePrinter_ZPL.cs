@@ -83,7 +83,7 @@ namespace Quadetix.Net
                     int stride = w * 4;
                     // Each output row is padded to whole bytes, for example a width of 203 gives
                     // 25 full bytes plus one, so 26 bytes.
-                    widthbytes = (int)(w / 8);
+                    widthbytes = w / 8;
                     if (w % 8 > 0)
                         widthbytes++;
 

@@ -95,8 +95,8 @@ namespace Quadetix.Net
                                 // target of 384 on a 500-pixel image gives scale 76, so the result
                                 // is 380 x 0.76 of the height rather than exactly 384 wide.
                                 int scale = width * 100 / image.PixelWidth;
-                                uint scaledWidth = (uint)((long)(uint)scale * image.PixelWidth / 100L);
-                                uint scaledHeight = (uint)((long)(uint)scale * image.PixelHeight / 100L);
+                                uint scaledWidth = (uint)((uint)scale * image.PixelWidth / 100L);
+                                uint scaledHeight = (uint)((uint)scale * image.PixelHeight / 100L);
                                 bmp = await ResizeWritableBitmap(reBmp, scaledWidth, scaledHeight);
                                 break;
                         }
@@ -144,11 +144,11 @@ namespace Quadetix.Net
 
                         // The row length is rounded up to whole bytes, eight dots each. For
                         // example, a width of 380 gives 47.5, which becomes 48 bytes per row.
-                        int readDots = (int)(width / 8);
+                        int readDots = width / 8;
                         if ((width % 8) > 0)
                             readDots++;
 
-                        int heightDots = (int)(height / 8);
+                        int heightDots = height / 8;
                         if ((height % 8) > 0)
                             heightDots++;
 
@@ -230,10 +230,10 @@ namespace Quadetix.Net
                         // the width in bytes and the height in dots, each as a low byte then a
                         // high byte, so both must stay below 65536.
                         byte[] GS_v_0_header = new byte[8];
-                        GS_v_0_header[0] = (byte)29;
-                        GS_v_0_header[1] = (byte)118;
-                        GS_v_0_header[2] = (byte)48;
-                        GS_v_0_header[3] = (byte)48;
+                        GS_v_0_header[0] = 29;
+                        GS_v_0_header[1] = 118;
+                        GS_v_0_header[2] = 48;
+                        GS_v_0_header[3] = 48;
                         GS_v_0_header[4] = (byte)(readDots % 256);
                         GS_v_0_header[5] = (byte)(readDots / 256);
                         GS_v_0_header[6] = (byte)(height % 256);

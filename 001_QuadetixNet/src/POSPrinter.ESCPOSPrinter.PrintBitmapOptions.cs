@@ -67,14 +67,14 @@ namespace Quadetix.Net
                     {
                         switch (StorageType)
                         {
-                            case (long)0:
+                            case 0:
                                 //  main app folder
                                 MyinstalledLocation = Windows.ApplicationModel.Package.Current.InstalledLocation;
                                 // The name is appended to the install path as is, so it must begin
                                 // with a path separator.
                                 BitmapFile = await StorageFile.GetFileFromPathAsync(MyinstalledLocation.Path + BitmapFileName);
                                 break;
-                            case (long)1:
+                            case 1:
                                 //  Pictures Library
                                 BitmapFile = await Windows.Storage.KnownFolders.PicturesLibrary.GetFileAsync(BitmapFileName);
                                 break;
@@ -158,7 +158,7 @@ namespace Quadetix.Net
                     }
 
                     int width = BitmapImageWidthInPixels;
-                    int newWidth = (int)width;
+                    int newWidth = width;
                     int height = BitmapImageHeightInPixels;
 
                     int RowDataSize;
