@@ -127,8 +127,8 @@ namespace Plugin.RalbeRix
             while ((iLength = obj.ReadBytesAvailable()) > 0)
             {
                 NSData nsData = obj.ReadData((nuint)iLength);
-                buffer = new byte[(ulong)nsData.Length];
-                Marshal.Copy(nsData.Bytes, buffer, 0, Convert.ToInt32((ulong)nsData.Length));
+                buffer = new byte[nsData.Length];
+                Marshal.Copy(nsData.Bytes, buffer, 0, Convert.ToInt32(nsData.Length));
                 if (buffer.Length > 0)
                     lastByte = buffer[buffer.Length - 1];
                 // rcvResponse holds at most 512 bytes, so later bytes past that are dropped from
@@ -154,7 +154,7 @@ namespace Plugin.RalbeRix
                 }
                 else
                 {
-                    int stat = (int)(lastByte & 0x0F);
+                    int stat = lastByte & 0x0F;
                     if (stat == 0)
                     {
                     }
@@ -280,7 +280,7 @@ namespace Plugin.RalbeRix
 
         public async Task<int> connect(string macAddress)
         {
-            nint NPTR = (nint)0;
+            nint NPTR = 0;
             string macAddr = string.Empty;
             string tcpAddress = string.Empty;
             await Task.Delay(1);

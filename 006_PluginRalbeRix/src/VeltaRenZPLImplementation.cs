@@ -186,7 +186,7 @@ namespace Plugin.RalbeRix
 				}
 				else
 				{
-					int tempStatus = (int)dataBuf[i - 1] & 15;
+					int tempStatus = dataBuf[i - 1] & 15;
 					currentStatus = tempStatus;
 				}
 			}
@@ -262,7 +262,7 @@ namespace Plugin.RalbeRix
 				NSNotificationCenter.DefaultCenter.RemoveObserver(observer);
 				EAAccessoryManager.SharedAccessoryManager.UnregisterForLocalNotifications();
 			}
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printerCheck()
@@ -378,29 +378,29 @@ namespace Plugin.RalbeRix
 		public async Task<int> setupPrinter(char orientation, char mTrack, int width, int height)
 		{
 			await Task.Delay(1);
-			zpl.SetupPrinter(orientation.ToString(), mTrack.ToString(), (int)width, (int)height);
-			return (int)0;
+			zpl.SetupPrinter(orientation.ToString(), mTrack.ToString(), width, height);
+			return 0;
 		}
 
 		public async Task<int> setInternationalFont(int internationalFont)
 		{
 			await Task.Delay(1);
 			zpl.SetInternationalFont(internationalFont);
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> startPage()
 		{
 			await Task.Delay(1);
 			zpl.StartPage();
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> endPage(int iQuantity)
 		{
 			await Task.Delay(1);
 			zpl.EndPage(iQuantity);
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> setSpeed(string strSpeed)
@@ -408,28 +408,28 @@ namespace Plugin.RalbeRix
 			await Task.Delay(1);
 			// A non-numeric string makes int.Parse throw FormatException.
 			zpl.SetSpeed(int.Parse(strSpeed));
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> setDarkness(string strDarkness)
 		{
 			await Task.Delay(1);
 			zpl.SetDarkness(int.Parse(strDarkness));
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printTextFormat(char deviceFont, char orientation, int height, int width, int x, int y, string data, string format, string increment)
 		{
 			await Task.Delay(1);
-			zpl.PrintTextFormat(deviceFont.ToString(), orientation.ToString(), (int)width, (int)height, (int)x, (int)y, data, format, increment);
-			return (int)0;
+			zpl.PrintTextFormat(deviceFont.ToString(), orientation.ToString(), width, height, x, y, data, format, increment);
+			return 0;
 		}
 
 		public async Task<int> printText(char deviceFont, char orientation, int height, int width, int x, int y, string data)
 		{
 			await Task.Delay(1);
-			zpl.PrintText(deviceFont.ToString(), orientation.ToString(), (int)width, (int)height, (int)x, (int)y, data);
-			return (int)0;
+			zpl.PrintText(deviceFont.ToString(), orientation.ToString(), width, height, x, y, data);
+			return 0;
 		}
 
 		public async Task<int> setBarCodeField(int moduleWidth, string ratio, int barHeight)
@@ -440,14 +440,14 @@ namespace Plugin.RalbeRix
 			command = "^BY" + moduleWidth + "," + ratio + "," + barHeight;
 			await Task.Delay(1);
 			zpl.DirectCommand(command);
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printBarCode(string barcodeType, int x, int y, string data)
 		{
 			await Task.Delay(1);
-			zpl.PrintBarcode(barcodeType, "", (int)x, (int)y, data);
-			return (int)0;
+			zpl.PrintBarcode(barcodeType, "", x, y, data);
+			return 0;
 		}
 
 		public async Task<int> printBarCode(string barcodeType, int moduleWidth, string ratio, int barHeight, int x, int y, string data)
@@ -456,89 +456,89 @@ namespace Plugin.RalbeRix
 			// The defaults are sent first so that they apply to the barcode printed next.
 			await setBarCodeField(moduleWidth, ratio, barHeight);
 			zpl.PrintBarcode(barcodeType, "", x, y, data);
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printPDF417(int x, int y, char orientation, int security, int numOfColumn, int numOfRow, char truncate, string data)
 		{
 			await Task.Delay(1);
-			zpl.PrintPDF417((int)x, (int)y, orientation.ToString(), numOfColumn, security, numOfRow, truncate.ToString(), data);
-			return (int)0;
+			zpl.PrintPDF417(x, y, orientation.ToString(), numOfColumn, security, numOfRow, truncate.ToString(), data);
+			return 0;
 		}
 
 		public async Task<int> printQRCode(int x, int y, int model, int magfactor, char ECL, string data)
 		{
 			await Task.Delay(1);
 			// The orientation is fixed at "N".
-			zpl.PrintQRCODE((int)x, (int)y, "N", model, magfactor, data);
-			return (int)0;
+			zpl.PrintQRCODE(x, y, "N", model, magfactor, data);
+			return 0;
 		}
 
 		public async Task<int> printDataMatrix(int x, int y, char orientation, int quality, int cellSize, string data)
 		{
 			await Task.Delay(1);
 			zpl.PrintDataMatrix(x, y, orientation.ToString(), cellSize, quality, data);
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printDataMatrix(int x, int y, char orientation, int quality, int columns, int rows, string data)
 		{
 			await Task.Delay(1);
 			zpl.PrintDataMatrix(x, y, orientation.ToString(), columns, quality, data);
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printBitmap(string imageFilePath, int x, int y)
 		{
 			await Task.Delay(1);			
 			zpl.PrintBitmap(imageFilePath, x, y, 5);
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> downloadGraphic(string imageFilePath, string imageSavedName)
 		{
 			await Task.Delay(1);			
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printGraphic(string imageSavedName, int x, int y, int xMagnification, int yMagnification)
 		{
 			await Task.Delay(1);			
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> deleteGraphic(string imageSavedName)
 		{
 			await Task.Delay(1);			
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printDiagonalLine(int x, int y, int width, int height, int thickness, char lineColor, char direction)
 		{
 			await Task.Delay(1);			
 			zpl.PrintDiagonalLine(x, y, width, height, thickness, lineColor.ToString(), direction.ToString());
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printRectangle(int x, int y, int width, int height, int thickness, char lineColor, int rounding)
 		{
 			await Task.Delay(1);			
 			zpl.PrintRectangle(x, y, width, height, thickness, lineColor.ToString(), rounding);
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printCircle(int x, int y, int diameter, int thickness, char lineColor)
 		{
 			await Task.Delay(1);			
 			zpl.PrintCircle(x, y, diameter, thickness, lineColor.ToString());
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> printEllipse(int x, int y, int width, int height, int thickness, char lineColor)
 		{
 			await Task.Delay(1);			
 			zpl.PrintEllipse(x, y, width, height, thickness, lineColor.ToString());
-			return (int)0;
+			return 0;
 		}
 
 		public async Task<int> directCommand(string command)
@@ -547,7 +547,7 @@ namespace Plugin.RalbeRix
 			// The command text is sent exactly as given.
 			zpl.PrintString(command);
 			
-			return (int)0;
+			return 0;
 		}
 
 		public string getStoragePath()
@@ -572,7 +572,7 @@ namespace Plugin.RalbeRix
 			await Task.Delay(1);			
 			// sendBuf must hold at least one element, for the same reason as in getPrinterInfo.
 			zpl.SetPrinterInfo(ref sendBuf[0], wLength);
-			return (int)0;
+			return 0;
 		}
 
 
