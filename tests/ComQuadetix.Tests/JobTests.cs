@@ -10,7 +10,7 @@ using Com.Quadetix.Jpos.Printer;
 using Com.Quadetix.Port.Android;
 using Com.Quadetix.Request.Android;
 
-// One test per job A1-A9: the binding is called as an app calls it; the Java call that reached
+// One test per job: the binding is called as an app calls it; the Java call that reached
 // the stand-in Java side (stubs/Android) is checked. One class, so the shared record is not raced.
 public class JobTests
 {
@@ -22,7 +22,7 @@ public class JobTests
 		JavaSide.Calls.Last (c => c.Class == "com/quadetix/" + cls && c.Member == member);
 
 	[Fact]
-	public void A1_EscPosPrinterPrintsText ()
+	public void EscPosPrinterPrintsText ()
 	{
 		new ESCPOSPrinter ("ISO-8859-1").PrintText ("abc", ESCPOSConst.CmpAlignmentCenter, ESCPOSConst.CmpFntBold, 1);
 		var c = Call ("jpos/printer/ESCPOSPrinter", "printText");
@@ -31,28 +31,28 @@ public class JobTests
 	}
 
 	[Fact]
-	public void A2_ZplPrinterPrintsText ()
+	public void ZplPrinterPrintsText ()
 	{
 		new ZPLPrinter ().PrintText ('A', 'N', 30, 20, 10, 5, "label");
 		Assert.Equal (new object [] { 'A', 'N', 30, 20, 10, 5, "label" }, Call ("jpos/printer/ZPLPrinter", "printText").Args);
 	}
 
 	[Fact]
-	public void A3_CpclBuildsText ()
+	public void CpclBuildsText ()
 	{
 		new CPCL ().PrintCPCLText (0, 4, 0, 10, 20, "box", 0);
 		Assert.Equal (new object [] { 0, 4, 0, 10, 20, "box", 0 }, Call ("jpos/command/CPCL", "printCPCLText").Args);
 	}
 
 	[Fact]
-	public void A4_PosPrinterServicePrintsNormal ()
+	public void PosPrinterServicePrintsNormal ()
 	{
 		new POSPrinterService ().PrintNormal (2, "pos");
 		Assert.Equal (new object [] { 2, "pos" }, Call ("jpos/POSPrinterService", "printNormal").Args);
 	}
 
 	[Fact]
-	public void A5_ImageIsLoadedAndConverted ()
+	public void ImageIsLoadedAndConverted ()
 	{
 		new ImageLoader ().ImageLoad ("logo.png");
 		var pixels = new [] { new [] { 0, 255 }, new [] { 255, 0 } };
@@ -62,7 +62,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void A6_DukptReaderSelectsTrack ()
+	public void DukptReaderSelectsTrack ()
 	{
 		Assert.Equal (0, DUKPTMSR.Instance.SelectTrack (ESCPOSConst.CmpMsrTrack2));
 		Assert.Equal ("static", Call ("request/android/DUKPTMSR", "getInstance").Kind);
@@ -70,7 +70,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void A7_UsbPortReadsWithTimeout ()
+	public void UsbPortReadsWithTimeout ()
 	{
 		var usb = Java.Lang.Object.GetObject<UsbDeviceConnection> (JavaSide.NewObject ("android/hardware/usb/UsbDeviceConnection"), JniHandleOwnership.TransferLocalRef);
 		new UsbPort (usb).ReadData (new byte [] { 1, 2 }, 300);
@@ -78,7 +78,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void A8_RequestHandlerStatusSetsEmulation ()
+	public void RequestHandlerStatusSetsEmulation ()
 	{
 		RequestHandlerStatus.Instance.SetEmulation (1);
 		new RequestHandler ().Run ();
@@ -87,7 +87,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void A9_JposExceptionIsCreatedInJava ()
+	public void JposExceptionIsCreatedInJava ()
 	{
 		var e = new JposException (111, 2, "paper out");
 		Assert.Equal (0, e.ErrorCode);

@@ -7,7 +7,7 @@ using Plugin.RalbeRix.Abstractions;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// R1-R10: each job through the plug-in as the iOS app calls it, asserting what reached the native side.
+// Each job through the plug-in as the iOS app calls it, asserting what reached the native side.
 public class PluginTests
 {
 	static object [] Args (string selector) => NativeSide.Sent (selector).Last ().Args;
@@ -20,7 +20,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public async Task R1_CreateServicesWithCodePage ()
+	public async Task CreateServicesWithCodePage ()
 	{
 		var escp = CrossRalbeRix.Current.createEscposService (949);
 		Assert.Same (escp, CrossRalbeRix.Current.createEscposService ());
@@ -31,7 +31,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public async Task R2_ConnectableDevices ()
+	public async Task ConnectableDevices ()
 	{
 		NativeSide.ConnectedPrinters.Add ("Printer A");
 		var list = await CrossRalbeRix.Current.createZplService ().connectableDevice ();
@@ -44,7 +44,7 @@ public class PluginTests
 	[InlineData ("escp")]
 	[InlineData ("cpcl")]
 	[InlineData ("zpl")]
-	public async Task R3_ConnectLanAndBluetoothThenDisconnect (string kind)
+	public async Task ConnectLanAndBluetoothThenDisconnect (string kind)
 	{
 		Func<string, Task<int>> connect = kind == "escp" ? CrossRalbeRix.Current.createEscposService ().connect
 			: kind == "cpcl" ? CrossRalbeRix.Current.createCpclService ().connect : CrossRalbeRix.Current.createZplService ().connect;
@@ -60,7 +60,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public async Task R4_TextJobs ()
+	public async Task TextJobs ()
 	{
 		var escp = await Escp ();
 		await escp.printText ("Total\n", 1, 8, 17);
@@ -74,7 +74,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public async Task R5_BarcodesAndImages ()
+	public async Task BarcodesAndImages ()
 	{
 		var escp = await Escp ();
 		await escp.printBarCode ("QRDATA", 202, 4, 1, 1, 0);
@@ -86,7 +86,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public async Task R6_PageMode ()
+	public async Task PageMode ()
 	{
 		var escp = await Escp ();
 		await escp.setPageMode (true);
@@ -100,7 +100,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public async Task R7_StatusOnEachService ()
+	public async Task StatusOnEachService ()
 	{
 		var escp = await Escp ();
 		Assert.Equal (0, await escp.printResults ());
@@ -117,7 +117,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public async Task R8_CpclLabel ()
+	public async Task CpclLabel ()
 	{
 		var cpcl = CrossRalbeRix.Current.createCpclService ();
 		await cpcl.connect ("127.0.0.1");
@@ -134,7 +134,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public async Task R9_ZplLabel ()
+	public async Task ZplLabel ()
 	{
 		var zpl = CrossRalbeRix.Current.createZplService ();
 		await zpl.connect ("127.0.0.1");
@@ -150,7 +150,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public async Task R10_RawAndDeviceInfo ()
+	public async Task RawAndDeviceInfo ()
 	{
 		var escp = await Escp ();
 		await escp.directCommand (new byte [] { 0x1B, 0x40 });

@@ -55,7 +55,7 @@ namespace QuadetixNet.Tests
         const string Raster = "\x80\x80\x70\x00\x00\x00\n";
 
         [Fact]
-        public async Task C1_connects_over_WiFi_checks_the_printer_and_disconnects()
+        public async Task connects_over_WiFi_checks_the_printer_and_disconnects()
         {
             var p = new MobilePrinter.CPCLPrinter();
             Assert.Equal(0, await p.ConnectPrinter("127.0.0.1", fx.Device.Port));
@@ -66,7 +66,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task C2_composes_and_prints_a_label()
+        public async Task composes_and_prints_a_label()
         {
             var p = await fx.Connected();
             p.SetForm(0, 200, 200, 400, 1);
@@ -90,7 +90,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task C3_prints_1D_and_2D_barcodes()
+        public async Task prints_1D_and_2D_barcodes()
         {
             var p = await fx.Connected();
             p.SetBarcode(7, 0, 5);
@@ -100,7 +100,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task C4_prints_images_as_CG_raster()
+        public async Task prints_images_as_CG_raster()
         {
             var p = await fx.Connected();
             File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "cpcl9x2.png"), Png.Concat(new byte[200]).ToArray()); // file > 9 x 3 x 4 bytes
@@ -113,7 +113,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task C4_prints_a_stored_image_as_hex_graphics()
+        public async Task prints_a_stored_image_as_hex_graphics()
         {
             var p = await fx.Connected();
             File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "cpcl9x3.png"), Png);
@@ -123,7 +123,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task C5_reads_the_status()
+        public async Task reads_the_status()
         {
             var p = await fx.Connected();
             Assert.Equal(0, await p.GetStatus());
@@ -133,7 +133,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task C6_reads_a_card_and_cancels_a_read()
+        public async Task reads_a_card_and_cancels_a_read()
         {
             var p = await fx.Connected();
             Assert.Equal(0, await p.SelectTrack(2));
@@ -156,7 +156,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public void C7_measures_device_font_text()
+        public void measures_device_font_text()
         {
             var p = new MobilePrinter.CPCLPrinter();
             Assert.Equal(47, p.GetDevFontHeight(4, 2));

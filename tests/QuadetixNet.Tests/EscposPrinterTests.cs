@@ -9,7 +9,7 @@ using Windows.Storage;
 
 namespace QuadetixNet.Tests
 {
-    // MobilePrinter.ESCPOSPrinter jobs E1-E10 against the in-process stand-in printer.
+    // MobilePrinter.ESCPOSPrinter jobs against the in-process stand-in printer.
     public class EscposPrinterTests
     {
         static readonly Encoding Latin1 = Encoding.Latin1;
@@ -43,7 +43,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E1_E3_lists_paired_printers_and_the_vendor_check_refuses_them_with_3()
+        public async Task lists_paired_printers_and_the_vendor_check_refuses_them_with_3()
         {
             Environment.SetEnvironmentVariable("QUADETIX_BT_PRINTERS", "Receipt|00:11:22:33:44:55|127.0.0.1:1");
             var p = new MobilePrinter.ESCPOSPrinter();
@@ -58,7 +58,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E3_behind_the_vendor_check_text_and_status_go_over_the_Bluetooth_slot()
+        public async Task behind_the_vendor_check_text_and_status_go_over_the_Bluetooth_slot()
         {
             Environment.SetEnvironmentVariable("QUADETIX_BT_PRINTERS", "Receipt|00:11:22:33:44:55|127.0.0.1:1");
             using var printer = new StandInPrinter();
@@ -75,7 +75,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E2_connects_by_ip_and_port_with_the_status_check_and_disconnects()
+        public async Task connects_by_ip_and_port_with_the_status_check_and_disconnects()
         {
             using var printer = new StandInPrinter();
             var p = new MobilePrinter.ESCPOSPrinter();
@@ -87,7 +87,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E4_prints_text_with_alignment_attributes_and_size()
+        public async Task prints_text_with_alignment_attributes_and_size()
         {
             var (printer, p) = await Connected();
             using (printer)
@@ -99,7 +99,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E5_prints_a_barcode_with_GS_k()
+        public async Task prints_a_barcode_with_GS_k()
         {
             var (printer, p) = await Connected();
             using (printer)
@@ -111,7 +111,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E6_prints_QR_and_PDF417_codes()
+        public async Task prints_QR_and_PDF417_codes()
         {
             var (printer, p) = await Connected();
             using (printer)
@@ -124,7 +124,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E7_prints_an_image_file_as_GS_v_0_raster_of_its_dots()
+        public async Task prints_an_image_file_as_GS_v_0_raster_of_its_dots()
         {
             // 200x100, dark top-left 50x50: at widthSize 2, 192x96 dots (24 bytes a row, mode 1), dark top-left 48x48.
             Png(Path.Combine(ApplicationData.Current.LocalFolder.Path, "e7.png"), 200, 100, (x, y) => x < 50 && y < 50);
@@ -160,7 +160,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E8_page_mode_area_and_positions()
+        public async Task page_mode_area_and_positions()
         {
             var (printer, p) = await Connected();
             using (printer)
@@ -187,7 +187,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E9_reads_the_printer_status_and_print_results()
+        public async Task reads_the_printer_status_and_print_results()
         {
             var (printer, p) = await Connected();
             using (printer)
@@ -201,7 +201,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E10_arms_the_card_reader_and_reads_three_tracks()
+        public async Task arms_the_card_reader_and_reads_three_tracks()
         {
             var (printer, p) = await Connected();
             using (printer)
@@ -218,7 +218,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task E10_behind_the_vendor_check_a_shorter_second_card_keeps_nothing_of_the_first()
+        public async Task behind_the_vendor_check_a_shorter_second_card_keeps_nothing_of_the_first()
         {
             Environment.SetEnvironmentVariable("QUADETIX_BT_PRINTERS", "Receipt|00:11:22:33:44:55|127.0.0.1:1");
             using var printer = new StandInPrinter();

@@ -32,7 +32,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task P1_finds_connects_and_disconnects()
+        public async Task finds_connects_and_disconnects()
         {
             using var printer = new StandInPrinter();
             Environment.SetEnvironmentVariable("QUADETIX_BT_PRINTERS", "Pos|00:11:22:33:44:55|127.0.0.1:1");
@@ -48,7 +48,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task P2_prints_text_and_a_QR_code()
+        public async Task prints_text_and_a_QR_code()
         {
             using var printer = new StandInPrinter();
             var pos = await Open(printer);
@@ -70,7 +70,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task P3_cuts_the_paper_and_opens_the_drawer()
+        public async Task cuts_the_paper_and_opens_the_drawer()
         {
             using var printer = new StandInPrinter();
             var pos = await Open(printer);
@@ -81,7 +81,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task P4_prints_an_image_file_and_stored_images()
+        public async Task prints_an_image_file_and_stored_images()
         {
             using var printer = new StandInPrinter();
             File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "pos-test.png"), Convert.FromBase64String(Png).Concat(new byte[1000]).ToArray());
@@ -93,7 +93,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task P5_reads_the_status_and_print_results()
+        public async Task reads_the_status_and_print_results()
         {
             using var printer = new StandInPrinter();
             var pos = await Open(printer);
@@ -105,7 +105,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task P6_reads_a_magnetic_card()
+        public async Task reads_a_magnetic_card()
         {
             using var printer = new StandInPrinter { CardTracks = new[] { "%B41^DOE?", ";41=25?", ";01=45?" } };
             var pos = await Open(printer);
@@ -117,7 +117,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task P7_QueryPrinterStatus_fails_the_vendor_check_on_the_stand_in()
+        public async Task QueryPrinterStatus_fails_the_vendor_check_on_the_stand_in()
         {
             using var printer = new StandInPrinter();
             var pos = await Open(printer);

@@ -10,7 +10,7 @@ using StbImageWriteSharp;
 
 namespace QuadetixNet.Tests
 {
-    // MobilePrinter.ZPLPrinter jobs Z1-Z6 (connect, label, barcodes, shapes, images, status) against the in-process stand-in printer.
+    // MobilePrinter.ZPLPrinter jobs (connect, label, barcodes, shapes, images, status) against the in-process stand-in printer.
     public class ZplPrinterTests
     {
         static readonly ZPLConst C = new ZPLConst();
@@ -43,7 +43,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task Z1_connects_over_wifi_through_the_id_check_and_disconnects()
+        public async Task connects_over_wifi_through_the_id_check_and_disconnects()
         {
             using var printer = new StandInPrinter();
             var zpl = new MobilePrinter.ZPLPrinter();
@@ -55,7 +55,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task Z2_composes_and_prints_a_label()
+        public async Task composes_and_prints_a_label()
         {
             var (printer, zpl) = await Connected();
             using (printer)
@@ -75,7 +75,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task Z3_prints_barcodes()
+        public async Task prints_barcodes()
         {
             var (printer, zpl) = await Connected();
             using (printer)
@@ -91,7 +91,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task Z4_draws_shapes()
+        public async Task draws_shapes()
         {
             var (printer, zpl) = await Connected();
             using (printer)
@@ -106,7 +106,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task Z5_prints_an_image_and_a_stored_graphic()
+        public async Task prints_an_image_and_a_stored_graphic()
         {
             string png = Png("#.#.#.#.#.", ".#.#.#.#.#", "#.#.#.#.#.", ".#.#.#.#.#");
             File.AppendAllText(png, new string(' ', 200)); // file > 10 x 4 x 4 bytes
@@ -125,7 +125,7 @@ namespace QuadetixNet.Tests
         }
 
         [Fact]
-        public async Task Z6_reads_the_printer_status()
+        public async Task reads_the_printer_status()
         {
             var (printer, zpl) = await Connected();
             using (printer)

@@ -14,7 +14,7 @@ using Plugin = QuadetixPlugin.Quadetix;
 
 namespace QuadetixPlugin.Tests
 {
-    // Jobs Q1-Q8: QuadetixPlugin.Quadetix called as the UWP app calls it, against the stand-in printer.
+    // QuadetixPlugin.Quadetix called as the UWP app calls it, against the stand-in printer.
     public class QuadetixTests
     {
         // Constructs the component, connects it over Wi-Fi, runs the job, disconnects; the printer keeps what it got.
@@ -33,7 +33,7 @@ namespace QuadetixPlugin.Tests
             Assert.True(printer.WaitFor(r => Encoding.Latin1.GetString(r).Contains(text), 3000), printer.ReceivedText);
 
         [Fact]
-        public async Task Q1_GetPairedBluetooth_gives_the_paired_addresses()
+        public async Task GetPairedBluetooth_gives_the_paired_addresses()
         {
             Environment.SetEnvironmentVariable("QUADETIX_BT_PRINTERS", "A|00:11:22:33:44:55|127.0.0.1:1;B|00:11:22:33:44:66|127.0.0.1:2");
             new Plugin();
@@ -43,14 +43,14 @@ namespace QuadetixPlugin.Tests
         }
 
         [Fact]
-        public async Task Q2_ConnectDevice_reaches_the_printer_and_then_its_closed_port_gives_2()
+        public async Task ConnectDevice_reaches_the_printer_and_then_its_closed_port_gives_2()
         {
             var printer = await Job(p => { Sent(p, ""); return Task.CompletedTask; });
             Assert.Equal(2, await Plugin.ConnectDevice("127.0.0.1:" + printer.Port));
         }
 
         [Fact]
-        public async Task Q3_SetCharacterSet_picks_the_code_page_and_GetStatus_is_normal()
+        public async Task SetCharacterSet_picks_the_code_page_and_GetStatus_is_normal()
         {
             await Job(async p =>
             {
@@ -63,7 +63,7 @@ namespace QuadetixPlugin.Tests
         }
 
         [Fact]
-        public async Task Q4_PrintNormal_and_PrintText()
+        public async Task PrintNormal_and_PrintText()
         {
             await Job(async p =>
             {
@@ -76,7 +76,7 @@ namespace QuadetixPlugin.Tests
         }
 
         [Fact]
-        public async Task Q5_PrintBarCode_PrintQRCode_PrintPDF417()
+        public async Task PrintBarCode_PrintQRCode_PrintPDF417()
         {
             await Job(async p =>
             {
@@ -90,7 +90,7 @@ namespace QuadetixPlugin.Tests
         }
 
         [Fact]
-        public async Task Q6_PrintImage_prints_the_dots_of_a_file_of_the_apps_local_folder()
+        public async Task PrintImage_prints_the_dots_of_a_file_of_the_apps_local_folder()
         {
             string logo = Path.Combine(AppContext.BaseDirectory, "logo.png");
             File.Copy(logo, Path.Combine(ApplicationData.Current.LocalFolder.Path, "q6.png"), true);
@@ -107,7 +107,7 @@ namespace QuadetixPlugin.Tests
         }
 
         [Fact]
-        public async Task Q7_LineFeed()
+        public async Task LineFeed()
         {
             await Job(async p =>
             {
@@ -118,7 +118,7 @@ namespace QuadetixPlugin.Tests
         }
 
         [Fact]
-        public async Task Q8_SetMSRMode_ReadMSR_gives_the_tracks_and_CancelMSR_ends_a_read_with_minus_1()
+        public async Task SetMSRMode_ReadMSR_gives_the_tracks_and_CancelMSR_ends_a_read_with_minus_1()
         {
             string[] tracks = { "%B4111^DOE/J^2512?", ";4111=2512?", ";0123=4567?" };
             await Job(async p =>

@@ -6,13 +6,13 @@ using Xamarin.Quadetix.iOSSDK;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// I1-I8: the binding used directly, asserting the receiver class, selector and arguments that reached the native side.
+// The binding used directly, asserting the receiver class, selector and arguments that reached the native side.
 public class BindingTests
 {
 	static NativeMessage Last (string selector) => NativeSide.Sent (selector).Last ();
 
 	[Fact]
-	public void I1_EscPosReceipt ()
+	public void EscPosReceipt ()
 	{
 		var p = new ESCPOSPrinter ();
 		p.OpenPort ("127.0.0.1", 9100);
@@ -26,7 +26,7 @@ public class BindingTests
 	}
 
 	[Fact]
-	public void I2_CpclLabel ()
+	public void CpclLabel ()
 	{
 		var p = new CPCLPrinter ();
 		p.SetForm (0, 200, 200, 300, 1);
@@ -37,7 +37,7 @@ public class BindingTests
 	}
 
 	[Fact]
-	public void I3_ZplLabel ()
+	public void ZplLabel ()
 	{
 		var p = new ZPLPrinter ();
 		p.StartPage ();
@@ -48,7 +48,7 @@ public class BindingTests
 	}
 
 	[Fact]
-	public void I4_EplLabel ()
+	public void EplLabel ()
 	{
 		var p = new EPLPrinter ();
 		p.SetupPrinter ("4", "3", 0, "0.12", "0", 10, 3, 0);
@@ -60,7 +60,7 @@ public class BindingTests
 	}
 
 	[Fact]
-	public void I5_BluetoothSession ()
+	public void BluetoothSession ()
 	{
 		var bt = EABluetoothPort.sharedController ();
 		Assert.False (bt.OpenSession);
@@ -75,7 +75,7 @@ public class BindingTests
 	}
 
 	[Fact]
-	public void I6_RawPort ()
+	public void RawPort ()
 	{
 		NativeSide.ConnectedPrinters.Add ("P1");
 		var port = new PortDirect ();
@@ -92,7 +92,7 @@ public class BindingTests
 	}
 
 	[Fact]
-	public void I7_CallbackData ()
+	public void CallbackData ()
 	{
 		var cb = new CallbackData (NSData.FromArray (new byte [] { 1, 2 }), 2, 5);
 		cb.DataLength = 7;
@@ -105,7 +105,7 @@ public class BindingTests
 	[InlineData ("zpl", "ZPL_BCS_QRCode")]
 	[InlineData ("epl", "LK_EPL_BCS_128A")]
 	[InlineData ("bt", "EAAccessoryDidConnectNotification")]
-	public void I8_ConstantsFromNativeLibrary (string cls, string symbol)
+	public void ConstantsFromNativeLibrary (string cls, string symbol)
 	{
 		var value = cls == "zpl" ? zplConstants.ZPL_BCS_QRCode : cls == "epl" ? eplConstants.LK_EPL_BCS_128A : bluetoothConstants.EAAccessoryDidConnectNotification;
 		Assert.Equal (symbol, value.ToString ());
