@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Quadetix.Net;
 using Windows.Storage;
 
-// cpcl <ip> <port> [text [barcode [2D data [image file]]]]: the jobs C1-C7 of MobilePrinter.CPCLPrinter.
+// cpcl <ip> <port> [text [barcode [2D data [image file]]]]: the jobs of MobilePrinter.CPCLPrinter.
 // With QUADETIX_BT_PRINTERS set it first lists the paired printers and tries a Bluetooth connect to the first.
 static partial class Program
 {
@@ -23,7 +23,7 @@ static partial class Program
         string image = args.Length > 5 ? args[5] : null;
         var printer = new MobilePrinter.CPCLPrinter();
 
-        // C1 connect over Bluetooth (a stand-in paired printer): ends at the vendor address check
+        // Connect over Bluetooth (a stand-in paired printer): ends at the vendor address check
         if (Environment.GetEnvironmentVariable("QUADETIX_BT_PRINTERS") != null)
         {
             Console.WriteLine("SearchBluetooth -> " + await printer.SearchBluetooth() + ", completed " + printer.IsSearchCompleted()
@@ -31,11 +31,11 @@ static partial class Program
             Console.WriteLine("ConnectPrinter(" + printer.GetMacAddress(1) + ") -> " + await printer.ConnectPrinter(printer.GetMacAddress(1)));
         }
 
-        // C1 connect over Wi-Fi
+        // Connect over Wi-Fi
         Console.WriteLine("ConnectPrinter(" + ip + ", " + port + ") -> " + await printer.ConnectPrinter(ip, port));
         Console.WriteLine("IsConnected -> " + printer.IsConnected());
 
-        // C2 compose a label
+        // Compose a label
         Console.WriteLine("SetForm -> " + printer.SetForm(0, 200, 200, 600, 1));
         Console.WriteLine("SetMedia(label) -> " + printer.SetMedia(0));
         printer.SetMeasure(3);
@@ -62,14 +62,14 @@ static partial class Program
         printer.PrintLine(5, 100, 370, 100, 1);
         printer.InverseLine(10, 10, 200, 10, 40);
 
-        // C3 barcodes
+        // Barcodes
         printer.SetBarcode(7, 0, 5);
         Console.WriteLine("PrintBarCode(128) -> " + printer.PrintBarCode(0, "128", 1, 1, 50, 10, 200, barcode, 1));
         printer.ResetBarcode();
         foreach (string type in new[] { "QRCODE", "PDF-417", "DATAMATRIX", "MAXICODE" })
             Console.WriteLine("Print2DBarCode(" + type + ") -> " + printer.Print2DBarCode(0, type, 10, 280, 4, 6, 3, 1, code2D));
 
-        // C4 images
+        // Images
         if (image != null)
         {
             // The app ships its image in its package (ms-appx:///, the program's folder).
@@ -83,11 +83,11 @@ static partial class Program
         Console.WriteLine("UserString -> " + printer.UserString("; end of label\r\n"));
         Console.WriteLine("PrintForm -> " + printer.PrintForm());
 
-        // C5 status (GetStatus waits for the label's sends, which queue on the same lock)
+        // Status (GetStatus waits for the label's sends, which queue on the same lock)
         Console.WriteLine("GetStatus -> " + await printer.GetStatus());
         Console.WriteLine("PrinterCheck -> " + await printer.PrinterCheck());
 
-        // C6 magnetic card (the stand-in printer hands over the tracks it was started with)
+        // Magnetic card (the stand-in printer hands over the tracks it was started with)
         var t1 = new byte[128]; var t2 = new byte[128]; var t3 = new byte[128]; var t4 = new byte[128];
         Console.WriteLine("SelectTrack(3) -> " + await printer.SelectTrack(3));
         Task<long> read = printer.ReadTrack2_3(t1, t2, t3);
@@ -105,11 +105,11 @@ static partial class Program
                 Console.WriteLine("ReadTrack1_2_3_4: no 4-track card within 3 s; ReadCancel -> " + await printer.ReadCancel());
         }
 
-        // C7 device-font text size
+        // Device-font text size
         Console.WriteLine("GetDevFontHeight(4, 2) -> " + printer.GetDevFontHeight(4, 2));
         Console.WriteLine("GetDevFontWidth(4, 2, \"" + text + "\") -> " + printer.GetDevFontWidth(4, 2, text));
 
-        // C1 disconnect
+        // Disconnect
         Console.WriteLine("DisconnectPrinter -> " + await printer.DisconnectPrinter());
         Console.WriteLine("IsConnected -> " + printer.IsConnected());
     }

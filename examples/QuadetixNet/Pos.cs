@@ -4,7 +4,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Quadetix.Net;
 
-// pos <ip> <port> [text] [barcode] [qr] [image file] [swipe|cancel]: jobs P1-P7 of POSPrinter.ESCPOSPrinter.
+// pos <ip> <port> [text] [barcode] [qr] [image file] [swipe|cancel]: the jobs of POSPrinter.ESCPOSPrinter.
 // Paired Bluetooth printers come from QUADETIX_BT_PRINTERS (README); "swipe" (default) reads the card the
 // stand-in printer was started with, "cancel" arms a read and cancels it.
 static partial class Program
@@ -31,7 +31,7 @@ static partial class Program
     {
         var pos = new POSPrinter.ESCPOSPrinter();
 
-        // P1 find, connect, disconnect
+        // Find, connect, disconnect
         int found = await pos.SearchBluetooth();
         Show("SearchBluetooth()", found + " paired, search completed " + pos.IsSearchCompleted());
         for (int i = 1; i <= found; i++)
@@ -44,7 +44,7 @@ static partial class Program
         Show("OpenPort(" + ip + ", " + port + ")", await pos.OpenPort(ip, port));
         Show("IsConnected()", pos.IsConnected());
 
-        // P2 text and codes
+        // Text and codes
         Show("PrintNormal", pos.PrintNormal("\u001b|cA\u001b|bC" + text + "\u001b|N\n"));
         Show("PrintText", pos.PrintText(text + "\n", 1, 8, 0x11));
         Show("PrintString", pos.PrintString(text + "\n"));
@@ -62,11 +62,11 @@ static partial class Program
         Show("PrintString", pos.PrintString("page mode\n"));
         Show("SetPageMode(false)", pos.SetPageMode(false));
 
-        // P3 cut the paper, open the drawer
+        // Cut the paper, open the drawer
         Show("CutPaper(true)", pos.CutPaper(true));
         Show("OpenDrawer(0, 100, 200)", pos.OpenDrawer(0, 100, 200));
 
-        // P4 images: an app ships its image in its package (the program's folder)
+        // Images: an app ships its image in its package (the program's folder)
         if (image != null)
         {
             string name = Path.GetFileName(image);
@@ -79,13 +79,13 @@ static partial class Program
         Show("PrintNVBitmap(1)", pos.PrintNVBitmap(1));
         Show("DownloadBitmapPrint(1)", pos.DownloadBitmapPrint(1));
 
-        // P5 status
+        // Status
         Show("PrinterPOSCheck()", await pos.PrinterPOSCheck());
         Show("status()", pos.status());
         Show("PrintResults()", await pos.PrintResults());
         Show("Wait(100)", await pos.Wait(100));
 
-        // P6 magnetic card
+        // Magnetic card
         Show("ReadStatus(3) (arm)", await pos.ReadStatus(3));
         if (swipe)
         {
@@ -97,7 +97,7 @@ static partial class Program
         else
             Show("ReadCancel()", await pos.ReadCancel());
 
-        // P7 the vendor challenge-response check: the stand-in printer holds no key
+        // The vendor challenge-response check: the stand-in printer holds no key
         Show("QueryPrinterStatus()", await pos.QueryPrinterStatus());
 
         Show("DisconnectPrinter()", await pos.DisconnectPrinter());
