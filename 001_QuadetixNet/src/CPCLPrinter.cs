@@ -556,9 +556,9 @@ namespace Quadetix.Net
             private async Task<int> TELRADOR_ID_Check()
             {
                 int value = 0;
-                byte rendomnum, rendomnumrever;
+                byte randomNum, randomNumReverse;
                 string statusstr;
-                rendomnum = RandomByte();
+                randomNum = RandomByte();
                 switch (Connectinterface)
                 {
                     case Settings.CPL_PORT_BT:                     
@@ -569,9 +569,9 @@ namespace Quadetix.Net
                         wifiport.Send("! U1 getvar \"device.languages\"" + "\r\n");
                         break;
                 }
-                rendomnumrever = RandomReverseByte();
+                randomNumReverse = RandomReverseByte();
                 // Both numbers lie in 2..100, so the tag reads like "TELRADOR_ID_Check_37_84".
-                statusstr = "TELRADOR_ID_Check_" + rendomnum.ToString() + "_" + rendomnumrever.ToString();
+                statusstr = "TELRADOR_ID_Check_" + randomNum.ToString() + "_" + randomNumReverse.ToString();
                 byte[] sendData = new byte[statusstr.Length];
                 sendData = Encoding.UTF8.GetBytes(statusstr);
 
