@@ -145,24 +145,7 @@ namespace Quadetix.Net
                         // throws here, so the method returns -2.
                         if (readBuf[0] == 0x02 && readBuf[1] == 0x1C)
                         {
-                            // The record can arrive in several chunks, so keep loading until the
-                            // 0x03 end byte has been received or the stream has no more data.
-                            while (Array.IndexOf(readBuf, (byte)0x03) < 0)
-                            {
-                                DataReader moreReader = SelectedReader();
-                                moreReader.InputStreamOptions = InputStreamOptions.Partial;
-                                uint more_len = await moreReader.LoadAsync(readLength);
-                                if (more_len == 0)
-                                {
-                                    break;
-                                }
-                                Byte[] moreBuf = new Byte[more_len];
-                                moreReader.ReadBytes(moreBuf);
-                                Byte[] combined = new Byte[readBuf.Length + moreBuf.Length];
-                                System.Buffer.BlockCopy(readBuf, 0, combined, 0, readBuf.Length);
-                                System.Buffer.BlockCopy(moreBuf, 0, combined, readBuf.Length, moreBuf.Length);
-                                readBuf = combined;
-                            }
+                            readBuf = await PortReceive.LoadToRecordEnd(SelectedReader(), readBuf, readLength);
 
                             // The payload after the two header bytes is split on 0x1C and 0x03.
                             // For example, A 1C B 1C C 1C D 03 gives A, B, C, D and a trailing

@@ -1,7 +1,6 @@
 #pragma warning disable IDE1006
 
 using System;
-using System.Linq;
 using System.Threading.Tasks;
 
 using System.Runtime.CompilerServices;
@@ -137,20 +136,7 @@ namespace Quadetix.Net
 					// A reply of one byte makes array[1] throw, which ends in -2.
 					if (array[0] == 2 && array[1] == 28)
 					{
-						// The record can arrive in several chunks, so keep loading until the
-						// 0x03 end byte has been received or the stream has no more data.
-						while (Array.IndexOf(array, (byte)3) < 0)
-						{
-							DataReader moreReader = SelectedReader();
-							uint more = await moreReader.LoadAsync(0x200);
-							if (more == 0)
-							{
-								break;
-							}
-							byte[] moreBuf = new byte[more];
-							moreReader.ReadBytes(moreBuf);
-							array = array.Concat(moreBuf).ToArray();
-						}
+						array = await PortReceive.LoadToRecordEnd(SelectedReader(), array, 0x200);
 						// The two marker bytes are skipped; the rest is decoded as text and cut at
 						// every 0x1C or 0x03.
 						string text = Encoding.UTF8.GetString(array, 2, array.Length - 2);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Windows.Storage.Streams;
 
@@ -39,6 +40,23 @@ namespace Quadetix.Net
                 return n;
             }
             return Load(reader, buf, pos, room, 100);
+        }
+
+        // A record can arrive in several loads: loads more until data holds the 0x03 end byte or the
+        // stream has no more, and returns all that came.
+        internal static async Task<byte[]> LoadToRecordEnd(DataReader reader, byte[] data, uint count)
+        {
+            reader.InputStreamOptions = InputStreamOptions.Partial;
+            while (Array.IndexOf(data, (byte)0x03) < 0)
+            {
+                uint more = await reader.LoadAsync(count);
+                if (more == 0)
+                    break;
+                byte[] moreData = new byte[more];
+                reader.ReadBytes(moreData);
+                data = data.Concat(moreData).ToArray();
+            }
+            return data;
         }
 
         // Loads up to count bytes into buf at pos, waiting up to timeout ms; returns the count, 0 when none, -1 on an error.

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Text;
 using Windows.Networking;
 using Windows.Networking.Sockets;
@@ -811,17 +810,7 @@ namespace Quadetix.Net
                         // Breaking
                         if (dataPerline[0] == 2 && dataPerline[1] == 28)
                         {
-                            // The record can arrive in several loads, so keep loading until the
-                            // 0x03 end byte has been received or the stream has no more data.
-                            while (Array.IndexOf(dataPerline, (byte)0x03) < 0)
-                            {
-                                uint more = await reader.LoadAsync(rcvLength);
-                                if (more == 0)
-                                    break;
-                                byte[] moreData = new byte[more];
-                                reader.ReadBytes(moreData);
-                                dataPerline = dataPerline.Concat(moreData).ToArray();
-                            }
+                            dataPerline = await PortReceive.LoadToRecordEnd(reader, dataPerline, rcvLength);
 
                             // Get string
                             String temp = Encoding.UTF8.GetString(dataPerline, 2, dataPerline.Length - 2);
@@ -891,17 +880,7 @@ namespace Quadetix.Net
                         // Breaking
                         if (dataPerline[0] == 2 && dataPerline[1] == 28)
                         {
-                            // The record can arrive in several loads, so keep loading until the
-                            // 0x03 end byte has been received or the stream has no more data.
-                            while (Array.IndexOf(dataPerline, (byte)0x03) < 0)
-                            {
-                                uint more = await reader.LoadAsync(rcvLength);
-                                if (more == 0)
-                                    break;
-                                byte[] moreData = new byte[more];
-                                reader.ReadBytes(moreData);
-                                dataPerline = dataPerline.Concat(moreData).ToArray();
-                            }
+                            dataPerline = await PortReceive.LoadToRecordEnd(reader, dataPerline, rcvLength);
 
                             // Get string
                             String temp = Encoding.UTF8.GetString(dataPerline, 2, dataPerline.Length - 2);
