@@ -211,12 +211,12 @@ namespace Quadetix.Net
                 // セマフォを取得
                 await mobileSemaphore.WaitAsync();
 
-                // The delay runs while the semaphore is held, so a wait of 3000 ms also blocks
-                // every other Print and PrinterCheck call for at least that long.
-                await Task.Delay(TimeSpan.FromMilliseconds(milliseconds));
-
                 try
                 {
+                    // The delay runs while the semaphore is held, so a wait of 3000 ms also blocks
+                    // every other Print and PrinterCheck call for at least that long.
+                    await Task.Delay(TimeSpan.FromMilliseconds(milliseconds));
+
                     long TaskResult = 0;
 
                     switch (Connectinterface)

@@ -53,13 +53,11 @@ namespace Quadetix.Net
             public async Task<long> Wait(long milliseconds)
             {
                 await posSemaphore.WaitAsync();
-                // The delay runs while the semaphore is held, so other calls guarded by
-                // posSemaphore wait for the full delay as well.
-                await Task.Delay(TimeSpan.FromMilliseconds(milliseconds));
-                // The delay sits outside the try, so the finally that releases the semaphore does
-                // not cover it.
                 try
                 {
+                    // The delay runs while the semaphore is held, so other calls guarded by
+                    // posSemaphore wait for the full delay as well.
+                    await Task.Delay(TimeSpan.FromMilliseconds(milliseconds));
                     long ret = 0;
                     switch (Connectinterface)
                     {

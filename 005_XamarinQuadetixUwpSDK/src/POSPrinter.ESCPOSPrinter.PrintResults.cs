@@ -68,18 +68,16 @@ namespace Xamarin.Quadetix.UwpSDK
             }
 
             /// <summary>
-            /// Holds the semaphore, waits the given time, then fetches print results. A negative
-            /// value other than -1 makes Task.Delay throw outside the try, so the semaphore is
-            /// never released.
+            /// Holds the semaphore, waits the given time, then fetches print results.
             /// </summary>
             public async Task<Int32> Delay(int milliseconds)
             {
                 await posSemaphore.WaitAsync();
-                // The wait happens while the lock is held, so other guarded calls are held back
-                // for its whole length.
-                await Task.Delay(TimeSpan.FromMilliseconds(milliseconds));
                 try
                 {
+                    // The wait happens while the lock is held, so other guarded calls are held back
+                    // for its whole length.
+                    await Task.Delay(TimeSpan.FromMilliseconds(milliseconds));
                     switch (Connectinterface)
 
                     {

@@ -194,6 +194,7 @@ namespace QuadetixNet.Tests
             {
                 Assert.Equal(0, await p.PrinterCheck());
                 Assert.Equal(0, p.status());
+                Assert.Equal(-1, await p.Print(-2));
                 Assert.Equal(0, await p.PrintResults(10));
                 Assert.Equal(0, p.status());
                 Assert.True(printer.WaitFor(r => Latin1.GetString(r) == "\x10\x04\x05\x1D(H\x06\x00\x30\x30\x46\x46\x46\x46", 3000), printer.ReceivedText);

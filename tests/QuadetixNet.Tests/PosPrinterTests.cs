@@ -100,6 +100,7 @@ namespace QuadetixNet.Tests
             Assert.Equal(0, await pos.PrinterPOSCheck());
             Assert.Equal(0, pos.status());
             Assert.Equal(0, await pos.PrintResults());
+            Assert.Equal(-1, await pos.Wait(-2));
             Assert.Equal(0, await pos.Wait(10));
             Got(printer, "100402 100404 1D28480600303046464646 1D28480600303046464646");
         }
