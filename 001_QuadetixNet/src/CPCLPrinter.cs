@@ -201,9 +201,9 @@ namespace Quadetix.Net
 
             /// <summary>
             /// Sums per-character dot widths for text in a device font; unknown font types or sizes
-            /// give 0. Proportional fonts index their width table by UTF-8 byte minus 0x20, so
-            /// table entry 0 is the space character and the loop expects one byte per character
-            /// (printable ASCII). Example: font 5, size 2, "AB" gives 'A' index 33 width 17 plus
+            /// give 0. Proportional fonts index their width table by the byte of the printer's code
+            /// page minus 0x20, so table entry 0 is the space character and the loop expects one
+            /// byte per character. Example: font 5, size 2, "AB" gives 'A' index 33 width 17 plus
             /// 'B' index 34 width 16, total 33, times ratio 2 gives 66 dots.
             /// </summary>
             public long GetDevFontWidth(long fontType, long fontSize, string data)
@@ -213,7 +213,8 @@ namespace Quadetix.Net
                 long width = 0;
                 int i, ratio = 1, index, length = data.Length;
                 byte byteChar;
-                byte[] dataBytes = Encoding.UTF8.GetBytes(data);
+                Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+                byte[] dataBytes = Encoding.GetEncoding(MyCodePage).GetBytes(data);
 
                 switch (fontType)
                 {

@@ -263,10 +263,11 @@ namespace Xamarin.Quadetix.UwpSDK
                 int ratio = 1;
                 int index;
                 int value;
-                // The table lookup uses UTF-8 byte values. Each character should therefore be
-                // single-byte printable text, from the space (32) upward, so that byte index and
-                // character index match and code minus 32 lands inside the table.
-                byte[] byteData = System.Text.Encoding.UTF8.GetBytes(data);
+                // The table lookup uses the byte values of the printer's code page. Each character
+                // should therefore be single-byte printable text, from the space (32) upward, so
+                // that byte index and character index match and code minus 32 lands inside the table.
+                System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+                byte[] byteData = System.Text.Encoding.GetEncoding(MyCodePage).GetBytes(data);
 
                 // Counts characters, not bytes, and the proportional loops walk byteData up to
                 // this count.
@@ -1853,7 +1854,7 @@ namespace Xamarin.Quadetix.UwpSDK
                     }
                     else
                     {
-                        m_PrinterStatus = cpclConst.CMP_CPCL_STATUS_OFFLINE_COMMAND_ERROR_HEAD_OPEN;
+                        m_PrinterStatus = (int)cpclConst.CMP_STS_CPCL_NORMAL;
                         Connectinterface = CPCLConst.CMP_CPCL_INTERFACE_UNKNOWN;
                         return m_PrinterStatus;
                     }

@@ -742,7 +742,8 @@ namespace Plugin.RalbeRix
             int totalWidth = 0;
             int ratio = 1;
 
-            byte[] StrByte = System.Text.Encoding.UTF8.GetBytes(data);
+            // One byte per character, as the width tables (space to 0xFF) are indexed.
+            byte[] StrByte = System.Text.Encoding.Latin1.GetBytes(data);
             int iLength = data.Length;
             await Task.Delay(1);
             switch (fontType)
@@ -778,7 +779,7 @@ namespace Plugin.RalbeRix
                     }
                     break;
                 case 4:
-                    if (fontSize >= 0 && fontSize <= 7)
+                    if (fontSize >= 0 && fontSize <= 6)
                     {
                         // The per-character widths are summed first and then scaled by the size
                         // ratio. For example, font 4 size 2 with "AA" gives (30 + 30) * 2 = 120.

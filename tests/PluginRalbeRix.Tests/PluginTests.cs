@@ -131,6 +131,8 @@ public class PluginTests
 		Assert.Equal (new object [] { 1, 2, 3, 4, 5 }, Args ("inverseLine:withYs:withXx:withYx:withThickness:"));
 		Assert.Equal (new object [] { 0, 10, 20, 2, 6, "DM" }, Args ("printDATAMATRIX:withPrintX:withPrintY:withECCLevel:withCellSize:withData:"));
 		Assert.Single (NativeSide.Sent ("printForm"));
+		Assert.Equal (0, await cpcl.getDevFontWidth (4, 7, "A"));
+		Assert.Equal (23, await cpcl.getDevFontWidth (4, 1, "\u00E9"));
 	}
 
 	[Fact]

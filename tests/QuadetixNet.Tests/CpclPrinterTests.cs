@@ -172,6 +172,7 @@ namespace QuadetixNet.Tests
         [InlineData(2, 1, "ABC", 24, 60)]
         [InlineData(4, 1, "A", 94, 30)]       // font 4: proportional, ratio 1 for sizes 0-1
         [InlineData(4, 2, "A", 47, 60)]       //   and 2 from size 2
+        [InlineData(4, 1, "\u00E9", 94, 23)]  //   one code-page byte a character: 'é' = 0xE9
         [InlineData(4, 7, "A", 450, 0)]       //   size 7 has a height but no width ratio
         [InlineData(6, 0, "ABC", 27, 84)]
         [InlineData(7, 1, "ABC", 48, 36)]
