@@ -35,7 +35,7 @@ namespace Quadetix.Net
         /// <param name="TimeOut">time of timeout</param>
         /// <param name="Receivedata">Receive data</param>
         /// <returns>Result of reading data</returns>
-        public async Task<int> ReceiveData(UInt64 nID, UInt64 NumberOfByterToRead, int TimeOut, [Out] String Receivedata)
+        public async Task<int> ReceiveData(UInt64 nID, UInt64 NumberOfByterToRead, int TimeOut, [Out] StringBuilder Receivedata)
         {
             int ret;
 
@@ -48,7 +48,7 @@ namespace Quadetix.Net
                 reader.InputStreamOptions = InputStreamOptions.Partial;
                 UInt32 bytesRead = await reader.LoadAsync((uint)NumberOfByterToRead).AsTask<uint>();
 
-                Receivedata = reader.ReadString(bytesRead);
+                Receivedata.Append(reader.ReadString(bytesRead));
                 // Detaching keeps the socket's input stream open when the reader is disposed, so
                 // later reads can reuse it.
                 reader.DetachStream();
