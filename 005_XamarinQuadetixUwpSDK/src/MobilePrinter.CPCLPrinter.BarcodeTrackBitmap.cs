@@ -325,7 +325,7 @@ namespace Xamarin.Quadetix.UwpSDK
             /// <summary>
             /// Accepts only wLength 6 and otherwise returns -1. It also returns -1 for an unknown
             /// interface and -2 on any exception, including buffers shorter than wLength. The first
-            /// wLength bytes of both buffers are zeroed before sending. Only four reply bytes are
+            /// wLength bytes of recvBuf are zeroed before sending. Only four reply bytes are
             /// copied into recvBuf.
             /// </summary>
             public async Task<int> GetPrinterInfo(Byte[] sendBuf, int wLength, Byte[] recvBuf)
@@ -335,7 +335,6 @@ namespace Xamarin.Quadetix.UwpSDK
                 {
                     for (iIndex = 0; iIndex < wLength; iIndex++)
                     {
-                        sendBuf[iIndex] = 0x00;
                         recvBuf[iIndex] = 0x00;
                     }
                     switch (MobilePrinter.CPCLPrinter.Connectinterface)
@@ -385,18 +384,13 @@ namespace Xamarin.Quadetix.UwpSDK
             }
             /// <summary>
             /// Same contract as GetPrinterInfo without a reply: 0 when six bytes are sent, -1 for
-            /// another length or interface, -2 on exception. The first wLength bytes of sendBuf are
-            /// zeroed before the send.
+            /// another length or interface, -2 on exception.
             /// </summary>
             public async Task<int> SetPrinterInfo(Byte[] sendBuf, int wLength)
             {
                 int iIndex = 0;
                 try
                 {
-                    for (iIndex = 0; iIndex < wLength; iIndex++)
-                    {
-                        sendBuf[iIndex] = 0x00;
-                    }
                     switch (MobilePrinter.CPCLPrinter.Connectinterface)
                     {
                         case (int)CPCLConst.CONNECTION_BLUETOOTH:
@@ -535,7 +529,7 @@ namespace Xamarin.Quadetix.UwpSDK
             {
                 using (Stream stream = wb.PixelBuffer.AsStream())
                 {
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
             }
             private async Task<WriteableBitmap> PixelBufferToWriteableBitmap(byte[] bgra, int width, int height)
@@ -543,7 +537,7 @@ namespace Xamarin.Quadetix.UwpSDK
                 var result = new WriteableBitmap(width, height);
                 using (Stream stream = result.PixelBuffer.AsStream())
                 {
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
                 return result;
             }
@@ -594,6 +588,7 @@ namespace Xamarin.Quadetix.UwpSDK
                 // Flush the data to the in-memory stream
                 await encoder.FlushAsync();
 
+                stream.Seek(0);
                 byte[] bitmapBytes = new byte[stream.Size];
                 await stream.ReadAsync(bitmapBytes.AsBuffer(), (uint)stream.Size, InputStreamOptions.None);
 
@@ -649,6 +644,7 @@ namespace Xamarin.Quadetix.UwpSDK
                     // Flush the data to the in-memory stream
                     await encoder.FlushAsync();
 
+                    stream.Seek(0);
                     byte[] bitmapBytes = new byte[stream.Size];
                     await stream.ReadAsync(bitmapBytes.AsBuffer(), (uint)stream.Size, InputStreamOptions.None);
 
@@ -708,6 +704,7 @@ namespace Xamarin.Quadetix.UwpSDK
                     // Flush the data to the in-memory stream
                     await encoder.FlushAsync();
 
+                    stream.Seek(0);
                     byte[] bitmapBytes = new byte[stream.Size];
                     await stream.ReadAsync(bitmapBytes.AsBuffer(), (uint)stream.Size, InputStreamOptions.None);
 
