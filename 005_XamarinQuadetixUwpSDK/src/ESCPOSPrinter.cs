@@ -270,6 +270,7 @@ namespace Xamarin.Quadetix.UwpSDK
 					// image alignment does not carry over to later output.
 					sendBuilder.AppendBytes(textTool.setCharacterReset()); // set clean character
 					sendBuilder.AppendBytes(textTool.setCharacterAlignment(Alignment));  // set Image alignment param
+					sendBuilder.AppendBytes(bits);
 						
 					sendBuilder.AppendBytes(textTool.setCharacterAlignment(AlignmentType.Left));
 

@@ -102,7 +102,7 @@ namespace Xamarin.Quadetix.UwpSDK
 	        // 100x50 image takes 20000 bytes of bgra.
 	        using (Stream stream = wb.PixelBuffer.AsStream())
 	        {
-	            await stream.WriteAsync(bgra, 0, bgra.Length);
+	            await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
 	        }
 	    }
 

@@ -137,7 +137,7 @@ namespace Xamarin.Quadetix.UwpSDK
                 {
                     // The bytes are copied from the start of the pixel buffer at 4 bytes per
                     // pixel, so 384x100 needs 153,600 bytes.
-                    await stream.WriteAsync(bgra, 0, (int)bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
             }
             /// <summary>

@@ -143,7 +143,7 @@ namespace Xamarin.Quadetix.UwpSDK
                 // at 4 bytes each, bgra should hold 20000 bytes.
                 using (var stream = wb.PixelBuffer.AsStream())
                 {
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
             }
 

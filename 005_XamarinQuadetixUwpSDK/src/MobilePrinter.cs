@@ -1112,7 +1112,7 @@ namespace Xamarin.Quadetix.UwpSDK
                     return;
                 }
 
-                mobileSemaphore.WaitAsync();
+                await mobileSemaphore.WaitAsync();
 
                 sendstring = data;
 
@@ -2010,7 +2010,7 @@ namespace Xamarin.Quadetix.UwpSDK
 
                 using (Stream stream = wb.PixelBuffer.AsStream())
                 {
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
             }
 

@@ -97,7 +97,7 @@ namespace Xamarin.Quadetix.UwpSDK
                 using (Stream stream = wb.PixelBuffer.AsStream())
                 {
                     // bgra holds 4 bytes per pixel, e.g. 24 bytes for a 2 x 3 bitmap.
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
             }
 

@@ -1194,7 +1194,7 @@ namespace Xamarin.Quadetix.UwpSDK
 			{
 				using (Stream stream = wb.PixelBuffer.AsStream())
 				{
-					await stream.WriteAsync(bgra, 0, bgra.Length);
+					await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
 				}
 			}
 
@@ -1204,7 +1204,7 @@ namespace Xamarin.Quadetix.UwpSDK
 
 				using (Stream stream = wb.PixelBuffer.AsStream())
 				{
-					await stream.WriteAsync(bgra, 0, bgra.Length);
+					await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
 				}
 				return wb;
 			}

@@ -1233,7 +1233,7 @@ namespace Xamarin.Quadetix.UwpSDK
             {
                 using (Stream stream = wb.PixelBuffer.AsStream())
                 {
-                    await stream.WriteAsync(bgra, 0, bgra.Length);
+                    await stream.WriteAsync(bgra, 0, (int)Math.Min(bgra.Length, stream.Length));
                 }
             }
 
