@@ -388,7 +388,6 @@ namespace Xamarin.Quadetix.UwpSDK
             /// </summary>
             public async Task<int> SetPrinterInfo(Byte[] sendBuf, int wLength)
             {
-                int iIndex = 0;
                 try
                 {
                     switch (MobilePrinter.CPCLPrinter.Connectinterface)
