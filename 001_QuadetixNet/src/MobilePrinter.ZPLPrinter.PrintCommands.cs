@@ -26,9 +26,7 @@ namespace Quadetix.Net
             #region CodePage and set CodePage
             public int setCharacterSet(int iCharSet)
             {
-                // The wait is not awaited, so this method proceeds whether or not the semaphore
-                // was free, then releases it unconditionally.
-                zplSemaphore.WaitAsync();
+                zplSemaphore.Wait();
                 // Connectinterface selects the transport: 0 is Bluetooth, 1 is Wi-Fi. Any other
                 // value leaves the character set unchanged and still returns 0.
                 switch (Connectinterface)
@@ -108,9 +106,7 @@ namespace Quadetix.Net
 
                 set
                 {
-                    // Not awaited, so the assignment runs even while another caller holds the
-                    // semaphore; the release in finally always runs.
-                    zplSemaphore.WaitAsync();
+                    zplSemaphore.Wait();
                     try
                     {
                         m_RecLineWidth = value;

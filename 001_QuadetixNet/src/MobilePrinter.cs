@@ -282,7 +282,7 @@ namespace Quadetix.Net
                 }
                 set
                 {
-                    mobileSemaphore.WaitAsync();
+                    mobileSemaphore.Wait();
                     try
                     {
                         long digit = value;

@@ -183,6 +183,16 @@ namespace QuadetixNet.Tests
             {
                 p.RecLineWidth = 512;
                 Sent(printer, "\x1DW\0\x02");
+
+                // Set while a print holds the lock, it waits its turn and lets no queued status check past the print.
+                var print = p.Print(1500);
+                var check = p.PrinterCheck();
+                var set = Task.Run(() => p.RecLineWidth = 576);
+                await Task.Delay(700);
+                Assert.False(check.IsCompleted);
+                Assert.Equal(0, await print);
+                await set;
+                Assert.Equal(0, await check);
             }
         }
 
