@@ -18,8 +18,8 @@ namespace Xamarin.Quadetix.UwpSDK
         /// </summary>
         public async Task<int> Write(byte[] Track1, byte[] Track2, byte[] Track3, byte[] Track4)
         {
-            // Sums only fully written tracks; the cast on return assumes the total fits in an int.
-            uint Bytes = 0;
+            // Sums only fully written tracks.
+            int Bytes = 0;
             byte[] Buffer;
 
             if (Track1 != null)

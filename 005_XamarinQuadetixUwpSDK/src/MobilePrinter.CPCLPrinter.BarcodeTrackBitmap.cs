@@ -647,8 +647,7 @@ namespace Xamarin.Quadetix.UwpSDK
                     byte[] bitmapBytes = new byte[stream.Size];
                     await stream.ReadAsync(bitmapBytes.AsBuffer(), (uint)stream.Size, InputStreamOptions.None);
 
-                    // The image is always sent with center alignment at printY.
-                    await PrintBitmapWithOption(bitmapBytes, CPCLConst.CMP_CPCL_ALIGNMENT_CENTER, printY, Smaskcheck);
+                    await PrintBitmapWithOption(bitmapBytes, alignment, printY, Smaskcheck);
                     return 0;
                 }
                 catch (Exception e)

@@ -637,7 +637,9 @@ namespace Xamarin.Quadetix.UwpSDK
 			public async Task<int> ConnectPrinter(string name)
 			{
 				// The port returns 1 on success. This method maps that to 0 and anything else to
-				// -1.
+				// -1. The Bluetooth search runs first if it has not run yet, as it creates the port.
+				if (btsearch == false)
+					await SearchBluetooth();
 				if (await bluetoothport.ConnectPrinter(name) == 1)
 				{
 					Connectinterface = 0;
@@ -666,6 +668,8 @@ namespace Xamarin.Quadetix.UwpSDK
 				// trying to connect.
 				if (port == 1)
 				{
+					if (btsearch == false)
+						await SearchBluetooth();
 					if (await bluetoothport.ConnectPrinter(name) == 1)
 					{
 						Connectinterface = 0;

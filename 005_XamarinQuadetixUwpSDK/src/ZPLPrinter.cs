@@ -1474,10 +1474,9 @@ namespace Xamarin.Quadetix.UwpSDK
                 byte[] nbyte = new byte[(nbits + 7) / 8];
                 for (int i = 0, j = 0; i < pixels.Length; i += 4, j++)
                 {
-                    // R + G + B of three bytes can never exceed 765, so this sum is always below
-                    // 1680 and every pixel is set as a dark dot. The threshold therefore has no
-                    // effect on the output.
-                    if (pixels[i] + pixels[i + 1] + pixels[i + 2] < 1680)
+                    // A pixel whose R + G + B is below 3 x 128 (a grey below 128) is set as a
+                    // dark dot.
+                    if (pixels[i] + pixels[i + 1] + pixels[i + 2] < 384)
                         nbyte[j / 8] += (byte)(1 << (7 - (j % 8)));
                 }
                 tempList.Add(nbyte[0]);
